@@ -1,0 +1,36 @@
+using Compras.Domain.Entities;
+using Compras.Domain.Model;
+using Compras.Seguridad;
+using System;
+using System.Windows.Forms;
+
+namespace Controllers.AddEdit
+{
+    /// <summary>
+    /// Saves and updates the bank held in ModelBase.BancoActual, not the item passed in.
+    /// </summary>
+    public class AddEditBancoController : AddEditController
+    {
+        public void AddItemDetalle()
+        {
+        }
+
+        public override void SaveItem(ItemApplication itemApplication)
+        {
+            // The UUID is built from the passed item's ApplicationId but set on the current bank.
+            ModelBase.BancoActual.UUIDMovimiento = SecurityHelper.GenerarUUID(itemApplication.ApplicationId);
+            ModelBase.BancoActual.Guardar();
+        }
+
+        public override void UpdateItem(ItemApplication itemApplication)
+        {
+            Banco banco = ModelBase.BancoActual;
+            banco.Modificar();
+        }
+
+        public override ItemApplication ExisteClave(string clave, string incluir = "")
+        {
+            return null;
+        }
+    }
+}

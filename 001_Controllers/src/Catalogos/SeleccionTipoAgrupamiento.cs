@@ -1,0 +1,9 @@
+namespace Controllers.Catalogos
+{
+    public enum SeleccionTipoAgrupamiento
+    {
+        Todos = 0,
+        Corporativos = 1,
+        Normales = 2
+    }
+}

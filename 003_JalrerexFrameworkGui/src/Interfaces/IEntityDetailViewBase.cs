@@ -1,0 +1,10 @@
+namespace Jalrerex.Framework.Gui.Interfaces
+{
+  /// <summary>
+  /// View that displays a single entity.
+  /// </summary>
+  public interface IEntityDetailViewBase<TEntity, TIdentity> : IView
+  {
+    void SetEntity(TEntity idEntity);
+  }
+}

@@ -1,0 +1,12 @@
+using Compras.Domain.Entities;
+using Controllers;
+using System.Collections.Generic;
+
+namespace Compras.AdministradorReportes.Datos {
+    /// <summary>
+    /// Insumo list; company settings come from DatosReporteModulo3.
+    /// </summary>
+    public class DatosReporteInsumos : DatosReporteModulo3 {
+        public IList<Insumo> Insumos { get; set; }
+    }
+}

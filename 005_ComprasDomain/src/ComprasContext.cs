@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity.ModelConfiguration.Conventions;
+using System.Runtime.CompilerServices;
+using Compras.Domain.Entities;
+
+namespace Compras.Domain
+{
+    /// <summary>
+    /// Single Entity Framework context for the purchasing and warehouse entities.
+    /// </summary>
+    public class ComprasContext : DbContext
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void Detach(object entity)
+		{
+		}
+
+		/// <summary>
+		/// Table names follow the pluralized entity type, not the property name, so sets like
+		/// Familas, AlmacenesDelete or Recursos do not rename their tables.
+		/// </summary>
+		public DbSet<Persona> Personas { get; set; }
+
+		public DbSet<Proyecto> Proyectos { get; set; }
+
+		public DbSet<MovimientoBitacora> Bitacora { get; set; }
+
+		public DbSet<Proveedor> Proveedores { get; set;}
+
+        public DbSet<DetalleProveedor> DetallesProveedor { get; set; }
+
+        public DbSet<DetalleFamilia> DetallesFamilia { get; set; }
+
+        public DbSet<DetalleRequisicionSolicitudDeSurtido> DetallesRequisicionSolicitudDeSurtido { get; set; }
+
+        public DbSet<Requisicion> Requisiciones { get; set; }
+
+		public DbSet<Almacen> Almacenes { get; set; }
+
+		public DbSet<DetalleRequisicion> DetallesRequisicion { get; set; }
+
+		public DbSet<Comparativo> Comparativos { get; set; }
+
+		public DbSet<DetalleComparativo> DetallesComparativo { get; set; }
+
+		public DbSet<DetalleDetalleComparativo> DetallesDetallesComparativo { get; set; }
+
+		public DbSet<DetalleAlmacen> DetallesAlmacen { get; set; }
+
+        public DbSet<Factura> Facturas { get; set; }
+
+		public DbSet<DetalleFactura> DetallesFactura { get; set; }
+
+        public DbSet<Pago> PagosFactura { get; set; }
+
+        public DbSet<DetalleRequisicionCorporativa> DetallesRequisicionCorporativa { get; set; }
+
+		public DbSet<DetalleOrdenDeCompra> DetallesOrdenDeCompra { get; set; }
+
+		public DbSet<Surtido> OrdenesDeSurtido { get; set; }
+
+		public DbSet<Banco> Bancos { get; set; }
+
+        public DbSet<DetalleSurtido> DetalleDeSurtido { get; set; }
+
+        public DbSet<SurtidoRequisicion> SurtidosRequisicion { get; set; }
+
+        public DbSet<DetalleSurtidoRequisicion> DetalleDeSurtidoRequisicion { get; set; }
+
+        public DbSet<DetalleTraspaso> DetalleDeTraspaso { get; set; }
+
+        public DbSet<SolicitudDeSurtido> SolicitudesDeSurtido { get; set; }
+
+        public DbSet<DetalleSolicitudDeSurtido> DetalleSolicitudesDeSurtido { get; set; }
+
+        public DbSet<Cotizacion> Cotizaciones { get; set; }
+
+        public DbSet<DetalleCotizacion> DetallesCotizacion { get; set; }
+
+        public DbSet<CategoriaUnidad> CategoriasUnidad { get; set; }
+
+        public DbSet<DetalleCategoriaUnidad> DetallesCategoriaUnidad { get; set; }
+
+        public DbSet<DetalleUnidades> DetallesUnidades { get; set; }
+
+        public DbSet<Responsable> Responsables { get; set; }
+		
+		public DbSet<Familia> Familas { get; set; }
+
+        public DbSet<DocumentoIntercambio> DocumentosIntercambio { get; set; }
+
+		public DbSet<Traspaso> Traspasos { get; set; }
+
+		public DbSet<Parametro> Parametros { get; set; }
+
+		public DbSet<FolioValues> FoliosConfig { get; set; }
+
+		public DbSet<Insumo> Recursos { get; set; }
+
+		public DbSet<ItemAlmacen> AlmacenesDelete { get; set; }
+
+		public DbSet<OrdenDeCompra> OrdenesDeCompra { get; set; }
+
+		/// <summary>
+		/// No fluent configuration is applied, so the model comes from conventions and attributes
+		/// on the entity classes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnModelCreating(DbModelBuilder modelBuilder)
+		{
+		}
+
+		/// <summary>
+		/// Returning true validates every tracked entry on SaveChanges, including Unchanged and
+		/// Deleted ones, where the default checks only Added and Modified entries.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override bool ShouldValidateEntity(DbEntityEntry entityEntry)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Returns null for any filename, so callers must handle a null result.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string GetResourceTextFile(string filename)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Returns null for any extension rather than an empty sequence, so enumerating the result
+		/// without a check throws.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IEnumerable<string> GetResourceFilesByExtension(string extension)
+		{
+			return null;
+		}
+
+	}
+}

@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Compras.Domain.Entities;
+using TELRIVAN.Comun.Serializar;
+
+namespace Compras.Domain
+{
+    /// <summary>
+    /// Holds one DatoCosteo row per resource in Datos and the stock movements in Costos. Each
+    /// Execute method reads Costos and overwrites the quantity, cost and price fields of every row.
+    /// </summary>
+    public class Costeo
+    {
+        public List<DatoCosteo> Datos = new List<DatoCosteo>();
+        public List<Costo> Costos = new List<Costo>();
+        /// <summary>
+        /// A null Datos list gives 0 instead of throwing.
+        /// </summary>
+        public decimal GranTotal => this.Datos?.Sum(x => x.Total) ?? 0;
+        public Costeo() { }
+        public Costeo(List<MovimientoDeAlmacen> MovimientosDeAlmacen)
+        {
+        }
+        public decimal GetUltimoPrecio(string claveRecurso)
+        {
+            // Returns the highest unit value among the key's movements, not the most recent one.
+            // With no matching movement, Max throws InvalidOperationException.
+            return this.Costos.Where(x => x.claveInsumo == claveRecurso).Max(xx => xx.valorUnitario.Valor);
+        }
+        public Costo GetUltimoMovimiento(string claveRecurso)
+        {
+            // Returns the first match in list order, or null when the key has no movements.
+            return this.Costos.Where(x => x.claveInsumo == claveRecurso).FirstOrDefault();
+        }
+        public void ExecutePromedio()
+        {
+            Datos
+            .ForEach(a =>
+            {
+                string insumo = a.Recurso;
+
+                // Keys are matched case-insensitively by substring, so a key contained in another
+                // key also collects that key's movements. Entries are movements whose Naturaleza
+                // contains "E".
+                a.EntradasCantidad = this.Costos.Where(x =>
+                x.Naturaleza.ToUpper().Contains("E")
+                && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.cantidad.Valor);
+
+                a.EntradasCosto = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("E")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.costoTotal.Valor);
+
+                // Average price is entry cost over entry quantity, e.g. 10 units costing 250 give
+                // 25. No entries gives 0 instead of a division by zero.
+                a.Precio = a.EntradasCantidad == 0 ? 0 : Decimal.Divide(a.EntradasCosto, a.EntradasCantidad);
+
+                List<Costo> SalidasDeUEPS = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("S")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).ToList();
+
+                // Issues are summed at their recorded cost, not revalued at the average.
+                a.SalidasCosto = SalidasDeUEPS.Sum(u => u.costoTotal.Valor);
+                a.SalidasCantidad = SalidasDeUEPS.Sum(u => u.cantidad.Valor);
+            });
+        }
+        public void ExecuteUEPS()
+        {
+            Datos
+            .ForEach(a =>
+            {
+                string insumo = a.Recurso;
+
+                a.EntradasCantidad = this.Costos.Where(x =>
+                x.Naturaleza.ToUpper().Contains("E")
+                && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.cantidad.Valor);
+
+                a.EntradasCosto = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("E")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.costoTotal.Valor);
+
+                // Entries are ordered by ascending unit value before being passed to the packer.
+                // Changing this order changes which entries the issues are costed against.
+                var XPaquete = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("E")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()))
+                    .OrderBy(c => c.valorUnitario.Valor)
+                        .Select(s => new TELRIVANPacker
+                        {
+                            Nombre = "Movimiento - " + s.numDocumento,
+                            Peso = s.cantidad.Valor,
+                            Costo = s.costoTotal.Valor,
+                            Precio = s.valorUnitario.Valor,
+                        }).ToList();
+
+                var YPaquete = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("S")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()));
+
+
+                var ListaPaquetes = YPaquete.Select(s => new TELRIVANPacker
+                {
+                    Nombre = "Movimiento - " + s.numDocumento,
+                    Peso = s.cantidad.Valor,
+                    Costo = s.costoTotal.Valor,
+                    Precio = s.valorUnitario.Valor
+
+                }).ToList();
+
+                var CostosPaquetes = new TELRIVANLogPackerSQL(ListaPaquetes,XPaquete)
+                .Costo();
+
+                a.SalidasCosto = CostosPaquetes.Sum(r => r.Costo);
+                a.SalidasCantidad = CostosPaquetes.Sum(r=> r.Peso);
+                // Price of the remaining stock, e.g. entries of 10 units for 250 minus issues of 4
+                // units for 100 give 150 / 6 = 25. Zero remaining quantity gives 0.
+                a.Precio = a.EntradasCantidad - a.SalidasCantidad == 0 ? 0 : Decimal.Divide(a.EntradasCosto - a.SalidasCosto , a.EntradasCantidad - a.SalidasCantidad);
+
+            });
+        }
+        public void ExecutePEPS()
+        {
+            Datos
+            .ForEach(a =>
+            {
+                string insumo = a.Recurso;
+
+                a.EntradasCantidad = this.Costos.Where(x =>
+                x.Naturaleza.ToUpper().Contains("E")
+                && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.cantidad.Valor);
+
+                a.EntradasCosto = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("E")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.costoTotal.Valor);
+
+                // Entries and issues are both ordered by Fecha, so the packer receives them in
+                // date order.
+                var XPaquete = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("E")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()))
+                    .OrderBy(c => c.Fecha)
+                        .Select(s => new TELRIVANPacker
+                        {
+                            Nombre = "Movimiento - " + s.numDocumento,
+                            Peso = s.cantidad.Valor,
+                            Costo = s.costoTotal.Valor,
+                            Precio = s.valorUnitario.Valor,
+                        }).ToList();
+
+                var YPaquete = this.Costos.Where(x =>
+                    x.Naturaleza.ToUpper().Contains("S")
+                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()))
+                    .OrderBy(c => c.Fecha);
+
+                var ListaPaquetes = YPaquete.Select(s => new TELRIVANPacker
+                {
+                    Nombre = "Movimiento - " + s.numDocumento,
+                    Peso = s.cantidad.Valor,
+                    Costo = s.costoTotal.Valor,
+                    Precio = s.valorUnitario.Valor
+
+                }).ToList();
+
+                var CostosPaquetes = new TELRIVANLogPackerSQL(ListaPaquetes, XPaquete)
+                .Costo();
+
+                a.SalidasCosto = CostosPaquetes.Sum(r => r.Costo);
+                a.SalidasCantidad = CostosPaquetes.Sum(r => r.Peso);
+                a.Precio = a.EntradasCantidad - a.SalidasCantidad == 0 ? 0 : Decimal.Divide(a.EntradasCosto - a.SalidasCosto, a.EntradasCantidad - a.SalidasCantidad);
+
+            });
+        }
+        /// <summary>
+        /// The title is the costing-method constant itself. Any other value gives "Mobilario".
+        /// </summary>
+        public string Titulo(Parametro parametro)
+        {
+            string titulo = string.Empty;
+            switch (parametro.MetodoCosteo)
+            {
+                case Parametro.Costeo.Ultimo: titulo = Parametro.Costeo.Ultimo; break;
+                case Parametro.Costeo.Promedio: titulo = Parametro.Costeo.Promedio; break;
+                case Parametro.Costeo.PEPS: titulo = Parametro.Costeo.PEPS; break;
+                case Parametro.Costeo.UEPS: titulo = Parametro.Costeo.UEPS; break;
+                default: titulo = "Mobilario"; break;
+            }
+            return titulo;
+        }
+        public void Execute(Parametro parametro)
+        {
+            // Both lists are cleared first so rows from an earlier run do not carry over.
+            Datos.Clear();
+
+            Costos.Clear();
+
+            var Movimientos = this.Costos.ToList();
+
+            var Entradas = Movimientos.Where(x => x.Naturaleza.ToUpper().Contains("E")).ToList();
+
+            var Salidas = Movimientos.Where(x => x.Naturaleza.ToUpper().Contains("S")).ToList();
+
+            Entradas
+                .Select(c => c.claveInsumo)
+                .Distinct()
+                .ToList()
+                .ForEach(a =>
+                {
+                    // One row per distinct entry key. Its description comes from the first entry
+                    // with that key.
+                    this.Datos.Add(new DatoCosteo
+                    {
+                        Descripcion = Entradas.Find(a2 => string.Equals(a2.claveInsumo, a)).Descripcion,
+                        EntradasCantidad = 0,
+                        EntradasCosto = 0,
+
+                        SalidasCantidad = 0,
+                        SalidasCosto = 0,
+
+                        ExistenciasCantidad = 0,
+                        ExistenciasCosto = 0,
+
+                    });
+                });
+
+            ExecutePromedio();
+
+        }
+    }
+}

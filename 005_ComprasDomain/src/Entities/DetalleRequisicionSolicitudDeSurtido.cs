@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+
+namespace Compras.Domain.Entities
+{
+    /// <summary>
+    /// Detail entry that ties a requisition to a SolicitudDeSurtido.
+    /// </summary>
+    public class DetalleRequisicionSolicitudDeSurtido : ItemApplication
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DetalleRequisicionSolicitudDeSurtido() { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DetalleRequisicionSolicitudDeSurtido(SolicitudDeSurtido solicitudDeSurtido) { }
+
+        /// <summary>
+        /// This is a plain reference that stays null until it is assigned.
+        /// </summary>
+        public SolicitudDeSurtido SolicitudDeSurtido
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+    }
+}

@@ -1,0 +1,132 @@
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Runtime.CompilerServices;
+
+namespace Compras.Domain.Entities
+{
+    public class Persona : ItemApplication
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Persona() { }
+
+        /// <summary>
+        /// MaxLength sets both the validation limit and the column size Entity Framework uses. Null
+        /// passes this check.
+        /// </summary>
+        [ItemEqual]
+        [MaxLength(80, ErrorMessage = "La longitud del nombre es de máximo 80 caracteres")]
+        public string Nombre
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        [ItemEqual]
+        [MaxLength(80, ErrorMessage = "La longitud del puesto es de máximo 80 caracteres")]
+        public string Puesto
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        [ItemEqual]
+        [MaxLength(80, ErrorMessage = "La longitud del departamento es de máximo 80 caracteres")]
+        public string Departamento
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        /// <summary>
+        /// The phone number is stored as text up to 20 characters, so separators and prefixes are
+        /// allowed.
+        /// </summary>
+        [ItemEqual]
+        [MaxLength(20, ErrorMessage = "La longitud del teléfono es de máximo 20 caracteres")]
+        public string Telefono
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+        [Required(ErrorMessage = "Debe indicar un correo electrónico")]
+        [RegularExpression("\\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*" +
+            "@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\\Z", ErrorMessage = "Email es inválido")]
+        [MaxLength(100, ErrorMessage = "La longitud del eMail es de máximo 100 caracteres")]
+        [ItemEqual]
+        public string Email
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        /// <summary>
+        /// The address is a separate entity, and the fields below do not feed into it.
+        /// </summary>
+        public Direccion Direccion
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        [ItemEqual]
+        public TipoDePersona Tipo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        /// <summary>
+        /// Pais, CalleNumeroColonia, Estado and CodigoPostal are NotMapped, so Entity Framework
+        /// never stores or loads them. Browsable(false) hides them from property grids and
+        /// designers.
+        /// </summary>
+        [Browsable(false), NotMapped]
+        public string Pais
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+
+        [Browsable(false), NotMapped]
+        public string CalleNumeroColonia
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+        [Browsable(false), NotMapped]
+        public string Estado
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+        [Browsable(false), NotMapped]
+        public string CodigoPostal
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set;
+        }
+    }
+}
