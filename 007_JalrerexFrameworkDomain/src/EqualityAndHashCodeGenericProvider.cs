@@ -40,6 +40,26 @@ namespace Jalrerex.Framework.Domain
         }
 
         /// <summary>
+        /// Two entities are equal when they are of the same type and share an assigned Id; an
+        /// entity whose Id is still the default is equal only to itself.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as T;
+            if (ReferenceEquals(other, null))
+            {
+                return false;
+            }
+
+            if (ReferenceEquals(this, other))
+            {
+                return true;
+            }
+
+            return !Equals(Id, default(TIdentity)) && Id.Equals(other.Id);
+        }
+
+        /// <summary>
         /// Optimisation
         /// </summary>
         public static bool operator ==(EqualityAndHashCodeGenericProvider<T, TIdentity> x, EqualityAndHashCodeGenericProvider<T, TIdentity> y)

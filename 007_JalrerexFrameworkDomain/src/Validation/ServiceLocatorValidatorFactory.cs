@@ -1,6 +1,6 @@
 namespace Jalrerex.Framework.Domain.Validation
 {
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using NHibernate.Validator.Engine;
 
     public class ServiceLocatorValidatorFactory : DefaultConstraintValidatorFactory
