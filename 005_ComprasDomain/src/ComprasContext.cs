@@ -13,6 +13,17 @@ namespace Compras.Domain
     /// </summary>
     public class ComprasContext : DbContext
 	{
+		/// <summary>
+		/// Usa la conexión que el programa fija en ConnectionSingleton.Connection.
+		/// </summary>
+		public ComprasContext() : this(ConnectionSingleton.Connection)
+		{
+		}
+
+		public ComprasContext(string nameOrConnectionString) : base(nameOrConnectionString)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Detach(object entity)
 		{

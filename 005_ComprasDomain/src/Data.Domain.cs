@@ -14,7 +14,7 @@ namespace Compras.Domain
         /// </summary>
         public static void CreateDatabase()
         {
-            using (Compras_DBEntities context = new Compras_DBEntities())
+            using (ComprasContext context = new ComprasContext())
             {
                 if (!context.Database.Exists()) context.Database.Create();
             }

@@ -127,5 +127,15 @@ namespace Compras.Domain
         public virtual void SetData()
         {
         }
+
+        public Guid Guid { get; set; }
+
+        public bool IsNew { get; set; }
+
+        public void ToModel(ItemViewModelBase model, ItemApplication item)
+        {
+            if (model != null)
+                model.ItemData = item;
+        }
     }
 }

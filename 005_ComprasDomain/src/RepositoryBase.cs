@@ -30,7 +30,7 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RepositoryBase(ComprasContext context)
         {
-            this.DbContext = context;
+            this.DataContext = context;
             // Every row of T is read here, so the context tracks the whole set before any other
             // call. On a large table this one line costs a full read.
             var l = this.GetQuery().ToList<T>();
@@ -208,9 +208,7 @@ namespace Compras.Domain
             {
                 Clave = i.Clave,
                 Descripcion = i.Descripcion,
-                Guid = i.Guid,
-                Nombre = i.Nombre,
-                Version = i.Version
+                ItemId = i.ItemId
             }).ToList();
         }
 
@@ -295,7 +293,7 @@ namespace Compras.Domain
         public T GetByGuid(Guid? guid, string incluir)
         {
             // Returns null when no row has that Guid.
-            return TypeRepository.Include(incluir).FirstOrDefault(t => t.Guid == guid);
+            return TypeRepository.Include(incluir).FirstOrDefault(t => t.ItemId == guid);
         }
 
         /// <summary>
@@ -306,7 +304,7 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetByGuid(Guid? guid, string incluir, string incluir2)
         {
-            return TypeRepository.Include(incluir).Include(incluir2).FirstOrDefault(t => t.Guid == guid);
+            return TypeRepository.Include(incluir).Include(incluir2).FirstOrDefault(t => t.ItemId == guid);
         }
 
         /// <summary>
@@ -317,7 +315,7 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetByGuid(Guid? guid)
         {
-            return TypeRepository.FirstOrDefault(t => t.Guid == guid);
+            return TypeRepository.FirstOrDefault(t => t.ItemId == guid);
         }
 
         /// <summary>
@@ -428,7 +426,7 @@ namespace Compras.Domain
         public IEnumerable<T> GetDatos(Guid[] guids, string include = "")
         {
             // Contains on the array becomes an SQL IN list. A null array throws.
-            IQueryable<T> query = TypeRepository.Where(t => guids.Contains(t.Guid));
+            IQueryable<T> query = TypeRepository.Where(t => guids.Contains(t.ItemId));
             if (include != "")
                 query = query.Include(include);
             return query.ToList<T>();
@@ -471,16 +469,9 @@ namespace Compras.Domain
         public void CreateItem(string clave)
         {
             // Añade el Elemento a la Entidad.
-            // Asigna la Empresa y el Proyecto
-            string empresa = this.ClaveDeEmpresa;
-            string proyecto = this.ClaveDeProyecto;
             var item = new T();
             item.Clave = clave;
-            item.ClaveDeProyecto = proyecto;
-            item.ClaveDeEmpresa = empresa;
-            // New items get placeholder Nombre and Descripcion, while Add(string) leaves both
-            // unset.
-            item.Nombre = "Nuevo Item";
+            // New items get a placeholder Descripcion, while Add(string) leaves it unset.
             item.Descripcion = "Descripcion de Nuevo Item";
             TypeRepository.Add(item);
         }
@@ -517,9 +508,7 @@ namespace Compras.Domain
             // were never set.
             TypeRepository.Add(new T()
             {
-                Clave = clave,
-                ClaveDeEmpresa = this.ClaveDeEmpresa,
-                ClaveDeProyecto = this.ClaveDeProyecto
+                Clave = clave
             });
         }
 
@@ -544,13 +533,11 @@ namespace Compras.Domain
         public void Remove(T entity)
         {
             T element = this.GetByClave(entity.Clave);
-            // The caller's instance is set to Unmodified, so only the instance found by Clave is
-            // marked Deleted. The delete is staged and written on Save.
-            entity.ModelState.State = DataState.Unmodified;
+            // Only the instance found by Clave is removed. The delete is staged and written on
+            // Save.
 
             if (element != null)
             {
-                element.ModelState.State = DataState.Deleted;
                 TypeRepository.Remove(element);
             }
             else
@@ -570,7 +557,6 @@ namespace Compras.Domain
             T element = this.GetByClave(clave);
             if (element != null)
             {
-                element.ModelState.State = DataState.Deleted;
                 TypeRepository.Remove(element);
             }
             else
@@ -624,13 +610,13 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(T entity)
         {
-            if (entity.ModelState.State == DataState.Added)
+            if (!TypeRepository.Any(e => e.ItemId == entity.ItemId))
             {
                 TypeRepository.Add(entity);
             }
             else
             {
-                // Any state other than Added is treated as an existing row. Marking the entry
+                // An entity whose ItemId is already stored is treated as an existing row. Marking the entry
                 // Modified flags every scalar column, so the update writes all of them, not only
                 // the changed ones.
                 var dbEntityEntry = DataContext.Entry(entity);
@@ -638,9 +624,9 @@ namespace Compras.Domain
                     dbEntityEntry.State = System.Data.Entity.EntityState.Modified;
             }
             // SaveChanges counts every row written from the context. Zero rows written throws a
-            // general Exception naming the entity's Guid and LastUpdatedBy.
+            // general Exception naming the entity's ItemId.
             if(DataContext.SaveChanges() <= 0)
-                throw new Exception($"No Guardó el cambio a Guid: {entity.Guid} Por parte de {entity.LastUpdatedBy}");
+                throw new Exception($"No Guardó el cambio a Guid: {entity.ItemId}");
         }
 
         /// <summary>
@@ -712,7 +698,7 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool PreSavingValidations(T item, out string validationErrors)
         {
-            return CanSave(item, out validationErrors);
+            return item.ValidateBeforeSave(out validationErrors);
         }
 
         /// <summary>
@@ -768,7 +754,7 @@ namespace Compras.Domain
             if (include != "")
                 query = query.Include(include);
             return query.Cast<T0>().ToList()
-                .Where(t => guids.Contains(((ItemApplication)(object)t).Guid)).ToList<T0>();
+                .Where(t => guids.Contains(((ItemApplication)(object)t).ItemId)).ToList<T0>();
         }
 
         /// <summary>

@@ -13,5 +13,6 @@ namespace Compras.Domain
         public bool Initialize { get; set; } = true;
         public string Folio { get; set; }
         public string ClaveProyectoOrigen { get; set; }
+        public System.Guid Guid { get; set; }
     }
 }

@@ -77,9 +77,11 @@ namespace Compras.Domain.Entities
         /// </summary>
         public bool Estandar
         {
-            get { return true; }
+            get { return bvf; }
             set { bvf = value; }
         }
+
+        public decimal Factor { get; set; }
 
         /// <summary>
         /// Detalles de la categoría con los cuáles se realizarán las conversiones

@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
-using Elreria.Sys.Attributes;
-using Elreria.Sys.Computo;
 using System.Diagnostics.CodeAnalysis;
-using Elreria.Sys.Entities;
 namespace Compras.Domain.Entities
 {
     /// <summary>
@@ -174,7 +171,7 @@ namespace Compras.Domain.Entities
 
         [NotMapped]
 
-        public string EstadoDocumento { get { return Status != null ? Status.Nombre : null; } }
+        public string EstadoDocumento { get { return Status.ToString(); } }
 
         [MaxLength(20, ErrorMessage = "La longitud de la clave del responsable del proyecto es de máximo 20 caracteres")]
         public string ResponsableDeProyecto { get; set; }
@@ -291,7 +288,7 @@ namespace Compras.Domain.Entities
 
         public DetalleCotizacion(Cotizacion cotizacion)
         {
-
+            Cotizacion = cotizacion;
         }
 
         public Cotizacion Cotizacion { get; set; }
@@ -321,7 +318,7 @@ namespace Compras.Domain.Entities
         [ItemEqual]
         public decimal PorcentajeDeDescuento { get; set; }
         public decimal CalculaTotal(decimal cantidad, decimal precio, decimal porcentajeDeDescuento, string moneda, decimal tipodeCambio)
-        { return 0; }
+        { return cantidad * precio * (1 - (porcentajeDeDescuento / 100)); }
         /// <summary>
         /// Computed on every read from the five current line values. Nothing is cached.
         /// </summary>

@@ -1,4 +1,3 @@
-using Compras.ServicioSerializar.Interface;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -17,12 +16,12 @@ namespace Compras.Domain.Entities
 
         public DetalleCategoriaUnidad(CategoriaUnidad categoriaUnidad)
         {
-
+            CategoriaUnidad = categoriaUnidad;
         }
 
         public DetalleCategoriaUnidad(Insumo insumo)
         {
-
+            Insumo = insumo;
         }
 
         public DetalleCategoriaUnidad()
@@ -114,6 +113,10 @@ namespace Compras.Domain.Entities
 
         public CategoriaUnidad CategoriaUnidad { get; set; }
         public Insumo Insumo { get; set; }
+
+        public string Unidad { get; set; }
+
+        public decimal ValorDeUso { get; set; }
 
     }
 }

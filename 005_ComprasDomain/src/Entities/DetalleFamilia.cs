@@ -12,7 +12,9 @@ namespace Compras.Domain.Entities
         public DetalleFamilia() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DetalleFamilia(Proveedor proveedor) { }
+        public DetalleFamilia(Proveedor proveedor) { Proveedor = proveedor; }
+
+        public string Familia { get; set; }
 
         /// <summary>
         /// Proveedor carries the NoClonable attribute, unlike the Proveedor reference in

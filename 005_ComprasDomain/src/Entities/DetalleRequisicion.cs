@@ -1,6 +1,5 @@
 namespace Compras.Domain.Entities
 {
-    using Compras.ServicioSerializar.DyFiles;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -23,7 +22,7 @@ namespace Compras.Domain.Entities
         bool ordenada;
         bool cotizada;
         string categoria;
-        Estado estado;
+        EstadoDetalleRequisicion estado;
         string moneda;
         Guid insumoId;
         decimal tipoDeCambio;
@@ -96,7 +95,7 @@ namespace Compras.Domain.Entities
         /// Gets or sets estado actual del recurso.
         /// </summary>
         [ItemEqual]
-        public Estado Estado { get; set; }
+        public EstadoDetalleRequisicion Estado { get; set; }
 
         /// <summary>
         /// Gets or sets unidad en la que se requisito el insumo.
@@ -266,6 +265,10 @@ namespace Compras.Domain.Entities
         [ItemEqual]
         public decimal CantidadDeManejo { get; set; }
 
+        public decimal CantidadValorizada { get; set; }
+
+        public decimal CantidadRecibida { get; set; }
+
         /// <summary>
         /// Gets or sets cantidad que se surtio del insumo.
         /// </summary>
@@ -414,6 +417,7 @@ namespace Compras.Domain.Entities
         /// <param name="requisicion">Requisicion al que pertenece el detalle.</param>
         public DetalleRequisicion(Requisicion requisicion)
         {
+            this.Requisicion = requisicion;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Compras.Domain.Entities
         private decimal cantidadSurtida;
         private string proyectoClave;
         private System.Guid proyectoId;
-        private Estado estado;
+        private EstadoDetalleRequisicion estado;
         private string descripcionInsumo;
         #endregion
         /// <summary>
@@ -216,7 +216,7 @@ namespace Compras.Domain.Entities
         /// <summary>
         /// Estado de la requsición 
         /// </summary>
-        public Estado Estado
+        public EstadoDetalleRequisicion Estado
         {
             get
             {

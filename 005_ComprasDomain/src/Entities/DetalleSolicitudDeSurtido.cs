@@ -1,6 +1,5 @@
 namespace Compras.Domain.Entities
 {
-    using Compras.Negocio.Dominio;
     using System;
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
@@ -58,6 +57,7 @@ namespace Compras.Domain.Entities
 
         public DetalleSolicitudDeSurtido(SolicitudDeSurtido solicitudDeSurtido)
         {
+            this.solicitudDeSurtido = solicitudDeSurtido;
         }
 
         public DetalleSolicitudDeSurtido()
@@ -103,7 +103,7 @@ namespace Compras.Domain.Entities
         /// Entity Framework maps only properties that have a setter, so these getter-only values
         /// are never stored in or loaded from the database.
         /// </summary>
-        public decimal CantidadPorSurtir => default(decimal);
+        public decimal CantidadPorSurtir => this.CantidadOrdenada - this.CantidadSurtida;
 
         public decimal TotalPorSurtir => default(decimal);
 
@@ -111,7 +111,7 @@ namespace Compras.Domain.Entities
         public bool TotalmenteSurtida => true;
 
         [ItemEqual]
-        public decimal PorcentajeSurtido => default(decimal);
+        public decimal PorcentajeSurtido => this.CantidadOrdenada > 0 ? (this.CantidadSurtida / this.CantidadOrdenada) * 100 : 0.0M;
 
         private string unidadRequisitada;
         [ItemEqual]
@@ -127,10 +127,12 @@ namespace Compras.Domain.Entities
             set => cantidadSolicitada = value;
         }
 
-        public decimal AcumuladoTotal => default(decimal);
+        public decimal Importe { get; set; }
+
+        public decimal AcumuladoTotal => this.AcumuladoAnterior + this.CantidadSolicitada;
 
         [ItemEqual]
-        public decimal CantidadRestante => default(decimal);
+        public decimal CantidadRestante => this._cantidadOrdenada - (this.AcumuladoTotal);
 
         private string descripcionInsumo;
         /// <summary>

@@ -1,4 +1,3 @@
-using Compras.ServicioSerializar.Interface;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

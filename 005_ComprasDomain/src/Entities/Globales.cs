@@ -70,6 +70,11 @@ namespace Compras.Domain.Entities {
         public virtual void OnSetClave() {
         }
 
+        protected void SetPropertyValue<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = "") {
+            field = value;
+            NotifyPropertyChanged(propertyName);
+        }
+
         [NotMapped]
         public bool Seleccionada { get; set; }
 
@@ -251,90 +256,6 @@ namespace Compras.Domain.Entities {
             set {
                 detalles = value;
             }
-        }
-    }
-
-
-    [Table("Ivas")]
-    public class Iva : ItemApplication {
-        private decimal _tasa;
-
-        public int NumeroDeProyecto {
-            get;
-            set;
-        }
-
-        public int NumeroDeCliente {
-            get;
-            set;
-        }
-
-        [MaxLength(80, ErrorMessage = "La longitud del nombre es de máximo 80 caracteres")]
-        public string Nombre {
-            get;
-            set;
-        }
-
-        public decimal Tasa {
-            get {
-                return _tasa;
-            }
-            set {
-                _tasa = value;
-            }
-        }
-    }
-
-    //Material --- con proveedor
-    public class Material : ItemApplication {
-        private decimal _cantidad;
-
-        public decimal Cantidad {
-            get {
-                return _cantidad;
-            }
-            set {
-                _cantidad = value;
-            }
-        }
-
-        public Proveedor Proveedor {
-            get;
-            set;
-        }
-    }
-
-    public class ItemDeBodega : ItemApplication {
-        private decimal _existencia;
-
-        public decimal Existencia {
-            get {
-                return _existencia;
-            }
-            set {
-                _existencia = value;
-            }
-        }
-        private Insumo insumo {
-            get;
-            set;
-        }
-    }
-
-
-
-    public class DatosReporte { 
-        public string Titulo
-        {
-            get;
-            set;
-        }
-
-        public DateTime Fecha
-        {
-            get;
-            set;
-
         }
     }
 }

@@ -103,7 +103,7 @@ namespace Compras.Domain.Entities
                 from categoriaUnidad in c.Detalles
                 where this.UnidadUniversal == unidadRequisitada && 
                       this.CategoriaDeManejo == categoriaUnidad.Unidad
-                select categoriaUnidad.Nombre).FirstOrDefault();
+                select c.Categoria).FirstOrDefault();
 
         }
 
@@ -123,7 +123,7 @@ namespace Compras.Domain.Entities
             var factor = categorias.SelectMany(c =>
                     c.Detalles.Where(p => p.Unidad == unidadBase || p.Unidad == unidadRequisitada),
                     (c, categoriaUnidad) => new { c, categoriaUnidad })
-                .GroupBy(p => p.c.Nombre)
+                .GroupBy(p => p.c.Categoria)
                 .Select(gr =>
                 {
                     var uRequisitada = gr.FirstOrDefault(p => p.categoriaUnidad.Unidad == unidadRequisitada);
@@ -147,7 +147,7 @@ namespace Compras.Domain.Entities
         {
             // Same lookup as above, but it uses the universal unit instead of the base unit.
             var factor = categorias.SelectMany(c => c.Detalles.Where(p => p.Unidad == this.UnidadUniversal || p.Unidad == unidadRequisitada),
-                    (c, categoriaUnidad) => new {c, categoriaUnidad}).GroupBy(p => p.c.Nombre)
+                    (c, categoriaUnidad) => new {c, categoriaUnidad}).GroupBy(p => p.c.Categoria)
                 .Select(gr =>
                 {
                     var uRequisitada = gr.FirstOrDefault(p => p.categoriaUnidad.Unidad == unidadRequisitada);
@@ -171,7 +171,7 @@ namespace Compras.Domain.Entities
                     {
                         // If both are in one category, use handling over requested. Otherwise
                         // convert one unit through the base unit.
-                        if (categoriaIngreso.p.Nombre == categoriaRecurso.p.Nombre)
+                        if (categoriaIngreso.p.Categoria == categoriaRecurso.p.Categoria)
                             factor = categoriaRecurso.detalle.Factor / categoriaIngreso.detalle.Factor;
                         else
                             factor = this.GetCantidadEquivalenteEnRecurso(1, unidadRequisitada, categorias);

@@ -1,8 +1,4 @@
 namespace Compras.Domain.Entities {
-	using Personal.Domain.Entities;
-	using Compras.Domain.Exceptions;
-	using Compras.Domain.Reports.Others;
-	using Compras.Domain.Services;
 	using System;
 	using System.ComponentModel;
 	using System.ComponentModel.DataAnnotations;

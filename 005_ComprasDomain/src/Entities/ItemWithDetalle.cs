@@ -1,4 +1,3 @@
-using Compras.ServicioSerializar.Interface;
 using System.ComponentModel;
 
 namespace Compras.Domain.Entities

@@ -325,7 +325,7 @@ namespace Compras.Domain.Entities
         }
 
        /// <summary>
-       /// Recomputes ImporteSurtido and Status from one SolicitudDeSurtido. Lines whose IdCodigo is
+       /// Recomputes ImporteSurtido and Status from one SolicitudDeSurtido. Lines whose RecursoId is
        /// Guid.Empty are left out of the sum.
        /// </summary>
        public void UpdateStatus(SolicitudDeSurtido solicitudDeSurtido)
@@ -335,7 +335,7 @@ namespace Compras.Domain.Entities
 
                 // Claculando los totales para codigos surtidos en el documento
                 this.importeSurtido = solicitudDeSurtido.Detalles.
-                        Where(x => x.IdCodigo != Guid.Empty)
+                        Where(x => x.RecursoId != Guid.Empty)
                         .Sum(d => d.Importe);
 
                 // Aqui se calcula el estatus de la orden

@@ -115,7 +115,7 @@ namespace Compras.Domain.Entities
             get
             {
 
-                return EnumHelper<EstadoRequisicion>.GetDisplayValue(Status);
+                return EnumUtils<EstadoRequisicion>.GetDescription(Status);
             }
         }
 

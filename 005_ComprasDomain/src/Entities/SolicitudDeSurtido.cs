@@ -69,7 +69,7 @@ namespace Compras.Domain.Entities
         public EstadoSolicitudSurtido Status { get; set; }
 
         [NotMapped]
-        public string EstadoDocumento { get; }
+        public string EstadoDocumento => this.Status.ToString();
 
 
         [Browsable(false)]
@@ -121,7 +121,12 @@ namespace Compras.Domain.Entities
             get { return null; }
         }
 
-        public SolicitudDeSurtido() { }
+        public SolicitudDeSurtido()
+        {
+            this.Detalles = new BindingList<DetalleSolicitudDeSurtido>();
+            this.DetallesRequisiciones = new BindingList<DetalleRequisicionSolicitudDeSurtido>();
+            this.Direccion = new Compras.Domain.Entities.Direccion();
+        }
 
         /// <summary>
         /// Distinct compares ordinally and case-sensitively, so keys that differ only by case both

@@ -46,7 +46,7 @@ namespace Compras.Domain.Entities
         public EstadoSurtido Status { get; set; }
 
         [NotMapped]
-        public string EstadoDocumento { get; }
+        public string EstadoDocumento => this.Status.ToString();
 
         [ItemEqual, Required(ErrorMessage = "Debe indicar una solicitud de surtido"), MaxLength(80, ErrorMessage = "La longitud de la clave de la solicitud de surtido es de máximo 80 caracteres")]
         public string ClaveSolicitudDeSurtido { get; set; }

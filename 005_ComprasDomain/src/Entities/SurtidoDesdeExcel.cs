@@ -1,4 +1,3 @@
-using Compras.Domain.Entities.Core;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

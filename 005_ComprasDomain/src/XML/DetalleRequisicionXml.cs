@@ -140,5 +140,6 @@ namespace Compras.Domain.XML
                 this.u_familia = value;
             }
         }
+        public string DescripcionFamilia { get; set; }
     }
 }

@@ -7,13 +7,11 @@ namespace Compras.Domain.XML
     /// XmlRoot "ListaSurtido" is used only when this type is the document root. Within SurtidoXml
     /// each item is written as &lt;Detalle&gt;.
     /// </summary>
-    [Serializable]
     [XmlRoot("ListaSurtido")]
-    public class DetalleSurtidoXml
+    public partial class DetalleSurtidoXml
     {
 
         #region //campos privados XML
-        string claveinsumo;
         decimal costo;
         string u_Moneda;
         /// <summary>
@@ -24,18 +22,6 @@ namespace Compras.Domain.XML
         string marca;
         #endregion
 
-        /// <remarks/>
-        public string ClaveDelInsumo
-        {
-            get
-            {
-                return this.claveinsumo;
-            }
-            set
-            {
-                this.claveinsumo = value;
-            }
-        }
         /// <remarks/>
         public decimal Costo
         {

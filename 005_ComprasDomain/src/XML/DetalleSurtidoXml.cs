@@ -8,7 +8,7 @@ namespace Compras.Domain.XML
     /// them can break data already stored that way.
     /// </summary>
     [Serializable]
-    public class DetalleSurtidoXml
+    public partial class DetalleSurtidoXml
     {
         private string _claveDelInsumo;
         private string _unidadSurtida;

@@ -1,0 +1,9 @@
+using System;
+
+namespace Compras.Domain.Entities
+{
+    public class Comparativo : ItemApplication
+    {
+        public DateTime Fecha { get; set; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Compras.Domain.Entities
+{
+    public class DetalleComparativo : ItemApplication { }
+}

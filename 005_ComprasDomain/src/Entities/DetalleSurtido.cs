@@ -1,0 +1,7 @@
+namespace Compras.Domain.Entities
+{
+    public class DetalleSurtido : ItemApplication
+    {
+        public Surtido Surtido { get; set; }
+    }
+}

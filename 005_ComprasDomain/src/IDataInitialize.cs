@@ -1,0 +1,9 @@
+using System;
+
+namespace Compras.Domain
+{
+    public interface IDataInitialize
+    {
+        Guid Guid { get; }
+    }
+}

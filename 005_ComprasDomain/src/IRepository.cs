@@ -1,0 +1,4 @@
+namespace Compras.Application
+{
+    public interface IRepository<T> { }
+}
