@@ -8,6 +8,7 @@ namespace Compras
         [STAThread]
         public static void Main()
         {
+            Compras.Domain.ConnectionSingleton.Connection = System.Configuration.ConfigurationManager.ConnectionStrings["Compras"].ConnectionString;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Principal());

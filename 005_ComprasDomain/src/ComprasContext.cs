@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
+using System.Data.SQLite;
+using System.IO;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
@@ -20,8 +24,27 @@ namespace Compras.Domain
 		{
 		}
 
-		public ComprasContext(string nameOrConnectionString) : base(nameOrConnectionString)
+		static ComprasContext()
 		{
+			Database.SetInitializer<ComprasContext>(null);
+			SQLiteFunction.RegisterFunction(typeof(CharIndexFunction));
+		}
+
+		/// <summary>
+		/// Abre la base SQLite de la cadena de conexión; un archivo nuevo recibe el esquema (Schema.sql).
+		/// </summary>
+		public ComprasContext(string nameOrConnectionString) : base(new SQLiteConnection(nameOrConnectionString), true)
+		{
+			var conexion = Database.Connection;
+			conexion.Open();
+			using (var comando = conexion.CreateCommand())
+			{
+				comando.CommandText = "SELECT count(*) FROM sqlite_master WHERE type = 'table'";
+				if (System.Convert.ToInt64(comando.ExecuteScalar()) > 0)
+					return;
+				comando.CommandText = GetResourceTextFile("Schema.sql");
+				comando.ExecuteNonQuery();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,12 +139,22 @@ namespace Compras.Domain
 		public DbSet<OrdenDeCompra> OrdenesDeCompra { get; set; }
 
 		/// <summary>
-		/// No fluent configuration is applied, so the model comes from conventions and attributes
-		/// on the entity classes.
+		/// The model comes from conventions and attributes on the entity classes, except that
+		/// SQLite has no "text" store type: those columns are nvarchar without a length.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnModelCreating(DbModelBuilder modelBuilder)
 		{
+			modelBuilder.Conventions.Remove<ColumnAttributeConvention>();
+			modelBuilder.Properties()
+				.Having(p => p.GetCustomAttributes(true).OfType<ColumnAttribute>().FirstOrDefault())
+				.Configure((c, a) =>
+				{
+					if (a.Order >= 0)
+						c.HasColumnOrder(a.Order);
+					if (a.TypeName != null)
+						c.HasColumnType(a.TypeName == "text" ? "nvarchar" : a.TypeName);
+				});
 		}
 
 		/// <summary>
@@ -135,12 +168,18 @@ namespace Compras.Domain
 		}
 
 		/// <summary>
-		/// Returns null for any filename, so callers must handle a null result.
+		/// Text of a resource embedded in this assembly, or null when there is none of that name.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetResourceTextFile(string filename)
 		{
-			return null;
+			using (var stream = typeof(ComprasContext).Assembly.GetManifestResourceStream(filename))
+			{
+				if (stream == null)
+					return null;
+				using (var reader = new StreamReader(stream))
+					return reader.ReadToEnd();
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,4 @@
-namespace Compras.Application
+namespace Compras.Domain
 {
     public interface IRepository<T> { }
 }

@@ -1,4 +1,3 @@
-using Compras.Application;
 using Compras.Domain.Entities;
 using System;
 using System.Collections.Generic;

@@ -179,7 +179,7 @@ namespace Compras.Domain.Entities {
         {
             var context = new ValidationContext(this)
             {
-                DisplayName = GetName()
+                DisplayName = GetName() ?? GetType().Name
             };
             // This branch checks only [ItemEqual] properties other than Clave, and it stops at the
             // first property that fails.

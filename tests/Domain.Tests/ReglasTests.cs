@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using Compras.Domain.Entities;
+using Compras.ServicioSerializar;
+using Xunit;
+
+public class ReglasTests
+{
+    [Fact]
+    public void IsValidRechazaClaveFaltanteOLarga()
+    {
+        var resultados = new List<ValidationResult>();
+        Assert.False(new Banco().IsValid(true, resultados));
+        Assert.Contains(resultados, r => r.ErrorMessage == "La clave es requerida");
+
+        resultados.Clear();
+        Assert.False(new Banco().IsValid(new string('x', 81), "Clave", resultados));
+        Assert.True(new Banco { Clave = "B1" }.IsValid(true, new List<ValidationResult>()));
+    }
+
+    [Fact]
+    public void IsValidSinTodasLasPropiedadesRevisaSoloLasItemEqual()
+    {
+        var resultados = new List<ValidationResult>();
+        var detalle = new DetalleCotizacion { Clave = "D", Unidad = new string('u', 81) };
+        Assert.False(detalle.IsValid(false, resultados));
+        Assert.Single(resultados);
+    }
+
+    [Fact]
+    public void ClaveCalcEsLaClaveODeLaCotizacionRequisicionYNumero()
+    {
+        Assert.Equal("B1", new Banco { Clave = "B1" }.ClaveCalc);
+        Assert.Equal("R-7-3", new Cotizacion { RequisicionClave = "R-7", Numero = 3 }.ClaveCalc);
+    }
+
+    [Fact]
+    public void RedondeaTruncaSegunElTipo()
+    {
+        var item = new Banco();
+        Assert.Equal(3.47m, item.Redondea(3.478m, TipoRedondeo.DosDecimales));
+        Assert.Equal(3.45m, item.Redondea(3.478m, TipoRedondeo.UnDecimal));
+        Assert.Equal(-3m, item.Redondea(-3.9m, TipoRedondeo.CeroDecimales));
+        Assert.Equal(3.4m, item.Redondea(3.478m, TipoRedondeo.Material));
+    }
+
+    [Fact]
+    public void TotalesDeLaCotizacionSalenDeSusDetalles()
+    {
+        var cotizacion = new Cotizacion { DescuentoGlobal = 10, Flete = 5, Iva = 2 };
+        cotizacion.Detalles = new BindingList<DetalleCotizacion>
+        {
+            new DetalleCotizacion(cotizacion) { Cantidad = 10, Precio = 50, PorcentajeDeDescuento = 20 },
+            new DetalleCotizacion(cotizacion) { Cantidad = 1, Precio = 100 }
+        };
+        Assert.Equal(400m, cotizacion.Detalles[0].Total);
+        Assert.Equal(500m, cotizacion.Importe);
+        Assert.Equal(497m, cotizacion.ImpConIva);
+    }
+}
