@@ -62,12 +62,13 @@ namespace Jalrerex.Framework.Gui
 
     protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
     {
-      // Buttons that carry a DialogResult close with CloseReason.None, so Aceptar and Cancelar
-      // skip the discard prompt.
+      // Buttons that carry a DialogResult close with CloseReason.None on .NET, so Aceptar and
+      // Cancelar skip the discard prompt there; Mono gives UserClosing, so Aceptar (the only way to
+      // an OK result) is let through by its result.
       base.OnFormClosing(e);
 
       // si estan cerrando pero no han clicat sobre el botó cancel, comprovem si es pot cerrar
-      if (e.CloseReason != CloseReason.None && !VerificaPuedeCerraVista())
+      if (e.CloseReason != CloseReason.None && this.DialogResult != DialogResult.OK && !VerificaPuedeCerraVista())
       {
         e.Cancel = true;
         return;

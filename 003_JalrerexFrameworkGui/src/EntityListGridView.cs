@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using Jalrerex.Framework.Domain.Interfaces;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Columns;
 using System.Linq.Expressions;
 
 namespace Jalrerex.Framework.Gui

@@ -9,7 +9,6 @@ using Jalrerex.Framework.Domain.Interfaces;
 
 using Jalrerex.Framework.Gui.Interfaces;
 using Jalrerex.Framework.Gui.Commands;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
 
 namespace Jalrerex.Framework.Gui
