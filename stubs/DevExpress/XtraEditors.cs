@@ -59,17 +59,113 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
+    using System;
+    using System.ComponentModel;
     using System.Windows.Forms;
 
-    /// <summary>Shows error icons beside controls, set by SetError or read from an IDataErrorInfo data source.</summary>
+    /// <summary>
+    /// Shows error icons beside controls: set by SetError, or read from the IDataErrorInfo current
+    /// item of DataSource for each control under ContainerControl bound to it, again each time the
+    /// current item changes or raises PropertyChanged.
+    /// </summary>
     public class DXErrorProvider : ErrorProvider
     {
+        private object dataSource;
+        private ContainerControl containerControl;
+        private BindingManagerBase manager;
+        private INotifyPropertyChanged currentItem;
+
         public DXErrorProvider()
         {
         }
 
         public DXErrorProvider(ContainerControl parentControl) : base(parentControl)
         {
+            containerControl = parentControl;
+        }
+
+        public new ContainerControl ContainerControl
+        {
+            get { return containerControl; }
+            set
+            {
+                containerControl = value;
+                base.ContainerControl = value;
+                Bind();
+            }
+        }
+
+        public new object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                Bind();
+            }
+        }
+
+        private void Bind()
+        {
+            if (manager != null)
+            {
+                manager.CurrentChanged -= OnCurrentChanged;
+                manager.CurrentItemChanged -= OnCurrentChanged;
+                manager = null;
+            }
+
+            if (dataSource == null || containerControl == null)
+            {
+                return;
+            }
+
+            manager = dataSource is ICurrencyManagerProvider provider
+                ? provider.CurrencyManager
+                : containerControl.BindingContext[dataSource];
+            manager.CurrentChanged += OnCurrentChanged;
+            manager.CurrentItemChanged += OnCurrentChanged;
+            OnCurrentChanged(this, EventArgs.Empty);
+        }
+
+        private void OnCurrentChanged(object sender, EventArgs e)
+        {
+            var item = manager.Count > 0 ? manager.Current : null;
+            if (!ReferenceEquals(item, currentItem))
+            {
+                if (currentItem != null)
+                {
+                    currentItem.PropertyChanged -= OnItemPropertyChanged;
+                }
+
+                currentItem = item as INotifyPropertyChanged;
+                if (currentItem != null)
+                {
+                    currentItem.PropertyChanged += OnItemPropertyChanged;
+                }
+            }
+
+            ShowErrors(containerControl, item as IDataErrorInfo);
+        }
+
+        private void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            ShowErrors(containerControl, sender as IDataErrorInfo);
+        }
+
+        private void ShowErrors(Control parent, IDataErrorInfo item)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    if (ReferenceEquals(binding.DataSource, dataSource))
+                    {
+                        SetError(control, item == null ? string.Empty : item[binding.BindingMemberInfo.BindingField] ?? string.Empty);
+                    }
+                }
+
+                ShowErrors(control, item);
+            }
         }
     }
 }
