@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraTreeList (not served here): a TreeList over a DataGridView bound to a
-// flat list, each row indented by its depth, found through KeyFieldName and ParentFieldName (the
-// parent field may hold the parent's key or the parent record itself; both columns are hidden).
-// Rows show in the list's order, so a list ordered parents first reads as a tree; nodes don't fold.
+// flat list, the first column's text indented by the row's depth, found through KeyFieldName and
+// ParentFieldName (the parent field may hold the parent's key or the parent record itself; both
+// columns are hidden). Rows show in the list's order, so a list ordered parents first reads as a
+// tree; nodes don't fold.
 namespace DevExpress.XtraTreeList
 {
     using System;
@@ -84,8 +85,12 @@ namespace DevExpress.XtraTreeList
             grid.CellValueChanged += (o, e) => parents = null;
             grid.CellFormatting += (o, e) =>
             {
-                if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] == grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible))
-                    e.CellStyle.Padding = new Padding(16 * Level(grid.Rows[e.RowIndex].DataBoundItem), 0, 0, 0);
+                if (e.RowIndex >= 0 && e.Value is string
+                    && grid.Columns[e.ColumnIndex] == grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First())
+                {
+                    e.Value = new string(' ', 4 * Level(grid.Rows[e.RowIndex].DataBoundItem)) + e.Value;
+                    e.FormattingApplied = true;
+                }
             };
             grid.CurrentCellChanged += (o, e) =>
             {
