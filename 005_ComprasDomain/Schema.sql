@@ -289,6 +289,7 @@ CREATE TABLE "DetalleSurtidoes" (
   "Clave" nvarchar(80) NOT NULL,
   "Descripcion" nvarchar,
   "Surtido_ItemId" uniqueidentifier,
+  "ClaveDelInsumo" nvarchar,
   PRIMARY KEY ("ItemId")
 );
 CREATE TABLE "DetalleSurtidoRequisicions" (

@@ -34,7 +34,10 @@ namespace Compras.Domain
             }
             set
             {
-                connection = value;              
+                connection = value;
+                // A connection string makes the connection open; listeners hear of the change.
+                Open = !string.IsNullOrEmpty(value);
+                OnSelectedIndexChanged(EventArgs.Empty);
             }
         }
 
@@ -46,6 +49,7 @@ namespace Compras.Domain
             // Connection reads null until it is set again, and Open goes back to false.
             connection = null;
             Open = false;
+            OnSelectedIndexChanged(EventArgs.Empty);
         }
 
 

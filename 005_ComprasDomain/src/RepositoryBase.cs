@@ -763,7 +763,7 @@ namespace Compras.Domain
         /// <param name="claves">Claves de las Entidades a Recuperar</param>
         /// <returns>Entidades Pidiéndolos por su Clave Única</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IEnumerable<T0> GetDatos<T0>(string[] claves, string include, string include2 = "")
+        public IEnumerable<T0> GetDatos<T0>(string[] claves, string include = "", string include2 = "")
         {
             // An empty list returns at once without reading the set.
             if (claves.Length == 0)
