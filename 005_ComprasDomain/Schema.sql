@@ -3,6 +3,8 @@
 CREATE TABLE "Almacens" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -10,6 +12,8 @@ CREATE TABLE "Bancoes" (
   "ItemId" uniqueidentifier NOT NULL,
   "Nombre" nvarchar(80),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -21,6 +25,8 @@ CREATE TABLE "CategoriaUnidads" (
   "Estandar" bit NOT NULL,
   "Factor" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -28,6 +34,8 @@ CREATE TABLE "Comparativoes" (
   "ItemId" uniqueidentifier NOT NULL,
   "Fecha" datetime NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -63,6 +71,8 @@ CREATE TABLE "Cotizacions" (
   "DireccionDeEntrega_CodigoPostal" nvarchar,
   "SurtidaEnMultiplesSolicitudes" bit NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Requisicion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -79,6 +89,8 @@ CREATE TABLE "DetalleAlmacens" (
   "Salidas" decimal NOT NULL,
   "TotalRequisitado" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Almacen_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -92,6 +104,8 @@ CREATE TABLE "DetalleCategoriaUnidads" (
   "Unidad" nvarchar,
   "ValorDeUso" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Categoria" nvarchar,
   "Discriminator" nvarchar(128) NOT NULL,
@@ -102,6 +116,8 @@ CREATE TABLE "DetalleCategoriaUnidads" (
 CREATE TABLE "DetalleComparativoes" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -118,6 +134,8 @@ CREATE TABLE "DetalleCotizacions" (
   "FechaDeEntrega" datetime NOT NULL,
   "Estado" nvarchar(15),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Cotizacion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -130,6 +148,8 @@ CREATE TABLE "DetalleDetalleComparativoes" (
   "PorcDescuento" decimal NOT NULL,
   "CantidadOrdenada" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "DetalleComparativo_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -137,6 +157,8 @@ CREATE TABLE "DetalleDetalleComparativoes" (
 CREATE TABLE "DetalleDevolucions" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Devolucion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -149,6 +171,8 @@ CREATE TABLE "DetalleFacturas" (
   "Comentario" nvarchar(50),
   "Fecha" datetime NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Factura_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -157,6 +181,8 @@ CREATE TABLE "DetalleFamilias" (
   "ItemId" uniqueidentifier NOT NULL,
   "Familia" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Proveedor_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -171,6 +197,8 @@ CREATE TABLE "DetalleProveedors" (
   "Moneda" nvarchar(80),
   "TipoDeCambio" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Proveedor_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -187,6 +215,8 @@ CREATE TABLE "DetalleRequisicionAgrupadas" (
   "ClaveProyecto" nvarchar(80),
   "ClaveRequisicion" nvarchar(80),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -205,6 +235,8 @@ CREATE TABLE "DetalleRequisicionCorporativas" (
   "ProyectoId" uniqueidentifier NOT NULL,
   "Estado" int NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Requisicion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -230,6 +262,8 @@ CREATE TABLE "DetalleRequisicions" (
   "CantidadOrdenada" decimal NOT NULL,
   "Familia" nvarchar(80),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "CantidadSuministrada" decimal,
   "UnidadSuministrada" nvarchar,
@@ -241,6 +275,8 @@ CREATE TABLE "DetalleRequisicions" (
 CREATE TABLE "DetalleRequisicionSolicitudDeSurtidoes" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "SolicitudDeSurtido_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -260,6 +296,8 @@ CREATE TABLE "DetalleSolicitudDeSurtidoes" (
   "CantidadSolicitada" decimal NOT NULL,
   "Importe" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "SolicitudDeSurtido_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -280,6 +318,8 @@ CREATE TABLE "DetallesOrdenesDeCompra" (
   "FechaDeEntrega" datetime NOT NULL,
   "Estado" nvarchar(15),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "OrdenDeCompra_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -287,6 +327,8 @@ CREATE TABLE "DetallesOrdenesDeCompra" (
 CREATE TABLE "DetalleSurtidoes" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Surtido_ItemId" uniqueidentifier,
   "ClaveDelInsumo" nvarchar,
@@ -295,6 +337,8 @@ CREATE TABLE "DetalleSurtidoes" (
 CREATE TABLE "DetalleSurtidoRequisicions" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "SurtidoRequisicion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -308,6 +352,8 @@ CREATE TABLE "DetalleTraspasoes" (
   "MontoDelTraspaso" decimal NOT NULL,
   "CantidadATraspasar" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Traspaso_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -315,6 +361,8 @@ CREATE TABLE "DetalleTraspasoes" (
 CREATE TABLE "DetalleUnidades" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Insumo_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -326,6 +374,8 @@ CREATE TABLE "Devolucions" (
   "Status" int NOT NULL,
   "ClaveSolicitudDeSurtido" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "SolicitudDeSurtido_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -338,6 +388,8 @@ CREATE TABLE "DocumentoIntercambios" (
   "FechaDeProcesamiento" datetime NOT NULL,
   "Contenido" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -351,12 +403,16 @@ CREATE TABLE "Facturas" (
   "Importe" decimal NOT NULL,
   "ImportePagado" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
 CREATE TABLE "Familias" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -374,6 +430,8 @@ CREATE TABLE "FolioValues" (
   "FolioAlmacenes_Value" int NOT NULL,
   "FolioSolicitudDeSurtido_Value" int NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -390,6 +448,8 @@ CREATE TABLE "Insumos" (
   "UnidadUniversal" nvarchar(80),
   "Corporativo" bit NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -404,6 +464,8 @@ CREATE TABLE "ItemAlmacens" (
   "GuidDocumento" uniqueidentifier NOT NULL,
   "Cantidad" decimal NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -416,6 +478,8 @@ CREATE TABLE "MovimientoBitacoras" (
   "AutorizanteClave" nvarchar(80),
   "DocumentoClave" nvarchar(80),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -449,6 +513,8 @@ CREATE TABLE "OrdenDeCompras" (
   "CondicionesDePago" nvarchar(20),
   "SurtidaEnMultiplesSolicitudes" bit NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -461,6 +527,8 @@ CREATE TABLE "Pagos" (
   "Importe" decimal NOT NULL,
   "Fecha" datetime NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Factura_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -493,6 +561,8 @@ CREATE TABLE "Parametroes" (
   "DecimalesCantidades" int NOT NULL,
   "DecimalesPorcentajes" int NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -509,6 +579,8 @@ CREATE TABLE "Personas" (
   "Direccion_CodigoPostal" nvarchar,
   "Tipo" int NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Discriminator" nvarchar(128) NOT NULL,
   PRIMARY KEY ("ItemId")
@@ -532,6 +604,8 @@ CREATE TABLE "Proveedors" (
   "Contacto_Telefono" nvarchar,
   "Contacto_Apellido" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -557,6 +631,8 @@ CREATE TABLE "Proyectoes" (
   "IntegratedSecurity" bit NOT NULL,
   "Password" nvarchar(20),
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
@@ -584,6 +660,8 @@ CREATE TABLE "Requisicions" (
   "ClaveOrigen" nvarchar(80),
   "Status" int NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "SolicitudDeSurtido_ItemId" uniqueidentifier,
   "OrdenDeCompra_ItemId" uniqueidentifier,
@@ -608,6 +686,8 @@ CREATE TABLE "SolicitudDeSurtidoes" (
   "Direccion_Estado" nvarchar,
   "Direccion_CodigoPostal" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Requisicion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -625,6 +705,8 @@ CREATE TABLE "Surtidoes" (
   "ClaveReqASurtir" nvarchar,
   "Observaciones" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   "Requisicion_ItemId" uniqueidentifier,
   PRIMARY KEY ("ItemId")
@@ -637,12 +719,16 @@ CREATE TABLE "SurtidoRequisicions" (
   "RequisicionId" uniqueidentifier NOT NULL,
   "Observaciones" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );
 CREATE TABLE "Traspasoes" (
   "ItemId" uniqueidentifier NOT NULL,
   "Clave" nvarchar(80) NOT NULL,
+  "Active" bit NOT NULL DEFAULT 1,
+  "StatusId" nvarchar(20) DEFAULT 'Alta',
   "Descripcion" nvarchar,
   PRIMARY KEY ("ItemId")
 );

@@ -43,8 +43,51 @@ namespace Controllers
         public bool GeneraBitacora { get; set; }
         public bool LoadView(IDataInitialize dataInitialize = null, bool isMdi = false)
         {
-            var ret = true;
+            var ret = View != null;
+            if (ret)
+            {
+                View.SetController(this);
+                View.SetData(ItemModelView, isMdi, GetParametro(), dataInitialize);
+            }
             return ret;
+        }
+
+        public CatalogoController ReferenceController { get; set; }
+        public IAddEditItemView ViewChild { get => View; set => View = value; }
+
+        /// <summary>
+        /// Item que se edita: el ItemData del modelo.
+        /// </summary>
+        public ItemApplication ItemEnEdicion => (ItemModelView as ItemViewModelBase)?.ItemData;
+
+        /// <summary>
+        /// Renglones de detalle (propiedad Detalles) del item en edición; vacío si no tiene.
+        /// </summary>
+        public System.Collections.IList Detalles =>
+            ItemEnEdicion?.GetType().GetProperty("Detalles")?.GetValue(ItemEnEdicion) as System.Collections.IList ?? new List<ItemApplication>();
+
+        /// <summary>
+        /// Guarda el item: BeforeSave, alta (con Guid nuevo) o cambio, bitácora si GeneraBitacora
+        /// y AfterSave. Regresa falso si quedaron Errores.
+        /// </summary>
+        public virtual bool GuardaItem(ItemApplication itemApplication, bool isNew)
+        {
+            Errores.Clear();
+            BeforeSave(itemApplication);
+            if (isNew)
+            {
+                if (itemApplication.ItemId == Guid.Empty)
+                    itemApplication.ItemId = Guid.NewGuid();
+                SaveItem(itemApplication);
+            }
+            else
+                UpdateItem(itemApplication);
+            if (Errores.Any())
+                return false;
+            if (GeneraBitacora)
+                salva(GetNewMovimientoBitacora(itemApplication, isNew ? TipoOperacion.Alta : TipoOperacion.Modificacion));
+            AfterSave(itemApplication);
+            return !Errores.Any();
         }
 
         public AddEditController()
@@ -214,7 +257,7 @@ namespace Controllers
 
         public Parametro GetParametro()
         {
-            Parametro parametro = null;
+            Parametro parametro = new ParametrosApp().GetParametro();
             return parametro;
         }
 
@@ -228,7 +271,7 @@ namespace Controllers
             int r = 1;
             foreach (var ItemsDetalle in Detalles)
             {
-                ItemsDetalle.ID = r;
+                ((dynamic)ItemsDetalle).ID = r;
                 r += 1;
             }
 
@@ -275,6 +318,7 @@ namespace Controllers
         }
         public void SetRowInGridDetalle(string clave)
         {
+            View.SetGuidOfSelectedItemInGrid(clave);
         }
 
         public virtual List<ItemApplication> Seed()
@@ -299,33 +343,34 @@ namespace Controllers
 
         public virtual ItemApplication GetRowInGridDetalle(string clave)
         {
-            ItemApplication itemApplication = null;
+            ItemApplication itemApplication = Detalles.OfType<ItemApplication>().FirstOrDefault(d => d.Clave == clave);
             return itemApplication;
 
         }
         private void DeleteItemFormDetalle(Guid guid, string clave)
         {
-
-
+            var detalles = Detalles;
+            foreach (var detalle in detalles.OfType<ItemApplication>().Where(d => d.ItemId == guid || clave != null && d.Clave == clave).ToList())
+                detalles.Remove(detalle);
         }
         public void DeleteItemFormDetalle(string clave)
         {
-
+            DeleteItemFormDetalle(Guid.Empty, clave);
         }
         public virtual void RemoveItemDetalle()
         {
-
+            var clave = "";
+            var guid = View.GetGuidOfSelectedItemInGrid(ref clave);
+            DeleteItemFormDetalle(guid, clave);
         }
         public virtual void RemoveItemDetalle(Guid guid)
         {
-
-
+            DeleteItemFormDetalle(guid, null);
         }
 
         public virtual void RemoveItemDetalle(string clave)
         {
-
-
+            DeleteItemFormDetalle(clave);
         }
 
 
@@ -341,6 +386,8 @@ namespace Controllers
 
         public void DeleteFolio()
         {
+            if (FolioGenerator != null && ItemEnEdicion != null)
+                FolioGenerator.DeleteFolio(ItemEnEdicion.Clave);
         }
 
         public virtual bool EditItems()
@@ -360,7 +407,7 @@ namespace Controllers
             {
                 using (var comprasContext = new ComprasContext())
                 {
-                    var items = comprasContext.Set<T>().Where(x => !x.Descontinuado).ToList();
+                    var items = comprasContext.Set<T>().Where(x => x.Active).ToList();
                     return items;
                 }
             }
@@ -379,7 +426,7 @@ namespace Controllers
                 using (var comprasContext = new ComprasContext())
                 {
 
-                    var item = comprasContext.Set<T>().Where(x => x.Guid == guid).FirstOrDefault();
+                    var item = comprasContext.Set<T>().Where(x => x.ItemId == guid).FirstOrDefault();
                     return  item;
                 }
             }
@@ -402,7 +449,7 @@ namespace Controllers
             {
                 using (var comprasContext = new ComprasContext())
                 {
-                    var ret = comprasContext.Set<T>().Add(item);
+                    var ret = comprasContext.Set(item.GetType()).Add(item);
                     comprasContext.SaveChanges();
                 }
 
@@ -479,13 +526,13 @@ namespace Controllers
         /// The new key is the Almacen row count plus one, padded to 4 digits: with 7 rows it gives
         /// "0008". Keys can repeat if rows are deleted, and numbers past 9999 grow beyond 4 digits.
         /// </summary>
-        private string GetNewMaxClave()
+        internal static string GetNewMaxClave()
         {
             string clave;
             int r = 10;
             using (var comprasContext = new ComprasContext())
             {
-                var items = comprasContext.Set<Almacen>().ToList();
+                var items = comprasContext.Set<MovimientoBitacora>().ToList();
                 r = items.Count() + 1;
             }
             clave = r.ToString().PadLeft(4, '0');
@@ -496,15 +543,16 @@ namespace Controllers
         /// <summary>
         /// UserID is always 0 and the timestamp uses local time.
         /// </summary>
-        private MovimientoBitacora GetNewMovimientoBitacora(ItemApplication itemApplication, TipoOperacion tipoOperacion)
+        internal static MovimientoBitacora GetNewMovimientoBitacora(ItemApplication itemApplication, TipoOperacion tipoOperacion)
         {
             MovimientoBitacora movimientoBitacora = new MovimientoBitacora();
-            movimientoBitacora.BitacoraModelo = itemApplication.GetType().Name;
-            movimientoBitacora.BitacoraClaveRegistroModelo = itemApplication.Clave;
+            movimientoBitacora.ItemId = System.Guid.NewGuid();
+            movimientoBitacora.Clave = GetNewMaxClave();
+            movimientoBitacora.Catalogo = itemApplication.GetType().Name;
+            movimientoBitacora.DocumentoClave = itemApplication.Clave;
             movimientoBitacora.TipoOperacion = tipoOperacion;
-            movimientoBitacora.ModeloGuid = itemApplication.Guid;
-            movimientoBitacora.UserID = 0;
-            movimientoBitacora.FechaMovimiento = System.DateTime.Now;
+            movimientoBitacora.UsuarioClave = Compras.Seguridad.SeguridadSingleton.GetInstance().Seguridad.UserName;
+            movimientoBitacora.Fecha = System.DateTime.Now;
             return movimientoBitacora;
         }
 
@@ -529,7 +577,12 @@ namespace Controllers
 
         public virtual ItemApplication ExisteClave(string clave, string incluir = "")
         {
-            return null;
+            // Busca la clave entre los items del tipo del que se edita.
+            if (ItemEnEdicion == null)
+                return null;
+            using (var comprasContext = new ComprasContext())
+                return CatalogoController.Conjunto(comprasContext, ItemEnEdicion.GetType())
+                    .FirstOrDefault(x => x.Clave.Trim().ToUpper() == clave.Trim().ToUpper());
         }
         #endregion
         /// <summary>
@@ -548,13 +601,13 @@ namespace Controllers
             {
                 f = new F() as Form;
             }
-            View = f as IAddEditItemView;
-            T controller = new T { View = View };
-            controller.GetAll<C>(incluir, agrupar, predicate);
+            T controller = new T { View = f as IGridView };
+            var items = controller.GetAll<C>(incluir, agrupar, predicate);
             ((IGridView)controller.View).Incluir = incluir;
             ((IGridView)controller.View).Incluir2 = incluir2;
-            ((IGridView)controller.View).ShowDialog();
-            return null;
+            var clave = mensaje;
+            var guids = ((IGridView)controller.View).ShowDialog(ref clave, agrupar, varios);
+            return guids == null ? null : items.Where(x => guids.Contains(x.ItemId)).ToList();
         }
 
 
@@ -578,7 +631,7 @@ namespace Controllers
             View = f as IAddEditItemView;
             T controller = new T { View = View };
             controller.GetAll<C>(incluir, agrupar, predicate);
-            controller.ItemModelView = new C();
+            controller.ItemModelView = new ItemViewModelBase { ItemData = new C(), IsNew = true };
             controller.FilesDictionary = new Dictionary<string, string>();
             var isOk = controller.LoadView();
             if (isOk)
@@ -603,7 +656,7 @@ namespace Controllers
 
             var ctx = new ValidationContext(itemApplication);
             // Validate can throw ValidationException, and that throw sits outside the try block.
-            itemApplication.Validate(ctx);
+            (itemApplication as IValidatableObject)?.Validate(ctx);
 
             try
             {
@@ -646,6 +699,20 @@ namespace Controllers
 
 
             return Result;
+        }
+
+        /// <summary>
+        /// Items de C que cumplen predicate (todos si es null), con la relación incluir.
+        /// </summary>
+        public List<C> GetAll<C>(string incluir, string[] agrupar, Expression<Func<C, bool>> predicate) where C : ItemApplication, new()
+        {
+            using (var comprasContext = new ComprasContext())
+            {
+                IQueryable<C> query = comprasContext.Set<C>();
+                if (!string.IsNullOrEmpty(incluir))
+                    query = query.Include(incluir);
+                return (predicate == null ? query : query.Where(predicate)).ToList();
+            }
         }
 
         public string EnviaCorreo(List<string> files, string mail, string subject, string body, bool sendDirect, string mailCC = "", string mailBCC = "")

@@ -3,12 +3,7 @@ using Compras.Domain.Entities;
 using Compras.ServicioSerializar;
 using Controllers.Catalogos;
 using Controllers.Interfaces;
-using DevExpress.Utils;
-using DevExpress.XtraBars;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
 using SpreadsheetGear;
-using SpreadsheetGear.Advanced.Cells;
 using SpreadsheetGear.Shapes;
 using SpreadsheetGear.Windows.Forms;
 using System;
@@ -63,7 +58,8 @@ namespace Controllers
         //Obtiene todos los items del Catalogo
         public virtual IEnumerable<ItemApplication> GetAllItems()
         {
-            return Context.Catalogos.OfType<ItemApplication>().OrderBy(o => o.Clave);
+            using (Context = CreateContext())
+                return Conjunto<ItemApplication>().OrderBy(o => o.Clave).ToList();
         }
 
         //Obtiene todos los estados del Catalogo
@@ -74,7 +70,7 @@ namespace Controllers
             // items A and B give 'A;B', and no items give ''.
             string names = "'";
             foreach (var item in items)
-                names = names + item.Nombre + ";";
+                names = names + item.GetName() + ";";
             // Only the trailing separator is removed. A name that itself ends in a semicolon will
             // also lose that character when it is the last name in the list.
             if (names.EndsWith(";"))
@@ -113,7 +109,7 @@ namespace Controllers
 
         public Guid[] GetSelectedGuids()
         {
-            return View.GetSelectedGuids();
+            return View.GetGuidsOfSelectedItemsInGrid();
         }
 
         public static T ParseEnum<T>(string value)
@@ -130,10 +126,10 @@ namespace Controllers
         //Se usa principalmete para los campos y Claves y Descripcion
         public string GetSelectedClave() =>
             Predicate == null || string.IsNullOrWhiteSpace(Todos) ?
-                ((VisibleItemNombreId)(View.GetGridDataRowCurrent())).Clave :
-                ((VisibleItemClaveDescripcionId)(View.GetGridDataRowCurrent())).Clave;
+                ((ItemApplication)(View.GetGridDataRowCurrent())).Clave :
+                ((ItemApplication)(View.GetGridDataRowCurrent())).Clave;
 
-        public object GetFieldValue(string field) => View.GetGridDataRowCurrent().GetFieldValue(field);
+        public object GetFieldValue(string field) => View.GetFieldValue(field);
 
         public virtual bool ExisteRelacion<T>(string field, object value) where T : ItemApplication => true;
 
@@ -255,7 +251,7 @@ namespace Controllers
         //Devuelve los guigs de los elementos seleccionados
         public Guid[] GetSelectedGuids(IEnumerable<DetalleRequisicionAgrupada> lista)
         {
-            return lista.Select(itemApplication => itemApplication.Guid).ToArray();
+            return lista.Select(itemApplication => itemApplication.ItemId).ToArray();
         }
 
         //Ejeecuta el filtrado
@@ -680,7 +676,7 @@ namespace Controllers
                 BeforeDelete(Context, itemApplication);
 
                 //Elimina el item
-                Context.Set<ItemApplication>().Remove(itemApplication);
+                Context.Set(itemApplication.GetType()).Remove(itemApplication);
 
                 //Guarda el contexto
                 Context.SaveChangesAndLog();
@@ -725,7 +721,7 @@ namespace Controllers
         {
             using (Context = CreateContext())
             {
-                IQueryable<T> query = Context.Set<T>();
+                IQueryable<T> query = Conjunto<T>();
                 if (!string.IsNullOrEmpty(include))
                     query = query.Include(include);
 
@@ -741,7 +737,7 @@ namespace Controllers
                 // Each guid becomes one parameter, so a very large array produces a very large
                 // query.
                 return query
-                        .Where(w => guids.Contains(w.Guid) && w.Active && w.StatusId == CatalogoStatuss.Alta.ToString())
+                        .Where(w => guids.Contains(w.ItemId) && w.Active && w.StatusId == CatalogoStatuss.Alta.ToString())
                         .ToList();
             }
         }
@@ -756,7 +752,7 @@ namespace Controllers
                 if (claves == null || claves.Length == 0)
                     return null;
 
-                return Context.Set<T>()
+                return Conjunto<T>()
                         .Where(w => claves.Contains(w.Clave) && w.Active && w.StatusId == CatalogoStatuss.Alta.ToString())
                         .ToList();
             }
@@ -767,7 +763,7 @@ namespace Controllers
         {
             using (Context = CreateContext())
             {
-                IQueryable<T> query = Context.Set<T>();
+                IQueryable<T> query = Conjunto<T>();
                 if (!string.IsNullOrEmpty(include))
                     query = query.Include(include);
 
@@ -791,7 +787,7 @@ namespace Controllers
         {
             using (Context = CreateContext())
             {
-                IQueryable<T> query = Context.Set<T>();
+                IQueryable<T> query = Conjunto<T>();
                 if (!string.IsNullOrEmpty(include))
                     query = query.Include(include);
 
@@ -799,7 +795,7 @@ namespace Controllers
                 // the results are ordered by DescriptionClave, not Clave.
                 return query
                         .Where(predicate)
-                        .OrderBy(o => o.DescriptionClave)
+                        .OrderBy(o => o.Descripcion)
                         .ToList();
             }
         }
@@ -813,7 +809,7 @@ namespace Controllers
                 if (item == null)
                     return null;
 
-                return item.Detalle.ToList();
+                return item.Detalles.ToList();
             }
         }
 
@@ -826,14 +822,14 @@ namespace Controllers
                 // A null item is returned as null. An item whose Detalle is empty is returned
                 // without attaching anything. The cast assumes T derives from ItemWithDetalle; any
                 // other T throws InvalidCastException here.
-                if (item == null || !((ItemWithDetalle)item).Detalle.Any())
+                if (item == null || !((ItemWithDetalle)(ItemApplication)item).Detalles.Any())
                     return item;
 
-                var detalle = ((ItemWithDetalle)item).Detalle;
+                var detalle = ((ItemWithDetalle)(ItemApplication)item).Detalles;
                 // Each detail row is attached to the same context that loaded the item, so the
                 // rows and the item are tracked together while that context is open.
                 foreach (var rb in detalle)
-                    Context.Set<CatalogosBase>().Attach(rb);
+                    Context.Set(rb.GetType()).Attach(rb);
 
                 return item;
             }

@@ -1,5 +1,4 @@
 using System;
-using Compras.Domain.Enum;
 using Compras.Seguridad;
 
 namespace Controllers

@@ -31,6 +31,21 @@ namespace Controllers.Interfaces
         IViewModelBase ItemModelView { get; set; }
 
         /// <summary>
+        /// Catálogo que abrió el diálogo, y la vista del diálogo.
+        /// </summary>
+        CatalogoController ReferenceController { get; set; }
+        IAddEditItemView ViewChild { get; set; }
+        Dictionary<string, string> FilesDictionary { get; set; }
+        void ShowDialog();
+
+        /// <summary>
+        /// Guarda el item: BeforeSave, alta o cambio, bitácora y AfterSave; regresa falso con Errores.
+        /// </summary>
+        bool GuardaItem(ItemApplication itemApplication, bool isNew);
+
+        List<C> GetAll<C>(string incluir, string[] agrupar, Expression<Func<C, bool>> predicate) where C : ItemApplication, new();
+
+        /// <summary>
         /// Carga los datos en la vista
         /// </summary>
         bool LoadView(IDataInitialize dataInitialize = null, bool isMdi = false);

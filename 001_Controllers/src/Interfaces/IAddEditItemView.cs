@@ -70,6 +70,21 @@ namespace Controllers.Interfaces
         /// </summary>
         bool GuardaItem(ref string clave);
         bool ItemEnEdicion();
+
+        /// <summary>
+        /// Carga el item del modelo en la vista; editable en falso la muestra solo para consulta.
+        /// </summary>
+        void LoadViewModel(ItemViewModelBase itemViewModel, bool editable);
+
+        /// <summary>
+        /// Muestra la vista modal.
+        /// </summary>
+        void ShowView();
+
+        /// <summary>
+        /// Item capturado al cerrar la vista, o null.
+        /// </summary>
+        object Obj { get; }
         #endregion
     }
 }

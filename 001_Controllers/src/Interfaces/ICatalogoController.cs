@@ -35,5 +35,10 @@ namespace Controllers.Interfaces
         /// </summary>
         /// <returns></returns>
         IViewModelBase GetViewModel();
+
+        /// <summary>
+        /// Carga en la vista los items de C que cumplen predicate y los regresa.
+        /// </summary>
+        List<C> GetAll<C>(string incluir, string[] agrupar, System.Linq.Expressions.Expression<Func<C, bool>> predicate) where C : ItemApplication, new();
     }
 }

@@ -30,8 +30,8 @@ namespace Controllers.Interfaces
         void SetRowInGrid(Guid guid);
         void ExpandAll();
         void Filtro();
-        void Agrupa();
-        void Find();
+        void Agrupa(Guid guidId = new Guid());
+        void ShowFind();
         void CollapseAll();
         List<Guid> GetGuidOfSelectedItemDetalleInGrid(ref string clave);
         IAddEditItemView GetViewChild(IViewModelBase itemViewModelBase);
@@ -44,5 +44,22 @@ namespace Controllers.Interfaces
         void SetSelectedItemInGrid(ItemApplication item);
         void SetController(ICatalogoController controller, IViewModelBase catalogoViewModel);
         void EnterHija(object sender, EventArgs e);
+
+        /// <summary>
+        /// Fila (item) en la que está el cursor del grid.
+        /// </summary>
+        object GetGridDataRowCurrent();
+        void LoadFromDataSourceGrid(List<ItemApplication> lista);
+        void RefreshGrid();
+        void LoadViewModel(IViewModelBase catalogoViewModel);
+        void LoadViewDetalle(IEnumerable<ItemApplication> detalle);
+
+        /// <summary>
+        /// Campo que identifica la fila, y el item de la lista cuyo campo tiene ese valor.
+        /// </summary>
+        string Field { get; }
+        ItemApplication GetSelectedItem(object valor);
+        string Incluir { get; set; }
+        string Incluir2 { get; set; }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Compras.Domain;
 using Compras.Domain.Entities;
-using Compras.Domain.Interfaces;
 
 namespace Controllers.Interfaces
 {

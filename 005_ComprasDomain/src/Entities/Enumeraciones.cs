@@ -22,7 +22,9 @@ namespace Compras.Domain.Entities
 
     public enum TipoOrdenDeCompra { }
 
-    public enum TipoOperacion { }
+    public enum TipoOperacion { Alta, Modificacion, Baja }
+
+    public enum CatalogoStatuss { Alta }
 
     public enum TipoDeInsumo { }
 

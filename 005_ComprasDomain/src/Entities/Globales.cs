@@ -89,6 +89,14 @@ namespace Compras.Domain.Entities {
         [ItemEqual]
         public virtual string Descripcion { get; set; }
 
+        /// <summary>
+        /// Los catálogos listan solo los registros activos con estado Alta (CatalogoStatuss).
+        /// </summary>
+        public virtual bool Active { get; set; } = true;
+
+        [MaxLength(20)]
+        public virtual string StatusId { get; set; } = CatalogoStatuss.Alta.ToString();
+
         public ItemApplication() {
    
         }
