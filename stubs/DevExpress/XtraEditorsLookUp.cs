@@ -128,12 +128,14 @@ namespace DevExpress.XtraEditors
     {
         private readonly ComboBox comboBox = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
         private object[] filas = new object[0];
+        private int elegida = -1;
 
         public LookUpEdit()
         {
             Height = 21;
             Properties = new RepositoryItemLookUpEdit();
             Properties.DataSourceChanged += (sender, e) => LlenaLista();
+            comboBox.SelectionChangeCommitted += (sender, e) => elegida = comboBox.SelectedIndex;
             Controls.Add(comboBox);
         }
 
@@ -141,8 +143,8 @@ namespace DevExpress.XtraEditors
 
         public override object EditValue
         {
-            get { return comboBox.SelectedIndex < 0 ? null : Campo(filas[comboBox.SelectedIndex], Properties.ValueMember); }
-            set { comboBox.SelectedIndex = Array.FindIndex(filas, f => Equals(Campo(f, Properties.ValueMember), value)); }
+            get { return elegida < 0 ? null : Campo(filas[elegida], Properties.ValueMember); }
+            set { comboBox.SelectedIndex = elegida = Array.FindIndex(filas, f => Equals(Campo(f, Properties.ValueMember), value)); }
         }
 
         private void LlenaLista()

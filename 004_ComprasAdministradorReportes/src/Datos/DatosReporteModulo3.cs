@@ -1,4 +1,5 @@
 using Compras.Domain.Entities;
+using Controllers;
 using Controllers.Catalogos;
 
 namespace Compras.AdministradorReportes.Datos

@@ -40,7 +40,7 @@ namespace Compras.AdministradorReportes.Reportes {
             base.PreparaReporte();
 
             var datosReporte = new DatosReporteCotizaciones();
-            datosReporte.Cotizaciones = GetDatos<Cotizacion>();
+            datosReporte.Cotizaciones = GetDatosReporte<Cotizacion>();
 
             bindingSource.DataSource = datosReporte;
             // Always reports success.

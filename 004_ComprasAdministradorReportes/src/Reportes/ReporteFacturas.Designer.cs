@@ -30,7 +30,7 @@ namespace Compras.AdministradorReportes.Reportes {
             // 
             // bindingSource
             // 
-            this.bindingSource.DataSource = typeof(Compras.AdministradorReportes.Datos.DatosReporteCotizaciones);
+            this.bindingSource.DataSource = typeof(Compras.AdministradorReportes.Datos.DatosReporteFacturas);
             // 
             // PieDePagina
             // 
@@ -56,7 +56,7 @@ namespace Compras.AdministradorReportes.Reportes {
             this.PieDePagina,
             this.TopMargin,
             this.BottomMargin});
-            this.DataMember = "Cotizaciones";
+            this.DataMember = "Facturas";
             this.Margins = new System.Drawing.Printing.Margins(100, 100, 0, 12);
             this.Version = "13.1";
             this.Controls.SetChildIndex(this.BottomMargin, 0);

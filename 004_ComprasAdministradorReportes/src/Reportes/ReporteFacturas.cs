@@ -35,7 +35,7 @@ namespace Compras.AdministradorReportes.Reportes {
         public override bool PreparaReporte() {
             base.PreparaReporte();
             var datosReporte = new DatosReporteFacturas();
-            datosReporte.Facturas = GetDatos<Factura>(); ;
+            datosReporte.Facturas = GetDatosReporte<Factura>();
             bindingSource.DataSource = datosReporte;
             // Always reports success.
             return true;

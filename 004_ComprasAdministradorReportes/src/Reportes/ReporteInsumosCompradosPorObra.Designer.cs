@@ -147,7 +147,8 @@ namespace Compras.AdministradorReportes.Reportes {
 
                 foreach (var unsumosIguales in ordenxDetallesCompra) {
                     var insumo = new InsumoAcumulado() {
-                        Clave = unsumosIguales.Key
+                        Clave = unsumosIguales.Key,
+                        Detalles = new BindingList<DetalleInsumoAcumulado>()
                     };
 
                     var clavesInsumos = dibujarInsumos.FirstOrDefault(x => x.Clave == insumo.Clave);
@@ -204,7 +205,7 @@ namespace Compras.AdministradorReportes.Reportes {
             InsumoAcumulado insumoAcumulado = datos.InsumosAcumulados[currentRow];
             datos.Detalles.Clear();
 
-            List <DetalleInsumoAcumulado> motivosDeCompra = insumoAcumulado.Detalles;
+            List <DetalleInsumoAcumulado> motivosDeCompra = insumoAcumulado.Detalles.ToList();
 
             datos.Detalles.AddRange(motivosDeCompra);
         }
@@ -244,11 +245,11 @@ namespace Compras.AdministradorReportes.Reportes {
                     if (proys.Count > 0) parameterInfo.Parameter.Value = proys[proys.Count - 1].Clave;
 
                 }
-                else if (parameterInfo.Parameter.Name == "FechaIni") {
+                else if (parameterInfo.Parameter.Name == "FechaInicial") {
                     parameterInfo.Parameter.Visible = true;
                     parameterInfo.Parameter.Value = DateTime.Now;
                 }
-                else if (parameterInfo.Parameter.Name == "FechaFin") {
+                else if (parameterInfo.Parameter.Name == "FechaFinal") {
                     parameterInfo.Parameter.Visible = true;
                     parameterInfo.Parameter.Value = DateTime.Now;
                 }

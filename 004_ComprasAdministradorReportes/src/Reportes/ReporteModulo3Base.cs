@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Compras.Domain;
 using Compras.Domain.Entities;
@@ -62,12 +63,13 @@ namespace Compras.AdministradorReportes.Reportes
         public virtual List<T> GetDatos<T>(System.Linq.Expressions.Expression<Func<T, bool>> predicate) where T : ItemApplication, new()
         {
             // The context is disposed on return, so lazy navigation properties on the returned
-            // entities cannot load afterwards.
+            // entities cannot load afterwards. The predicate runs in the database, where it can
+            // follow navigation properties (e.g. p.OrdenDeCompra.ItemId) that are not loaded.
             using (var model = new ComprasContext(ConnectionSingleton.Connection))
             {
                 // The cast requires the repository to return a List; another IList type throws
                 // InvalidCastException.
-                return (List<T>)new RepositoryBase<T>(model).GetAll(predicate);
+                return (List<T>)new RepositoryBase<T>(model).GetAll(predicate, (Func<IQueryable<T>, IOrderedQueryable<T>>)null, "");
             }
         }
 
@@ -88,8 +90,9 @@ namespace Compras.AdministradorReportes.Reportes
         {
             using (var model = new ComprasContext(ConnectionSingleton.Connection))
             {
-                // Projections are materialized before the context is disposed.
-                return new RepositoryBase<T>(model).GetProjection<T>();
+                // Projections are materialized before the context is disposed. They come ordered by
+                // Clave, so the first and last entries bound the whole key range.
+                return new RepositoryBase<T>(model).GetProjection<T>().OrderBy(i => i.Clave).ToList();
             }
         }
 

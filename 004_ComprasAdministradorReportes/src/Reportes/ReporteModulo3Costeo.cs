@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Compras.AdministradorReportes.Datos;
+using Compras.Domain;
 using Compras.Domain.Entities;
 
 namespace Compras.AdministradorReportes.Reportes
@@ -16,6 +18,48 @@ namespace Compras.AdministradorReportes.Reportes
         public ReporteModulo3Costeo()
         {
             InitializeComponent();
+            bindingSource.DataSource = typeof(DatosReporteMontoAlmacen);
+            DataMember = "DatosCosteo";
+        }
+
+        /// <summary>
+        /// Costea el almacén a la Fecha: por insumo, cada entrada por orden de compra hasta ese día
+        /// con el saldo que deja (cantidad, costo promedio y monto, que es lo que resta en almacén).
+        /// </summary>
+        public override bool PreparaReporte()
+        {
+            base.PreparaReporte();
+            var datos = new DatosReporteMontoAlmacen { DatosCosteo = new List<Costo>() };
+            var corte = ((DateTime)Fecha.Value).Date.AddDays(1);
+            using (var context = new ComprasContext(ConnectionSingleton.Connection))
+            {
+                var entradas = context.DetallesOrdenDeCompra.Include("OrdenDeCompra").Where(d => d.OrdenDeCompra.Fecha < corte).ToList();
+                foreach (var porInsumo in entradas.GroupBy(d => d.ClaveDelInsumo).OrderBy(g => g.Key))
+                {
+                    decimal cantidad = 0, monto = 0;
+                    foreach (var d in porInsumo.OrderBy(d => d.OrdenDeCompra.Fecha))
+                    {
+                        cantidad += d.Cantidad;
+                        monto += d.Cantidad * d.Precio;
+                        datos.DatosCosteo.Add(new Costo
+                        {
+                            Fecha = d.OrdenDeCompra.Fecha,
+                            Tipo = TipoMovimiento.OrdenCompra,
+                            ClaveInsumo = porInsumo.Key,
+                            Entradas = new Movimiento(d.Cantidad, d.Precio, d.Cantidad * d.Precio),
+                            Saldos = new Movimiento(cantidad, cantidad == 0 ? 0 : monto / cantidad, monto) { Restan = monto }
+                        });
+                    }
+                }
+            }
+
+            bindingSource.DataSource = datos;
+            return true;
+        }
+
+        public override List<ItemApplication> ObtenerDatosProyeccion()
+        {
+            return GetProjection<Insumo>();
         }
         public virtual List<T> GetDatosReporte<T>() where T : ItemApplication, new()
         {

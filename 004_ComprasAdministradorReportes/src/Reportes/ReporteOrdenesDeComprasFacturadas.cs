@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
+using System.Linq;
+using Compras.Domain;
 using Compras.Domain.Entities;
 
 namespace Compras.AdministradorReportes.Reportes
@@ -76,6 +78,22 @@ namespace Compras.AdministradorReportes.Reportes
         {
             info.Parameter.Visible = false;
         }
+        /// <summary>
+        /// Keeps the orders that a line of an invoice names, for invoices dated from FechaInicial
+        /// to FechaFinal, both days included.
+        /// </summary>
+        public override IList<OrdenDeCompra> FiltraDatos(IList<OrdenDeCompra> ordenesDeCompra)
+        {
+            var desde = FechaInicial.Date;
+            var hasta = FechaFinal.Date.AddDays(1);
+            using (var context = new ComprasContext(ConnectionSingleton.Connection))
+            {
+                var facturadas = context.DetallesFactura.Where(d => d.Factura.Fecha >= desde && d.Factura.Fecha < hasta)
+                    .Select(d => d.ClaveOrdenDeCompra).Distinct().ToList();
+                return ordenesDeCompra.Where(o => facturadas.Contains(o.Clave)).ToList();
+            }
+        }
+
         public override List<ItemApplication> ObtenerDatosProyeccion()
         {
             return GetProjection<OrdenDeCompra>();

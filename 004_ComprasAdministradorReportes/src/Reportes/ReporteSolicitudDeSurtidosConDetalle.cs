@@ -40,6 +40,7 @@ namespace Compras.AdministradorReportes.Reportes
             // band reads.
             datos = (DatosReporteSolicitudesDeSurtidoConDetalle)datosReporte;          
             datos.SolicitudesDeSurtido = GetDatosReporte<SolicitudDeSurtido>();
+            datos.SolicitudesDeSurtido = FiltraDatos(datos.SolicitudesDeSurtido);
 
             datos.Detalles = new List<DetalleSolicitudDeSurtido>();
             //Agrega la fuente de datos establecida al BindingSource

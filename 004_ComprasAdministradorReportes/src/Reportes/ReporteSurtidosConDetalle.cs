@@ -39,6 +39,7 @@ namespace Compras.AdministradorReportes.Reportes
             // filled through datos.
             datos = (DatosReporteSurtidosConDetalle)datosReporte;
             datos.Surtidos = GetDatosReporte<Surtido>();
+            datos.Surtidos = FiltraDatos(datos.Surtidos);
 
 
             datos.Detalles = new List<DetalleSurtido>();
