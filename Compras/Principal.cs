@@ -14,6 +14,15 @@ namespace Compras
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = new MenuStrip();
             Controls.Add(MainMenuStrip);
+            MainMenuStrip.Items.Add("Reportes", null, (sender, e) => AbreReportes());
+        }
+
+        /// <summary>Abre el explorador de reportes dentro de la ventana principal.</summary>
+        private void AbreReportes()
+        {
+            var explorador = new Compras.AdministradorReportes.UI.ReportExplorerViewCompras { MdiParent = this };
+            explorador.Init();
+            explorador.Show();
         }
     }
 }

@@ -223,8 +223,7 @@ namespace DevExpress.XtraReports.UI
             Pages.Clear();
             var raiz = Raiz(DataSource);
             var filas = Filas(DataSource, DataMember);
-            NuevaPagina(raiz);
-            Imprime(BandaDe<ReportHeaderBand>(bands), null, raiz);
+            NuevaPagina(raiz, BandaDe<ReportHeaderBand>(bands));
             var detalle = BandaDe<DetailBand>(bands);
             for (int i = 0; i < filas.Count; i++)
             {
@@ -329,10 +328,12 @@ namespace DevExpress.XtraReports.UI
 
         private float y;
 
-        private void NuevaPagina(object raiz)
+        /// <summary>Starts a page with the page header; the first page has the report header above it.</summary>
+        private void NuevaPagina(object raiz, ReportHeaderBand encabezadoDeReporte = null)
         {
             Pages.Add(new Page(AnchoDePagina, AltoDePagina));
             y = Margins.Top;
+            Imprime(encabezadoDeReporte, null, raiz, false);
             Imprime(BandaDe<PageHeaderBand>(bands), null, raiz, false);
         }
 
