@@ -45,6 +45,7 @@ namespace Compras.Domain
 				comando.CommandText = GetResourceTextFile("Schema.sql");
 				comando.ExecuteNonQuery();
 			}
+			new ComprasInitializer().SeedParametros(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -59,7 +59,7 @@ namespace Compras.Domain
             if (!context.Set<Parametro>().Any())
             {
                 // The folio counter starts at zero and is stored as text in Valor.
-                context.Set<Parametro>().Add(new Parametro {Nombre="Folio",Valor="0"});
+                context.Set<Parametro>().Add(new Parametro {ItemId=System.Guid.NewGuid(),Clave="Folio",Nombre="Folio",Valor="0"});
                 context.SaveChanges();
             }
         }

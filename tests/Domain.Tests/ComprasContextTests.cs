@@ -38,7 +38,10 @@ public class ComprasContextTests
                 contexto.SaveChanges();
             }
             using (var contexto = new ComprasContext(conexion))
+            {
                 Assert.False(contexto.Cotizaciones.Any() || contexto.DetallesCotizacion.Any());
+                Assert.Equal("Folio", contexto.Parametros.Single().Nombre);
+            }
         }
         finally
         {

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using Compras.Domain;
 using Compras.Domain.Entities;
 
@@ -14,7 +15,10 @@ public class BaseDeReportes : IDisposable
         ConnectionSingleton.Connection = "Data Source=" + archivo + ";BinaryGUID=True";
         using (var c = new ComprasContext(ConnectionSingleton.Connection))
         {
-            c.Parametros.Add(Item(new Parametro { DecimalesPrecios = 3, DecimalesCantidades = 1, DecimalesPorcentajes = 2 }, "P1"));
+            var parametro = c.Parametros.Single();
+            parametro.DecimalesPrecios = 3;
+            parametro.DecimalesCantidades = 1;
+            parametro.DecimalesPorcentajes = 2;
             c.Almacenes.Add(Item(new Almacen(), "A1"));
             c.Almacenes.Add(Item(new Almacen(), "A2"));
             c.Bancos.Add(Item(new Banco { Nombre = "Banco uno" }, "B1"));
