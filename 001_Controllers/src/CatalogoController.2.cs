@@ -20,6 +20,11 @@ namespace Controllers
         public virtual ComprasContext CreateContext() => new ComprasContext();
 
         /// <summary>
+        /// Contexto de lectura del catálogo: uno nuevo en cada uso, para leer lo último guardado.
+        /// </summary>
+        protected ComprasContext datos => CreateContext();
+
+        /// <summary>
         /// Tipo de entidad del catálogo: el del item nuevo que regresa GetNewItem.
         /// </summary>
         public virtual Type TipoCatalogo() => GetNewItem()?.GetType() ?? typeof(ItemApplication);

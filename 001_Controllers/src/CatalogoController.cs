@@ -394,6 +394,18 @@ namespace Controllers
 
         public bool RemoveItem()
         {
+            // Borra el item seleccionado si sus reglas lo permiten y el usuario lo confirma.
+            var item = SelectedItem;
+            if (item == null || !Borrable())
+                return false;
+            var mensaje = CanDelete(item);
+            if (string.IsNullOrEmpty(mensaje))
+                mensaje = SePuedeBorrar(item);
+            if (!string.IsNullOrEmpty(mensaje))
+                return !View.Message(mensaje);
+            if (!View.ConfirmationYN("¿Borrar " + item.Clave + "?"))
+                return false;
+            Delete(item.ItemId);
             return true;
         }
 
@@ -457,7 +469,7 @@ namespace Controllers
         //Obtiene la forma para Agregar o modificar un item
         public virtual IAddEditItemView GetViewChild(IViewModelBase itemViewModelBase)
         {
-            return null;
+            return View?.GetViewChild(itemViewModelBase);
         }
 
         #endregion Dialogs Abstracto
@@ -470,7 +482,47 @@ namespace Controllers
                 IDataInitialize dataInitialize = null
             )
         {
-            return new Guid();
+            var editController = CreaDialogo(itemViewModelBase, itemApplication, dataInitialize);
+            return editController != null && DialogProcess.ShowDialogAddEdit() ? ((ItemViewModelBase)editController.ItemModelView).ItemData.ItemId : Guid.Empty;
+        }
+
+        // Prepara el controlador y la forma de alta/edición con el item (uno nuevo si no hay)
+        private IAddEditController CreaDialogo(IViewModelBase itemViewModelBase, ItemApplication itemApplication, IDataInitialize dataInitialize, bool editable = true)
+        {
+            var editController = GetChildController();
+            var modelo = itemViewModelBase as ItemViewModelBase ?? GetItemViewModel() ?? new ItemViewModelBase();
+            modelo.ItemData = itemApplication ?? modelo.ItemData ?? GetNewItem();
+            if (itemViewModelBase == null)
+                modelo.IsNew = modelo.ItemData.ItemId == Guid.Empty;
+            modelo.Guid = modelo.ItemData.ItemId;
+            editController.ItemModelView = modelo;
+            DialogProcess = editController.View;
+            if (!editController.LoadView(dataInitialize))
+                return null;
+            if (!editable)
+                DialogProcess.LoadViewModel(modelo, false);
+            return editController;
+        }
+
+        // La copia del item: sus campos, sin Guid, con la clave siguiente y sus detalles
+        private ItemApplication Clona(ItemApplication item)
+        {
+            var copia = (ItemApplication)Activator.CreateInstance(item.GetType());
+            copia.CopyProperties(item, false);
+            copia.Clave = NextClave(GetMaxClave<ItemApplication>());
+            CopyDetalles(copia, item);
+            CopyParticularFields(item, copia);
+            return copia;
+        }
+
+        // Abre la forma de alta/edición dentro de parent, registrada en sus FormulariosEnEdicion
+        private Form CreaIncrustado(ICatalogoEditable parent, IGridView frmCatalogo, IViewModelBase itemViewModelBase, ItemApplication itemApplication, IDataInitialize dataInitialize)
+        {
+            var editController = CreaDialogo(itemViewModelBase, itemApplication, dataInitialize);
+            if (editController == null)
+                return null;
+            DialogProcess.ShowNoModal(parent, frmCatalogo);
+            return DialogProcess as Form;
         }
 
         //Provides a dialog with an itemviewmodel added
@@ -480,7 +532,7 @@ namespace Controllers
                     IDataInitialize dataInitialize = null
                 )
         {
-            return new Guid();
+            return CreateDialogAddEdit(itemViewModelBase, itemApplication, dataInitialize);
         }
         #endregion Manejo de Dialogos Normales
 
@@ -491,7 +543,7 @@ namespace Controllers
             IDataInitialize dataInitialize = null
         )
         {
-            return null;
+            return CreaIncrustado(parent, frmCatalogo, itemViewModelBase, itemApplication, dataInitialize);
         }
 
         public Form ClonarDialogAddEditIncrustado(ICatalogoEditable parent, IGridView frmCatalogo,
@@ -500,7 +552,8 @@ namespace Controllers
             IDataInitialize dataInitialize = null
         )
         {
-            return null;
+            var item = itemApplication ?? GetItem(itemViewModelBase?.Guid ?? SelectedItem.ItemId);
+            return CreaIncrustado(parent, frmCatalogo, null, Clona(item), dataInitialize);
         }
         #endregion Manejo de dialogos incrustados
 
@@ -527,12 +580,22 @@ namespace Controllers
         //Provides a dialog with an itemviewmodel
         public Form EditItemIncrustado(ICatalogoEditable parent, IGridView frmCatalogo, IViewModelBase itemViewModel, Parametro parametro)
         {
-            return null;
+            if (!Modificable())
+                return null;
+            var item = GetItem(itemViewModel.Guid);
+            // Un item que ya se edita no se abre dos veces
+            var abierta = frmCatalogo.GetChildEditing(parent, item.Clave);
+            if (abierta != null)
+            {
+                abierta.BringToFront();
+                return abierta as Form;
+            }
+            return CreaIncrustado(parent, frmCatalogo, null, item, null);
         }
 
         public Form ClonarItemIncrustado(ICatalogoEditable parent, IGridView frmCatalogo, IViewModelBase itemViewModel)
         {
-            return null;
+            return Clonable() ? ClonarDialogAddEditIncrustado(parent, frmCatalogo, itemViewModel) : null;
         }
         #endregion Manejo de View
 
@@ -541,7 +604,7 @@ namespace Controllers
         //Regresa el itemviewmodel de la clase generica: CatalogoViewModel
         public virtual ItemViewModelBase GetItemViewModel()
         {
-            return null;
+            return new ItemViewModelBase();
         }
 
         public virtual void DameAyuda()
@@ -564,31 +627,34 @@ namespace Controllers
         //Despliega perfil
         public bool EditItem()
         {
-            return true;
+            return SelectedItem != null && Modificable() && CreateDialogAddEdit(null, GetItem(SelectedItem.ItemId)) != Guid.Empty;
         }
 
         //Despliega Info
         public bool ShowItem(ItemApplication item)
         {
+            if (item == null || CreaDialogo(null, GetItem(item.ItemId), null, false) == null)
+                return false;
+            DialogProcess.ShowDialogAddEdit();
             return true;
         }
 
         //Clona perfil
         public bool ClonarItem()
         {
-            return true;
+            return SelectedItem != null && Clonable() && CreateDialogAddEdit(null, Clona(GetItem(SelectedItem.ItemId))) != Guid.Empty;
         }
 
         //Provides a dialog with an itemviewmodel added
         public Form ClonarItemIncrustado(ICatalogoEditable parent, IGridView frmCatalogo)
         {
-            return null;
+            return SelectedItem == null ? null : ClonarItemIncrustado(parent, frmCatalogo, new CatalogoViewModelBase { Guid = SelectedItem.ItemId });
         }
 
         //Provides a dialog with an itemviewmodel
         public Form EditItemIncrustado(ICatalogoEditable parent, IGridView frmCatalogo, Parametro parametro)
         {
-            return null;
+            return SelectedItem == null ? null : EditItemIncrustado(parent, frmCatalogo, new CatalogoViewModelBase { Guid = SelectedItem.ItemId }, parametro);
         }
         #endregion Operaciones con Forms
 
@@ -642,13 +708,13 @@ namespace Controllers
         public bool AddItem(IViewModelBase modelBase = null, ItemApplication itemApplication = null,
             IDataInitialize dataInitialize = null)
         {
-            return true;
+            return Agregable() && CreateDialogAddEdit(modelBase, itemApplication, dataInitialize) != Guid.Empty;
         }
 
         public Form AddItemIncrustado(ICatalogoEditable parent, IGridView frmCatalogo, Parametro parametro,
             IViewModelBase modelBase = null, ItemApplication itemApplication = null, IDataInitialize dataInitialize = null)
         {
-            return null;
+            return Agregable() ? CreateDialogAddEditIncrustado(parent, frmCatalogo, modelBase, itemApplication, dataInitialize) : null;
         }
 
         public Parametro GetParametro()

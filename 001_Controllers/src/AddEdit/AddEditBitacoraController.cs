@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Compras.Domain.Entities;
-using Compras.Domain.Model;
 using Compras.Seguridad;
 
 namespace Controllers.AddEdit
@@ -17,10 +16,12 @@ namespace Controllers.AddEdit
 
         public override void SaveItem(ItemApplication itemApplication)
         {
+            base.SaveItem(itemApplication);
         }
 
         public override void UpdateItem(ItemApplication itemApplication)
         {
+            base.UpdateItem(itemApplication);
         }
         public override void Help()
         {
@@ -28,7 +29,7 @@ namespace Controllers.AddEdit
 
         public override ItemApplication ExisteClave(string clave, string incluir = "")
         {
-            return null;
+            return base.ExisteClave(clave, incluir);
         }
 
         public override List<ItemApplication> Seed()

@@ -1,8 +1,6 @@
-using Compras.ServicioSerializar.Interfaces;
 using System.Data.Entity;
 using Controllers.Catalogos;
 using Compras.Domain.Entities;
-using Compras.Common.Utils;
 using System.Collections.Generic;
 
 namespace Controllers.AddEdit
@@ -19,17 +17,17 @@ namespace Controllers.AddEdit
 
         public override void SaveItem(ItemApplication itemApplication)
         {
-
+            base.SaveItem(itemApplication);
         }
 
         public override void UpdateItem(ItemApplication itemApplication)
         {
-
+            base.UpdateItem(itemApplication);
         }
 
         public override ItemApplication ExisteClave(string clave, string incluir = "")
         {
-            return null;
+            return base.ExisteClave(clave, incluir);
         }
 
         public override List<ItemApplication> Seed()

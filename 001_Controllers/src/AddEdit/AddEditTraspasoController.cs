@@ -3,9 +3,7 @@ using SpreadsheetGear;
 using System.Xml.Serialization;
 using Compras.Domain;
 using Compras.Domain.Entities;
-using Compras.Domain.DataTables;
 using Compras.Domain.XML;
-using Compras.Domain.Resources;
 using System.Runtime.CompilerServices;
 
 namespace Controllers.AddEdit

@@ -10,19 +10,20 @@ namespace Controllers.Catalogos
     {
         public override void Delete(Guid guid)
         {
+            base.Delete(guid);
         }
 
         public override IEnumerable<ItemApplication> GetAllItems()
         {
             // Settings are listed newest Id first. ParametrosApp reads the first row the store
             // returns without any ordering.
-            return datos.Parametro.OrderByDescending(c => c.Id);
+            return datos.Parametros.OrderByDescending(c => c.ItemId);
         }
 
         public override ItemApplication GetItem(Guid guid)
         {
             // First throws when no setting has this id.
-            return datos.Parametro.Where(c => c.Id == guid).First();
+            return datos.Parametros.Where(c => c.ItemId == guid).First();
         }
 
         public override void CopyParticularFields(ItemApplication item1, ItemApplication item2)
@@ -58,7 +59,7 @@ namespace Controllers.Catalogos
 
         public override IAddEditController GetChildController()
         {
-            return null;
+            return base.GetChildController();
         }
 
         public override ItemApplication GetNewItem()
