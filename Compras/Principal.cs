@@ -27,6 +27,7 @@ namespace Compras
         {
             Text = "Compras";
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 720);
             WindowState = FormWindowState.Maximized;
             MainMenuStrip = new MenuStrip();
             Controls.Add(MainMenuStrip);
