@@ -1,4 +1,5 @@
 using System;
+using Castle.MicroKernel;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
@@ -125,15 +126,15 @@ namespace Jalrerex.Commons.Services.Security.Administration.Gui.WinForms
             // The anonymous object passes the caller's session as the constructor argument named
             // session, so the service works inside that session rather than one from the
             // container.
-            container.Register(Component.For<Func<ISession, IPermissionsBuilderService>>().Instance((session) => container.Resolve<IPermissionsBuilderService>(new { session })).LifeStyle.Transient);
+            container.Register(Component.For<Func<ISession, IPermissionsBuilderService>>().Instance((session) => container.Resolve<IPermissionsBuilderService>(Arguments.FromProperties(new { session }))).LifeStyle.Transient);
 
             // Same as above: the property name must stay session to match the repository's
             // constructor parameter.
-            container.Register(Component.For<Func<ISession, IAuthorizationRepository>>().Instance((session) => container.Resolve<IAuthorizationRepository>(new { session })).LifeStyle.Transient);
+            container.Register(Component.For<Func<ISession, IAuthorizationRepository>>().Instance((session) => container.Resolve<IAuthorizationRepository>(Arguments.FromProperties(new { session }))).LifeStyle.Transient);
 
             // Same as above: the property name must stay session to match the authorization
             // service's constructor parameter.
-            container.Register(Component.For<Func<ISession, IAuthorizationService>>().Instance((session) => container.Resolve<IAuthorizationService>(new { session })).LifeStyle.Transient);
+            container.Register(Component.For<Func<ISession, IAuthorizationService>>().Instance((session) => container.Resolve<IAuthorizationService>(Arguments.FromProperties(new { session }))).LifeStyle.Transient);
         }
     }
 }

@@ -1,11 +1,13 @@
 // Stand-in for DevExpress.XtraGrid (not served here): a GridControl over a DataGridView bound to its
 // DataSource, and a GridView giving the focused row, the selected rows, the row objects, hit tests and
-// the grid's events. Grouping is not offered, so AllowGroup and ShowGroupPanel are only kept.
+// the grid's events. Grouping is not offered, so AllowGroup and ShowGroupPanel are only kept. A view
+// with designer columns (GridColumn: FieldName, Caption, Visible, VisibleIndex) shows only those.
 namespace DevExpress.XtraGrid
 {
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Linq;
     using System.Windows.Forms;
     using DevExpress.XtraGrid.Views.Base;
 
@@ -21,7 +23,7 @@ namespace DevExpress.XtraGrid
         public GridControl()
         {
             Controls.Add(Grid);
-            Grid.DataBindingComplete += (o, e) => GridColumns.ShowSimpleOnly(Grid);
+            Grid.DataBindingComplete += (o, e) => GridColumns.ShowSimpleOnly(Grid, (MainView as Views.Grid.GridView)?.Columns);
         }
 
         public object DataSource { get => Grid.DataSource; set => Grid.DataSource = value; }
@@ -37,8 +39,22 @@ namespace DevExpress.XtraGrid
     /// <summary>Columns of values a cell can show (text, numbers, dates, flags); other columns are hidden.</summary>
     internal static class GridColumns
     {
-        internal static void ShowSimpleOnly(DataGridView grid)
+        internal static void ShowSimpleOnly(DataGridView grid, IList<Columns.GridColumn> defined = null)
         {
+            if (defined != null && defined.Count > 0)
+            {
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    var d = defined.FirstOrDefault(c => string.Equals(c.FieldName, column.DataPropertyName, StringComparison.OrdinalIgnoreCase));
+                    column.Visible = d != null && d.Visible;
+                    if (d != null) column.HeaderText = d.Caption ?? d.FieldName;
+                }
+                var index = 0;
+                foreach (var d in defined.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if (string.Equals(d.FieldName, column.DataPropertyName, StringComparison.OrdinalIgnoreCase)) column.DisplayIndex = index++;
+                return;
+            }
             foreach (DataGridViewColumn column in grid.Columns)
             {
                 var type = column.ValueType == null ? null : Nullable.GetUnderlyingType(column.ValueType) ?? column.ValueType;
@@ -46,6 +62,27 @@ namespace DevExpress.XtraGrid
                     || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(Guid);
             }
         }
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    using System.Collections.Generic;
+    using System.ComponentModel;
+
+    /// <summary>A column of the designer: the record's field it shows and its caption.</summary>
+    public class GridColumn : Component
+    {
+        public string Name { get; set; }
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+        public bool Visible { get; set; }
+        public int VisibleIndex { get; set; } = -1;
+    }
+
+    public class GridColumnCollection : List<GridColumn>
+    {
+        public GridColumn this[string fieldName] => Find(c => c.FieldName == fieldName);
     }
 }
 
@@ -146,6 +183,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsNavigation OptionsNavigation { get; } = new GridOptionsNavigation();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public Columns.GridColumnCollection Columns { get; } = new Columns.GridColumnCollection();
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event SelectionChangedEventHandler SelectionChanged;

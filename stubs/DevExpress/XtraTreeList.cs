@@ -2,7 +2,8 @@
 // flat list, the first column's text indented by the row's depth, found through KeyFieldName and
 // ParentFieldName (the parent field may hold the parent's key or the parent record itself; both
 // columns are hidden). Rows show in the list's order, so a list ordered parents first reads as a
-// tree; nodes don't fold.
+// tree; nodes don't fold. Designer columns (TreeListColumn) are shown as the grid's are. An edited
+// cell is written to its record at once (a check box as it is clicked).
 namespace DevExpress.XtraTreeList
 {
     using System;
@@ -76,13 +77,21 @@ namespace DevExpress.XtraTreeList
             };
             grid.DataBindingComplete += (o, e) =>
             {
-                XtraGrid.GridColumns.ShowSimpleOnly(grid);
+                XtraGrid.GridColumns.ShowSimpleOnly(grid, Columns.Cast<XtraGrid.Columns.GridColumn>().ToList());
                 foreach (DataGridViewColumn c in grid.Columns)
                     if (new[] { KeyFieldName, ParentFieldName }.Contains(c.DataPropertyName, StringComparer.OrdinalIgnoreCase)) c.Visible = false;
             };
             grid.RowsAdded += (o, e) => parents = null;
             grid.RowsRemoved += (o, e) => parents = null;
-            grid.CellValueChanged += (o, e) => parents = null;
+            grid.CellValueChanged += (o, e) =>
+            {
+                parents = null;
+                if (e.RowIndex >= 0 && grid.Rows[e.RowIndex].DataBoundItem is IEditableObject record) record.EndEdit();
+            };
+            grid.CellContentClick += (o, e) =>
+            {
+                if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
             grid.CellFormatting += (o, e) =>
             {
                 if (e.RowIndex >= 0 && e.Value is string
@@ -107,6 +116,7 @@ namespace DevExpress.XtraTreeList
         public string ParentFieldName { get; set; } = "ParentID";
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        public List<Columns.TreeListColumn> Columns { get; } = new List<Columns.TreeListColumn>();
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event EventHandler SelectionChanged;
@@ -178,4 +188,10 @@ namespace DevExpress.XtraTreeList.Nodes
         internal TreeListNode(int rowIndex) { RowIndex = rowIndex; }
         internal int RowIndex { get; }
     }
+}
+
+namespace DevExpress.XtraTreeList.Columns
+{
+    /// <summary>A column of the designer (FieldName, Caption, Visible, VisibleIndex), as the grid's.</summary>
+    public class TreeListColumn : XtraGrid.Columns.GridColumn { }
 }
