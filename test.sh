@@ -11,7 +11,7 @@ assemblies=$(ls tests/*/bin/Debug/net48/*.Tests.dll)
 display=""
 [ -n "${DISPLAY:-}" ] || display="xvfb-run -a"
 status=0
-MONO_IOMAP=all $display mono "$runner" $assemblies -nologo -noshadow -parallel none -xml "$results/results.xml" || status=$?
+MONO_IOMAP=all timeout 1800 $display mono "$runner" $assemblies -nologo -noshadow -parallel none -xml "$results/results.xml" || status=$?
 python3 - "$results/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 assemblies = ET.parse(sys.argv[1]).getroot().findall("assembly")
