@@ -19,7 +19,7 @@ namespace Compras
     {
         private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells };
         private readonly ToolStrip barra = new ToolStrip();
-        private readonly ToolStripTextBox filtro = new ToolStripTextBox { ToolTipText = "Filtro" };
+        private readonly ToolStripTextBox filtro = new ToolStripTextBox { ToolTipText = "Filtro", TextBox = { MinimumSize = new Size(150, 0) } };
         private readonly ToolStripButton seleccionar = new ToolStripButton("Seleccionar") { Visible = false };
         private List<ItemApplication> lista = new List<ItemApplication>();
         private string agrupadoPor;

@@ -108,6 +108,7 @@ namespace DevExpress.XtraReports.UI
         public PrintPreviewFormEx(XtraReport report)
         {
             Text = "Vista previa";
+            Size = new Size(900, 700);
             WindowState = FormWindowState.Maximized;
             var paginas = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.DarkGray };
             foreach (var pagina in report.Pages)
@@ -123,7 +124,17 @@ namespace DevExpress.XtraReports.UI
             }
 
             var barra = new ToolStrip();
-            barra.Items.Add("Imprimir", null, (sender, e) => report.PrintDialog());
+            barra.Items.Add("Imprimir", null, (sender, e) =>
+            {
+                try
+                {
+                    report.PrintDialog();
+                }
+                catch (System.Drawing.Printing.InvalidPrinterException ex)
+                {
+                    MessageBox.Show(this, ex.Message, Text);
+                }
+            });
             barra.Items.Add("Guardar", null, (sender, e) =>
             {
                 using (var guardar = new SaveFileDialog { Filter = "Imagen PNG (*.png)|*.png", DefaultExt = "png" })

@@ -3,7 +3,7 @@
 // ParentFieldName (the parent field may hold the parent's key or the parent record itself; both
 // columns are hidden). Rows show in the list's order, so a list ordered parents first reads as a
 // tree; nodes don't fold. Designer columns (TreeListColumn) are shown as the grid's are. An edited
-// cell is written to its record at once (a check box as it is clicked).
+// cell is written to its record at once (a check box as it is clicked, which ends its edit).
 namespace DevExpress.XtraTreeList
 {
     using System;
@@ -90,7 +90,7 @@ namespace DevExpress.XtraTreeList
             };
             grid.CellContentClick += (o, e) =>
             {
-                if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) grid.EndEdit();
             };
             grid.CellFormatting += (o, e) =>
             {

@@ -40,7 +40,7 @@ public class BaseDeReportes : IDisposable
             oc2.Detalles = new BindingList<DetalleOrdenDeCompra> { Item(new DetalleOrdenDeCompra(oc2) { ClaveDelInsumo = "I1", Cantidad = 4, Precio = 6 }, "OC2-1") };
             c.OrdenesDeCompra.Add(oc1);
             c.OrdenesDeCompra.Add(oc2);
-            foreach (var s in new[] { Item(new SolicitudDeSurtido { ProyectoClave = "OB1", OrdenDeCompraClave = "OC1" }, "SS1"), Item(new SolicitudDeSurtido { ProyectoClave = "OB2", OrdenDeCompraClave = "OC2" }, "SS2") })
+            foreach (var s in new[] { Item(new SolicitudDeSurtido { ProyectoClave = "OB1", OrdenDeCompraClave = "OC1", ProveedorClave = "PR1" }, "SS1"), Item(new SolicitudDeSurtido { ProyectoClave = "OB2", OrdenDeCompraClave = "OC2" }, "SS2") })
             {
                 s.Detalles = new BindingList<DetalleSolicitudDeSurtido> { Item(new DetalleSolicitudDeSurtido(s) { ClaveDelInsumo = "I1", CantidadSolicitada = 3 }, s.Clave + "-1") };
                 c.SolicitudesDeSurtido.Add(s);

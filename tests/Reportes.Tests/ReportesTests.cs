@@ -2,6 +2,8 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Compras.AdministradorReportes.UI;
 using Compras.AdministradorReportes.Services;
 using DevExpress.XtraEditors;
 using DevExpress.XtraReports.UI;
@@ -87,6 +89,37 @@ public class ReportesTests : IClassFixture<BaseDeReportes>
         {
             Assert.Equal(maestros, Renglones(reporte, "Detalle"));
             Assert.Equal(detalles.Split(' ').OrderBy(d => d), Renglones(reporte, "Detalles1").Split(' ').OrderBy(d => d));
+        }
+    }
+
+    [Theory]
+    [InlineData("Solicitudes de surtido")]
+    [InlineData("Solicitudes de surtido con detalle")]
+    [InlineData("Solicitudes de surtido con detalle por obra")]
+    public void LasSolicitudesDeSurtidoImprimenSuProveedor(string archivo)
+    {
+        using (var reporte = Corre(archivo, ""))
+        {
+            Assert.Contains(reporte.Pages.SelectMany(p => p.Bricks), b => b.Band == "Detalle" && b.Text == "PR1");
+        }
+    }
+
+    /// <summary>The explorer runs the focused report only: once the tree is filled again (Actualizar, or another folder) none is focused and Ejecutar is off.</summary>
+    [Fact]
+    public void ElArbolLlenadoDeNuevoNoDejaReporteEnfocado()
+    {
+        using (var explorador = new ReportExplorerViewCompras())
+        {
+            explorador.Init();
+            explorador.Show();
+            var arbol = explorador.Controls.OfType<TreeView>().Single();
+            var botones = explorador.Controls.OfType<ToolStrip>().Single().Items;
+            arbol.SelectedNode = arbol.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Listado de bancos");
+            Assert.True(botones[2].Enabled);
+
+            botones[1].PerformClick();
+            Assert.Null(explorador.ArchivoEnfocado);
+            Assert.False(botones[2].Enabled);
         }
     }
 

@@ -26,7 +26,11 @@ namespace JalreRex.Commons.Services.Reporting.Custom
             barra.Items.Add(ejecutar);
             ejecutar.Click += (sender, e) => Ejecuta();
             arbol.AfterSelect += (sender, e) => RevisaEnabledButtons();
-            arbol.NodeMouseDoubleClick += (sender, e) => Ejecuta();
+            arbol.NodeMouseDoubleClick += (sender, e) =>
+            {
+                arbol.SelectedNode = e.Node;
+                Ejecuta();
+            };
             Controls.Add(arbol);
             Controls.Add(barra);
         }
@@ -62,6 +66,7 @@ namespace JalreRex.Commons.Services.Reporting.Custom
 
         private void LlenaArbol()
         {
+            arbol.SelectedNode = null;
             arbol.Nodes.Clear();
             var raiz = arbol.Nodes.Add(Presenter.CurrentSearchPath);
             raiz.Tag = Presenter.CurrentSearchPath;
