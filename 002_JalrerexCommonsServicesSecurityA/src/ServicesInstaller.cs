@@ -119,9 +119,9 @@ namespace Jalrerex.Commons.Services.Security.Administration.Gui.WinForms
 
             container.Register(Component.For<Func<Permissions.PermissionListControler>>().Instance(() => container.Resolve<Permissions.PermissionListControler>()).LifeStyle.Transient);
 
-            // No lifestyle is given, so Windsor's default singleton applies and the first opened
-            // session is reused for every resolve.
-            container.Register(Component.For<ISession>().UsingFactoryMethod((k, c) => k.Resolve<ISessionFactory>().OpenSession()));
+            // Each resolve opens its own session, closed when it is released (or the container is
+            // disposed).
+            container.Register(Component.For<ISession>().UsingFactoryMethod((k, c) => k.Resolve<ISessionFactory>().OpenSession()).LifeStyle.Transient);
 
             // The anonymous object passes the caller's session as the constructor argument named
             // session, so the service works inside that session rather than one from the

@@ -62,6 +62,7 @@ public class ReportesTests : IClassFixture<BaseDeReportes>
     [InlineData("Facturas de ordenes de compra", "", "FA1", "")]
     [InlineData("Insumos comprados por obra", "ImprimirPorFecha=True", "I1 I2", "OC1 OC2 OC1")]
     [InlineData("Insumos comprados por obra", "FechaInicial=2024-02-01;FechaFinal=2024-02-10;ImprimirTodos=True", "I1", "OC2")]
+    [InlineData("Insumos comprados por obra", "FechaInicial=2024-01-01;FechaFinal=2024-02-09;ImprimirTodos=True", "I1 I2", "OC1 OC1")]
     [InlineData("Costeo de almacen", "Fecha=2024-01-31", "I1 I2", "")]
     [InlineData("Costeo de almacen", "Fecha=2024-12-31", "I1 I1 I2", "")]
     [InlineData("Ordenes de compra", "", "OC1 OC2", "")]
@@ -72,6 +73,7 @@ public class ReportesTests : IClassFixture<BaseDeReportes>
     [InlineData("Ordenes de compra facturadas", "FechaIni=2024-03-02;FechaFin=2024-03-31", "", "")]
     [InlineData("Ordenes de compra por obra", "PorObra=OB2", "OC2", "")]
     [InlineData("Ordenes de compra por periodo y obra", "FechaIni=2024-01-01;FechaFin=2024-12-31;Obra=OB2", "OC2", "")]
+    [InlineData("Ordenes de compra por periodo y obra", "FechaIni=2024-02-10 08:00;FechaFin=2024-02-10 08:00;Obra=OB2", "OC2", "")]
     [InlineData("Pagos por proveedor", "", "PG1", "")]
     [InlineData("Requisiciones", "", "RQ1 RQ2", "")]
     [InlineData("Requisiciones con detalle", "", "RQ1 RQ2", "I1 I2 I2")]
@@ -101,6 +103,18 @@ public class ReportesTests : IClassFixture<BaseDeReportes>
         using (var reporte = Corre(archivo, ""))
         {
             Assert.Contains(reporte.Pages.SelectMany(p => p.Bricks), b => b.Band == "Detalle" && b.Text == "PR1");
+        }
+    }
+
+    /// <summary>What is left to supply of an order line: its quantity less what its supply requests ask, all of it when none asks.</summary>
+    [Fact]
+    public void ElFaltantePorSurtirEsLoQueNoPidenLasSolicitudes()
+    {
+        using (var reporte = Corre("Ordenes de compra faltante por surtir", "PorObra=OB1"))
+        {
+            var renglones = reporte.Pages.SelectMany(p => p.Bricks).Where(b => b.Band == "Detalles1").GroupBy(b => b.Rect.Y)
+                .Select(r => r.First(b => b.Text != "").Text + " " + r.Last().Text);
+            Assert.Equal(new[] { "I1 7.0", "I2 2.0" }, renglones.OrderBy(r => r));
         }
     }
 

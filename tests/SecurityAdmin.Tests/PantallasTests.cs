@@ -110,6 +110,28 @@ namespace SecurityAdmin.Tests
         }
 
         [Fact]
+        public void MatrizQueNoSePudoGrabarSigueConSusCambios()
+        {
+            Guarda(new Operation { Name = "/Compras" });
+            Guarda(new UsersGroup { Name = "Compradores" });
+            var controler = Muestra(container.Resolve<PermissionListControler>());
+            using (ISession session = container.Resolve<ISessionFactory>().OpenSession())
+                session.CreateSQLQuery("CREATE TRIGGER Rechaza BEFORE INSERT ON Permissions BEGIN SELECT RAISE(ABORT, 'rechazado'); END").ExecuteUpdate();
+            Matriz(controler).Rows[0]["Compradores"] = true;
+            Assert.ThrowsAny<Exception>(() => controler.CmdSave.Execute());
+            Assert.True(controler.CmdSave.Enabled);
+        }
+
+        [Fact]
+        public void CadaSesionDelContenedorEsPropiaYSeCierraAlSoltarla()
+        {
+            ISession primera = container.Resolve<ISession>();
+            Assert.NotSame(primera, container.Resolve<ISession>());
+            container.Release(primera);
+            Assert.False(primera.IsOpen);
+        }
+
+        [Fact]
         public void UsuarioAgregadoAUnGrupoSaleEntreSusMiembros()
         {
             var usuario = Guarda(new User { Account = "ana", Name = "Ana" });

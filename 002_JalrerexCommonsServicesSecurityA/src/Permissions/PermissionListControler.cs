@@ -82,15 +82,15 @@ namespace Jalrerex.Commons.Services.Security.Administration.Gui.WinForms.Permiss
 
         public void ExecuteSave()
         {
-            // If SaveMatrix throws, the transaction is disposed without a commit and the rows keep
-            // their pending state, so the save can be tried again.
+            // If SaveMatrix or the commit throws, the transaction is disposed without a commit and
+            // the rows keep their pending state, so the save can be tried again.
             using (ITransaction transaction = session.BeginTransaction())
             {
                 UtilitiesSecurityServices.SaveMatrix(this.matrix, this.session,
                     this.permissionsBuilderServiceFactory(this.session),
                     this.authorizationRepositoryFactory(this.session));
-                this.matrix.AcceptChanges();
                 transaction.Commit();
+                this.matrix.AcceptChanges();
             }
         }
 

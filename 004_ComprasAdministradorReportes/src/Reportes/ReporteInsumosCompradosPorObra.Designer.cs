@@ -126,8 +126,8 @@ namespace Compras.AdministradorReportes.Reportes {
                     fechaInicial = (DateTime)FechaInicial.Value;
                     fechaInicial = new DateTime(fechaInicial.Year, fechaInicial.Month, fechaInicial.Day, 0, 0, 0); //Desde el inicio del día inicial
                     fechaFinal = (DateTime)FechaFinal.Value;
-                    fechaFinal = new DateTime(fechaFinal.Year, fechaFinal.Month, fechaFinal.Day, 0, 0, 0).AddDays(1); //Hasta el inicio del día siguiente para incluir todo el día final
-                    FechaFinal.Value = fechaFinal.AddDays(-1); //Le regresamos un día para que el textbox ya salga como se debe
+                    fechaFinal = new DateTime(fechaFinal.Year, fechaFinal.Month, fechaFinal.Day, 0, 0, 0).AddDays(1).AddTicks(-1); //Hasta el último instante del día final, para incluirlo todo
+                    FechaFinal.Value = fechaFinal.Date; //Sin la hora, para que el textbox ya salga como se debe
                 }
                 ClaveInicialOC.Value = sClaveInicialOC;
                 ClaveFinalOC.Value = sClaveFinalOC;

@@ -87,6 +87,7 @@ namespace Compras.AdministradorReportes.Reportes
             var insumos = new Controllers.CatalogoController().GetClaveDescripcion<Insumo>(claves);
             foreach (var detalle in detalles)
             {
+                detalle.FaltantePorSurtir = detalle.Cantidad;
                 // The key match here is case-sensitive, unlike the supplier match.
                 var insumo = insumos.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
                 if (insumo != null)
@@ -117,8 +118,8 @@ namespace Compras.AdministradorReportes.Reportes
                     // If an order has two lines with the same material, only the first line gets
                     // the pending quantity.
                     var detalle = detalles.FirstOrDefault(x => x.ClaveDelInsumo == det.ClaveInsumo);
-                    // Lines with no requests keep their prior FaltantePorSurtir value. The result
-                    // can go negative if more was requested than ordered.
+                    // Lines with no requests keep their whole quantity as FaltantePorSurtir. The
+                    // result can go negative if more was requested than ordered.
                     if (detalle != null)
                         detalle.FaltantePorSurtir = detalle.Cantidad - det.TotalCantidadSolicitada;
                 } 

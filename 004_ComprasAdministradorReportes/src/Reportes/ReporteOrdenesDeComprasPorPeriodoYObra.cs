@@ -90,12 +90,13 @@ namespace Compras.AdministradorReportes.Reportes
         /// <returns>Lista con las ordenes de compra filtradas.</returns>
         public override IList<OrdenDeCompra> FiltraDatos(IList<OrdenDeCompra> ordenesDeCompra)
         {
-            // Queries the database directly and ignores the list passed in. Both date limits are
-            // inclusive and compare full date and time, so an end date taken from DateTime.Now
-            // keeps orders up to that moment only.
+            // Queries the database directly and ignores the list passed in. Both days are included
+            // whole, whatever the time of day of the dates (DateTime.Now by default).
+            var desde = FechaInicial.Date;
+            var hasta = FechaFinal.Date.AddDays(1);
             using (var context = new ComprasContext(ConnectionSingleton.Connection))
             {
-                return context.OrdenesDeCompra.Where(o => o.ProyectoClave == Proyecto && o.Fecha >= FechaInicial && o.Fecha <= FechaFinal).ToList();
+                return context.OrdenesDeCompra.Where(o => o.ProyectoClave == Proyecto && o.Fecha >= desde && o.Fecha < hasta).ToList();
             }
         }
 
