@@ -215,11 +215,13 @@ namespace Controllers
             //Busca el valor en el workbook
             var rangeFind = Find(value);
 
+            // Find returns null when the value is not on the sheet: nothing is formatted, as in
+            // XpreedEscribe.
+            if (rangeFind == null)
+                return;
+
             //Obtiene el contenido del valor del Find
             rangeFind.Select();
-            // Find returns null when the value is not on the sheet. Select would then throw
-            // NullReferenceException before the format is applied, unlike XpreedEscribe, which
-            // checks for null first.
             rangeFind.NumberFormat = format;
         }
 
@@ -885,10 +887,9 @@ namespace Controllers
             using (Context = CreateContext())
             {
                 var item = GetById<T>(guid);
-                // A null item is returned as null. An item whose Detalle is empty is returned
-                // without attaching anything. The cast assumes T derives from ItemWithDetalle; any
-                // other T throws InvalidCastException here.
-                if (item == null || !((ItemWithDetalle)(ItemApplication)item).Detalles.Any())
+                // A null item, an item that has no Detalles (not an ItemWithDetalle) and an item
+                // whose Detalle is empty are returned without attaching anything.
+                if (!((ItemApplication)item is ItemWithDetalle conDetalle) || !conDetalle.Detalles.Any())
                     return item;
 
                 var detalle = ((ItemWithDetalle)(ItemApplication)item).Detalles;

@@ -201,4 +201,21 @@ public class CatalogoTests : ConBaseTemporal
         Assert.Matches("^'.*'$", nombres);
         Assert.Equal(new[] { "P-001", "P-002", "P-003", "P-004" }, nombres.Trim('\'').Split(';').Where(n => n.StartsWith("P-")).OrderBy(n => n));
     }
+
+    [Fact]
+    public void GetItemWithDetalleRegresaElItemSinDetalles()
+    {
+        var guardado = Guardados()[0];
+        Assert.Equal("P-001", new ParametroController().GetItemWithDetalle(guardado.ItemId).Clave);
+    }
+
+    [Fact]
+    public void XpreedFormatDaFormatoAlValorEncontradoYNoFallaSinEl()
+    {
+        var controller = new ParametroController { workbook = new SpreadsheetGear.Workbook(new NPOI.HSSF.UserModel.HSSFWorkbook()) };
+        controller.workbook.ActiveWorksheet.Cells[0, 0].Value = "Total";
+        controller.XpreedFormat("Subtotal", "0.00");
+        controller.XpreedFormat("Total", "0.00");
+        Assert.Equal("0.00", controller.workbook.ActiveWorksheet.Cells[0, 0].NumberFormat);
+    }
 }
