@@ -43,16 +43,16 @@ namespace Controllers.Catalogos
         }
 
         /// <summary>
-        /// Casts to ItemTraslado, so passing any other ItemApplication throws InvalidCastException.
-        /// An empty string means the item can be cancelled.
+        /// Casts to Comparativo; only an open comparison (Abierta, as GetComparativo builds it) can
+        /// be cancelled. An empty string means the item can be cancelled.
         /// </summary>
         public override string SePuedeCancelar(ItemApplication itemApplication)
         {
-            ItemTraslado item = (ItemTraslado)itemApplication;
+            Comparativo item = (Comparativo)itemApplication;
             string mensaje = "";
-            if (!(item.EstadoTraslado == EstadoTraslado.Abierta))
+            if (!(item.Estado == ComparativoDeCompras.Abierta))
             {
-                mensaje = $"No es posible cancelar una traslado en estado {item.EstadoTraslado}";
+                mensaje = $"No es posible cancelar un comparativo en estado {item.Estado}";
             }
 
             return mensaje;
