@@ -136,8 +136,8 @@ namespace Controllers.Catalogos
         }
 
         /// <summary>
-        /// Copies header and total fields only; pagosGuid is not among them. Returns null when the
-        /// guid is not in the selected organization and project.
+        /// Copies header and total fields and pagosGuid, which Delete and SePuedeCancelar read.
+        /// Returns null when the guid is not in the selected organization and project.
         /// </summary>
         public override ItemApplication GetItem(Guid guid)
         {
@@ -160,6 +160,7 @@ namespace Controllers.Catalogos
                         DebeTotal = item.DebeTotal,
                         PagosTotal = item.PagosTotal,
                         Estado = item.Estado,
+                        pagosGuid = item.pagosGuid,
                     })
                     .FirstOrDefault();
             }
