@@ -16,13 +16,15 @@ namespace Controllers.Catalogos
     {
         public override void Delete(Guid guid)
         {
-            // Works on a fresh view model from GetItemViewModel, not on the guid argument. The
-            // delete runs only when that Guid is absent from GetAllItems.
-            FamiliaViewModel itemToDelete = (FamiliaViewModel)GetItemViewModel();
+            // The family of guid is read before the unit of work is opened, because GetItem and
+            // GetAllItems dispose it themselves. The delete runs only when that Guid is in
+            // GetAllItems.
+            Familia itemToDelete = (Familia)GetItem(guid);
+            bool existe = Array.Exists(GetAllItems().Select(i => i.Guid).ToArray(), element => element == guid);
             using (unitOfWork)
             {
-                if (!Array.Exists(GetAllItems().Select(i => i.Guid).ToArray(), element => element == itemToDelete.Guid))
-                    unitOfWork.FamiliaRepository.Delete((Familia)itemToDelete);
+                if (existe)
+                    unitOfWork.FamiliaRepository.Delete(itemToDelete);
 
                 unitOfWork.Save();
             }

@@ -34,12 +34,14 @@ namespace Controllers.Catalogos
 
         public override void Delete(Guid guid)
         {
-            // As in FamiliaController, the item comes from a new view model, not from guid.
-            MovimientoDeAlmacenViewModel itemToDelete = (MovimientoDeAlmacenViewModel)GetItemViewModel();
+            // As in FamiliaController, the movement of guid is read before the unit of work is
+            // opened, and deleted only when it is in GetAllItems.
+            MovimientoDeAlmacen itemToDelete = (MovimientoDeAlmacen)GetItem(guid);
+            bool existe = Array.Exists(GetAllItems().Select(i => i.Guid).ToArray(), element => element == guid);
             using (unitOfWork)
             {
-                if (!Array.Exists(GetAllItems().Select(i => i.Guid).ToArray(), element => element == itemToDelete.Guid))
-                    unitOfWork.MovimientoDeAlmacenRepository.Delete((MovimientoDeAlmacen)itemToDelete);
+                if (existe)
+                    unitOfWork.MovimientoDeAlmacenRepository.Delete(itemToDelete);
 
                 unitOfWork.Save();
             }
@@ -88,6 +90,7 @@ namespace Controllers.Catalogos
                 item.Organization = SelectedOrganization;
                 item.Project = SelectedProject;
                 item.Guid = itemampl.Guid;
+                item.Clave = itemampl.Clave;
                 item.ClaveDelProveedor = itemampl.ClaveDelProveedor;
                 item.CreateTerminal = itemampl.CreateTerminal;
                 item.SerieDeFolios = itemampl.SerieDeFolios;
