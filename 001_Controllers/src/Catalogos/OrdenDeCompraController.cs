@@ -34,9 +34,9 @@ namespace Controllers.Catalogos
             // opens the list shows current figures.
             CalculaOrdenesDeCompra();
 
-            // Only orders whose Active flag is false are listed, newest Fecha first. The query is
+            // Only orders whose Active flag is set are listed, newest Fecha first. The query is
             // deferred, so it runs when the caller enumerates it.
-            return datos.OrdenDeCompra.Where(c => !c.Active).OrderByDescending(c => c.Fecha); ;
+            return datos.OrdenDeCompra.Where(c => c.Active).OrderByDescending(c => c.Fecha); ;
         }
 
         public override bool Borrable()
@@ -190,6 +190,7 @@ namespace Controllers.Catalogos
 
                 if (insumo != null)
                 {
+                    var antes = (detalle.Precio, detalle.Descripcion, detalle.Unidad);
                     // This scans every requisition line for the same insumo. Each pass fills at
                     // most one gap, and when nothing is left to fill the loop breaks.
                     foreach (DetalleRequisicion detReq in datos.DetalleRequisicion.Where(c =>
@@ -223,10 +224,14 @@ namespace Controllers.Catalogos
                         else break;
                     }
 
-                    // Any automatic change means the order must be sent again, so the sent flag is
-                    // reset and the order is saved once per line changed.
-                    coti.EnviadoEmail = false;
-                    Save(coti);
+                    // Any automatic change of price, description or unit means the order must be
+                    // sent again, so the sent flag is reset and the order is saved once per line
+                    // changed.
+                    if (antes != (detalle.Precio, detalle.Descripcion, detalle.Unidad))
+                    {
+                        coti.EnviadoEmail = false;
+                        Save(coti);
+                    }
                 }
             }
 
@@ -334,7 +339,7 @@ namespace Controllers.Catalogos
                 {
                     // Suppliers are taken by position in the active list sorted by Nombre. If the
                     // setting exceeds the number of active suppliers, the index throws and the
-                    // catch ends the loop.
+                    // catch ends the loop; any other failure reaches the caller.
                     for (int i = 0; i < parametro.ProveedoresOrdenDeCompraXLS; i++)
                     {
                         Proveedor proveedor1 = datos.Proveedores.Where(x => x.Active).OrderBy(x => x.Nombre).ToList()[i];
@@ -393,7 +398,7 @@ namespace Controllers.Catalogos
                             proveedor1, file, ordenDeCompra);
                     }
                 }
-                catch (Exception)
+                catch (ArgumentOutOfRangeException)
                 {
                 }
             }
