@@ -206,6 +206,7 @@ namespace Controllers.Catalogos
 
             // Row 0 holds the title, so supplier rows start at row 2 because of the pre-increment.
             int hrow = 1;
+            int filaResumen = hrow;
 
             {
                 // This title cell sets the width of column 0 and the height of row 0 for the whole
@@ -227,7 +228,9 @@ namespace Controllers.Catalogos
                 Proveedor proveedor = (Proveedor)item;
 
                 //fill Sheet cells
-                ++hrow;
+                // The summary rows stay on the first sheet, one row per supplier.
+                worksheet = workbook.Worksheets[0];
+                hrow = ++filaResumen;
                 worksheet.Cells[hrow, 0].Value = "Clave: ";
                 worksheet.Cells[hrow, 0].NumberFormat = "@";
                 worksheet.Cells[hrow, 1].Value = proveedor.Clave;
@@ -236,9 +239,9 @@ namespace Controllers.Catalogos
                 FormatCell("Nombre: " + proveedor.Nombre, worksheet.Cells[hrow, 2]);
 
                 // Each supplier gets a new sheet. worksheet is switched to the active one and hrow
-                // restarts at 1, so later supplier summary rows go to the newest price sheet
-                // instead of the first sheet.
-                workbook.Worksheets.Add().Name = "Precios_" + proveedor.Nombre;
+                // restarts at 1 for its prices. The sheet name holds the supplier's Clave, so it is
+                // unique, and is cut to the 31 characters a sheet name may have.
+                workbook.Worksheets.Add().Name = new string(("Precios_" + proveedor.Clave + "_" + proveedor.Nombre).Take(31).ToArray());
                 worksheet = workbook.ActiveWorksheet;
                 hrow = 1;
 
@@ -776,9 +779,9 @@ namespace Controllers.Catalogos
                 decimal.TryParse(values[row, 6].Text, out tipoDeCambio);
                 DateTime.TryParse(values[row, 7].Text, out fecha);
 
-                // A row with a zero discount or a zero exchange rate is rejected just like a
-                // missing price. fecha is a value type, so the null test is always false.
-                if (claveInsumo == "" || descripcion == "" || unidad == "" || precio == 0 || descuento == 0 || moneda == "" || tipoDeCambio == 0 || fecha==null)
+                // A row with a zero exchange rate is rejected just like a missing price; a zero
+                // discount is valid. fecha is a value type, so the null test is always false.
+                if (claveInsumo == "" || descripcion == "" || unidad == "" || precio == 0 || moneda == "" || tipoDeCambio == 0 || fecha==null)
                     return false;
             }
             catch
