@@ -230,9 +230,9 @@ namespace Controllers.Catalogos
                                     detalleSolicitudDeSurtidoNew.RequisicionClave = detalleRequisicion.Requisicion.Clave;
                                     detalleSolicitudDeSurtidoNew.RequisicionGuid = detalleRequisicion.Requisicion.RequisicionGuid;
                                     detalleSolicitudDeSurtidoNew.Requisicion.Fecha = requisicion.Fecha;
-                                    solicitudDeSurtido.Requisicion.Add(detalleRequisicion.Requisicion);
 
-                                    // This call runs before the new detail is added, so that
+                                    // This call adds the requisition to the request (once per
+                                    // Clave). It runs before the new detail is added, so that
                                     // detail does not yet get an order link here.
                                     this.AgregaRequisicion(this.solicitudDeSurtido, detalleRequisicion.Requisicion, this.OrdenDeCompra, requisicion);
                                     solicitudDeSurtido.DetalleSolicitudDeSurtido.Add(detalleSolicitudDeSurtidoNew);
@@ -387,7 +387,8 @@ namespace Controllers.Catalogos
                     {
                         Insumo = insumo,
                         CantidadSolicitada = -acumulado.Disponible,
-                        Requisicion = requisicion
+                        Requisicion = requisicion,
+                        RequisicionClave = acumulado.RequisicionClave
                     });
                 }
             }
@@ -425,10 +426,10 @@ namespace Controllers.Catalogos
                 throw new Exception("Orden no contiene detalles.");
             }
 
-            // The order's detail list is cleared after the copy, yet AgregaRequisicion later finds
-            // order lines by insumo in this same list.
-            this.OrdenDeCompra.DetalleOrdenDeCompra.Clear();
             this.SetDetalle(detalleOrdenDeCompra, null, ordenCompra.Requisicion);
+            // The order's detail list is cleared only after SetDetalle, since AgregaRequisicion
+            // finds order lines by insumo in this same list.
+            this.OrdenDeCompra.DetalleOrdenDeCompra.Clear();
         }
 
         /// <summary>
