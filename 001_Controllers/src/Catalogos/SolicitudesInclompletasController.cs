@@ -28,6 +28,9 @@ namespace Controllers.Catalogos
         {
             this.ClavesSolicitudes = clavesSolicitudes;
             this.DatoSolucitudesIncompletas = new List<DatoSolucitudIncompleta>();
+            // The requests of those claves; the context stays open so BuildData can read their
+            // orders, project and details.
+            this.SolicitudesDeSurtido = new ComprasContext().SolicitudesDeSurtido.Where(x => clavesSolicitudes.Contains(x.Clave)).ToList();
         }
         #endregion ConstructurClass
 
@@ -38,8 +41,7 @@ namespace Controllers.Catalogos
         public void BuildData()
         {
             // Only requests whose SolicitudDeSurtidoNo code is NONE and whose state is PENDIENTE
-            // are listed. SolicitudesDeSurtido is not assigned in this class, so it must be set
-            // before BuildData runs.
+            // are listed, out of those the constructor read by their claves.
             foreach (SolicitudDeSurtido solicitudDeSurtido in this.SolicitudesDeSurtido.Where(x => x.SolicitudDeSurtidoNo.SolicitudDeSurtidoNoCode.Equals(SolicitudSurtidaNo.NONE) && x.Surtida.Equals(SolicitudDeMaterialMask.PENDIENTE)))
             {
                 DatoSolucitudIncompleta datoSolucitudIncompleta = new DatoSolucitudIncompleta
