@@ -18,8 +18,8 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string NextClaveDetalle(IEnumerable<Entities.ItemApplication> detalles)
         {
-            // Claves are ordered as text, so "9" sorts above "10" and is taken as the highest.
-            var detalle = detalles.ToList().OrderByDescending(p => p.Clave).FirstOrDefault();
+            // Claves are ordered by their number, so "10" sorts above "9" and is taken as the highest.
+            var detalle = detalles.ToList().OrderByDescending(p => Convert.ToInt32(p.Clave)).FirstOrDefault();
             if(detalle == null)
             {
                 // This is reached only for an empty list, so the answer is "1".
@@ -30,15 +30,14 @@ namespace Compras.Domain
                     return "2";
             }
 
-            // The padding is the length minus the position of the last zero. With "009", 3 - 1
-            // gives two zeros and the result is "0010". With "12", which has no zero, 2 - (-1)
-            // gives three and the result is "00013".
-            int abre = detalle.Clave.Length - detalle.Clave.LastIndexOf("0");
+            // The result keeps the width of the highest Clave: "009" gives "010", "12" gives "13"
+            // and "99" gives "100".
+            int abre = detalle.Clave.Length;
             // A non-numeric Clave throws FormatException.
             int valor = Convert.ToInt32(detalle.Clave);
             valor += 1;
             string cero = "";
-            for (int a = 0; a < abre; a++)
+            for (int a = Convert.ToString(valor).Length; a < abre; a++)
                 cero += "0";
             return cero + Convert.ToString(valor);
         }
@@ -49,9 +48,9 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Renumera(IEnumerable<Entities.ItemApplication> detalles)
         {
-            // An empty list throws here. The part of the last Clave from its first zero on sets
-            // the width: "010" gives width 3, so 1 becomes "001".
-            var cuenta = detalles.Last().Clave;
+            // An empty list throws here. The part of the first Clave from its first zero on sets
+            // the width: "010" gives width 3, so 1 becomes "001"; an unpadded "1" gives none.
+            var cuenta = detalles.First().Clave;
             // Se Toman los Ceros que preceden al Número
             while (cuenta.Length > 0 && !cuenta.StartsWith("0"))
                 cuenta = cuenta.Substring(1);
@@ -68,8 +67,9 @@ namespace Compras.Domain
                 var detalle = detalles.SingleOrDefault(p => p.Clave == renumerado);
                 if (detalle == null)
                 {
-                    // A Clave missing in its padded form must exist unpadded, or Single throws.
-                    var d = detalles.Single(p => p.Clave == renumero.ToString());
+                    // A Clave missing in its padded form is given to the detail in its place, which
+                    // holds it unpadded or, after a gap, the next higher one.
+                    var d = detalles.ElementAt(renumero - 1);
                     d.Clave = renumerado;
                 }
                 renumero++;

@@ -184,7 +184,7 @@ namespace Compras.Domain
         public IEnumerable<T> GetAll()
         {
             if (pageSize > 0)
-                return TypeRepository.Take(pageSize).OrderBy(m => m.Clave).ToList<T>();
+                return TypeRepository.OrderBy(m => m.Clave).Take(pageSize).ToList<T>();
 
             return TypeRepository.OrderBy(m => m.Clave).ToList<T>();
         }
@@ -408,12 +408,11 @@ namespace Compras.Domain
         public T First(Expression<Func<T, bool>> predicate, string incluir = "")
         {
             T element;
-            // SingleOrDefault is used, so two or more matches throw InvalidOperationException and
-            // none returns null.
+            // Two or more matches give the first of them, and none returns null.
             if (incluir != "")
-                element = TypeRepository.Include(incluir).SingleOrDefault(predicate);
+                element = TypeRepository.Include(incluir).FirstOrDefault(predicate);
             else
-                element = TypeRepository.SingleOrDefault(predicate);
+                element = TypeRepository.FirstOrDefault(predicate);
             return element;
         }
         /// <summary>
