@@ -24,14 +24,13 @@ namespace Compras.Domain
         }
         public decimal GetUltimoPrecio(string claveRecurso)
         {
-            // Returns the highest unit value among the key's movements, not the most recent one.
-            // With no matching movement, Max throws InvalidOperationException.
-            return this.Costos.Where(x => x.claveInsumo == claveRecurso).Max(xx => xx.valorUnitario.Valor);
+            // Returns the unit value of the key's most recent movement, or 0 when it has none.
+            return this.Costos.Where(x => x.claveInsumo == claveRecurso).OrderByDescending(x => x.Fecha).Select(xx => xx.valorUnitario.Valor).FirstOrDefault();
         }
         public Costo GetUltimoMovimiento(string claveRecurso)
         {
-            // Returns the first match in list order, or null when the key has no movements.
-            return this.Costos.Where(x => x.claveInsumo == claveRecurso).FirstOrDefault();
+            // Returns the key's most recent movement, or null when the key has no movements.
+            return this.Costos.Where(x => x.claveInsumo == claveRecurso).OrderByDescending(x => x.Fecha).FirstOrDefault();
         }
         public void ExecutePromedio()
         {
@@ -40,16 +39,16 @@ namespace Compras.Domain
             {
                 string insumo = a.Recurso;
 
-                // Keys are matched case-insensitively by substring, so a key contained in another
-                // key also collects that key's movements. Entries are movements whose Naturaleza
+                // Keys are matched whole and case-insensitively, so a key contained in another
+                // key does not collect that key's movements. Entries are movements whose Naturaleza
                 // contains "E".
                 a.EntradasCantidad = this.Costos.Where(x =>
                 x.Naturaleza.ToUpper().Contains("E")
-                && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.cantidad.Valor);
+                && x.claveInsumo.ToLower() == insumo.ToLower()).Sum(u => u.cantidad.Valor);
 
                 a.EntradasCosto = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("E")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.costoTotal.Valor);
+                    && x.claveInsumo.ToLower() == insumo.ToLower()).Sum(u => u.costoTotal.Valor);
 
                 // Average price is entry cost over entry quantity, e.g. 10 units costing 250 give
                 // 25. No entries gives 0 instead of a division by zero.
@@ -57,7 +56,7 @@ namespace Compras.Domain
 
                 List<Costo> SalidasDeUEPS = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("S")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).ToList();
+                    && x.claveInsumo.ToLower() == insumo.ToLower()).ToList();
 
                 // Issues are summed at their recorded cost, not revalued at the average.
                 a.SalidasCosto = SalidasDeUEPS.Sum(u => u.costoTotal.Valor);
@@ -73,18 +72,19 @@ namespace Compras.Domain
 
                 a.EntradasCantidad = this.Costos.Where(x =>
                 x.Naturaleza.ToUpper().Contains("E")
-                && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.cantidad.Valor);
+                && x.claveInsumo.ToLower() == insumo.ToLower()).Sum(u => u.cantidad.Valor);
 
                 a.EntradasCosto = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("E")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.costoTotal.Valor);
+                    && x.claveInsumo.ToLower() == insumo.ToLower()).Sum(u => u.costoTotal.Valor);
 
-                // Entries are ordered by ascending unit value before being passed to the packer.
-                // Changing this order changes which entries the issues are costed against.
+                // Entries are ordered newest first before being passed to the packer, so the issues
+                // are costed against the last entries. Changing this order changes which entries
+                // the issues are costed against.
                 var XPaquete = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("E")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()))
-                    .OrderBy(c => c.valorUnitario.Valor)
+                    && x.claveInsumo.ToLower() == insumo.ToLower())
+                    .OrderByDescending(c => c.Fecha)
                         .Select(s => new TELRIVANPacker
                         {
                             Nombre = "Movimiento - " + s.numDocumento,
@@ -95,7 +95,7 @@ namespace Compras.Domain
 
                 var YPaquete = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("S")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()));
+                    && x.claveInsumo.ToLower() == insumo.ToLower());
 
 
                 var ListaPaquetes = YPaquete.Select(s => new TELRIVANPacker
@@ -127,17 +127,17 @@ namespace Compras.Domain
 
                 a.EntradasCantidad = this.Costos.Where(x =>
                 x.Naturaleza.ToUpper().Contains("E")
-                && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.cantidad.Valor);
+                && x.claveInsumo.ToLower() == insumo.ToLower()).Sum(u => u.cantidad.Valor);
 
                 a.EntradasCosto = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("E")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower())).Sum(u => u.costoTotal.Valor);
+                    && x.claveInsumo.ToLower() == insumo.ToLower()).Sum(u => u.costoTotal.Valor);
 
                 // Entries and issues are both ordered by Fecha, so the packer receives them in
                 // date order.
                 var XPaquete = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("E")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()))
+                    && x.claveInsumo.ToLower() == insumo.ToLower())
                     .OrderBy(c => c.Fecha)
                         .Select(s => new TELRIVANPacker
                         {
@@ -149,7 +149,7 @@ namespace Compras.Domain
 
                 var YPaquete = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("S")
-                    && x.claveInsumo.ToLower().Contains(insumo.ToLower()))
+                    && x.claveInsumo.ToLower() == insumo.ToLower())
                     .OrderBy(c => c.Fecha);
 
                 var ListaPaquetes = YPaquete.Select(s => new TELRIVANPacker
@@ -188,10 +188,9 @@ namespace Compras.Domain
         }
         public void Execute(Parametro parametro)
         {
-            // Both lists are cleared first so rows from an earlier run do not carry over.
+            // Datos is cleared first so rows from an earlier run do not carry over. Costos holds the
+            // movements the rows are built from.
             Datos.Clear();
-
-            Costos.Clear();
 
             var Movimientos = this.Costos.ToList();
 
@@ -209,6 +208,7 @@ namespace Compras.Domain
                     // with that key.
                     this.Datos.Add(new DatoCosteo
                     {
+                        Recurso = a,
                         Descripcion = Entradas.Find(a2 => string.Equals(a2.claveInsumo, a)).Descripcion,
                         EntradasCantidad = 0,
                         EntradasCosto = 0,
@@ -222,7 +222,12 @@ namespace Compras.Domain
                     });
                 });
 
-            ExecutePromedio();
+            switch (parametro.MetodoCosteo)
+            {
+                case Parametro.Costeo.PEPS: ExecutePEPS(); break;
+                case Parametro.Costeo.UEPS: ExecuteUEPS(); break;
+                default: ExecutePromedio(); break;
+            }
 
         }
     }
