@@ -86,8 +86,8 @@ namespace Compras.Domain.Migrations
                         Descripcion = c.String(maxLength: 255),
                     })
                 .PrimaryKey(t => t.CuentaBancariaId)
-                .ForeignKey("dbo.CatalogoCuentaBancaria", t => t.CuentaBancaria, cascadeDelete: true)
-                .ForeignKey("dbo.CatalogoEmpresa", t => t.EmpresaId, cascadeDelete: true)
+                .ForeignKey("dbo.CatalogoCuentaBancaria", t => new { t.CuentaBancaria, t.EmpresaId }, cascadeDelete: true)
+                .ForeignKey("dbo.CatalogoEmpresa", t => t.EmpresaId, cascadeDelete: false)
                 .Index(t => t.EmpresaId)
                 .Index(t => t.CuentaBancaria);
             
@@ -102,7 +102,7 @@ namespace Compras.Domain.Migrations
                         Descripcion = c.String(maxLength: 255),
                     })
                 .PrimaryKey(t => new { t.CuentaBancariaId, t.EmpresaId })
-                .ForeignKey("dbo.CatalogoBanco", t => t.BancoId, cascadeDelete: true)
+                .ForeignKey("dbo.CatalogoBanco", t => new { t.BancoId, t.EmpresaId }, cascadeDelete: true)
                 .ForeignKey("dbo.CatalogoEmpresa", t => t.EmpresaId, cascadeDelete: true)
                 .Index(t => new { t.CuentaBancariaId, t.EmpresaId }, unique: true, name: "IX_CatalogoCuentaBancaria_BancoId");
             
@@ -314,7 +314,7 @@ namespace Compras.Domain.Migrations
                         Reportes = c.Boolean(nullable: false),
                     })
                 .PrimaryKey(t => t.ACLId)
-                .ForeignKey("dbo.CatalogoMenuACL", t => t.MenuACLId, cascadeDelete: true)
+                .ForeignKey("dbo.CatalogoMenuACL", t => t.MenuACLId, cascadeDelete: false)
                 .ForeignKey("dbo.CatalogoUsuario", t => t.UsuarioId, cascadeDelete: true)
                 .Index(t => t.UsuarioId)
                 .Index(t => t.MenuACLId);
@@ -382,9 +382,9 @@ namespace Compras.Domain.Migrations
             DropForeignKey("dbo.CatalogoVendedor", "EmpresaId", "dbo.CatalogoEmpresa");
             DropForeignKey("dbo.ListaPrecios", "EmpresaId", "dbo.CatalogoEmpresa");
             DropForeignKey("dbo.CatalogoUnidadMedida", "EmpresaId", "dbo.CatalogoEmpresa");
-            DropForeignKey("dbo.ListaPrecios", "CuentaBancaria", "dbo.CatalogoCuentaBancaria");
+            DropForeignKey("dbo.ListaPrecios", new[] { "CuentaBancaria", "EmpresaId" }, "dbo.CatalogoCuentaBancaria");
             DropForeignKey("dbo.CatalogoCuentaBancaria", "EmpresaId", "dbo.CatalogoEmpresa");
-            DropForeignKey("dbo.CatalogoCuentaBancaria", "BancoId", "dbo.CatalogoBanco");
+            DropForeignKey("dbo.CatalogoCuentaBancaria", new[] { "BancoId", "EmpresaId" }, "dbo.CatalogoBanco");
             DropForeignKey("dbo.CatalogoMoneda", "EmpresaId", "dbo.CatalogoEmpresa");
             DropForeignKey("dbo.ConfiguracionListaPrecio", "EmpresaId", "dbo.CatalogoEmpresa");
             DropForeignKey("dbo.CatalogoUsuario", "EmpresaId", "dbo.CatalogoEmpresa");

@@ -45,8 +45,7 @@ namespace Compras.Domain.Migrations
             AlterColumn("dbo.Productos", "ClaveProdServ", c => c.String(unicode: false));
             AlterColumn("dbo.Activo", "Usuario_creacion", c => c.String(unicode: false));
             AlterColumn("dbo.Activo", "Usuario_actualizacion", c => c.String(unicode: false));
-            // Dropping the column discards every stored quantity.
-            DropColumn("dbo.DetalleRequisicion", "Cantidad");
+            AlterColumn("dbo.DetalleRequisicion", "Cantidad", c => c.Int());
             AlterColumn("dbo.EncabezadoRequisicion", "Usuario_creacion", c => c.String(unicode: false));
             AlterColumn("dbo.EncabezadoRequisicion", "Usuario_actualizacion", c => c.String(unicode: false));
             AlterColumn("dbo.EncabezadoRequisicion", "Notas", c => c.String(unicode: false));
