@@ -58,4 +58,16 @@ public class ReglasTests
         Assert.Equal(500m, cotizacion.Importe);
         Assert.Equal(497m, cotizacion.ImpConIva);
     }
+
+    [Fact]
+    public void LasLineasMidenLoOrdenadoYLoSolicitadoConSuPropiaCantidad()
+    {
+        var requisitada = new DetalleRequisicion { CantidadRequisitada = 10, CantidadRequisitadaOriginal = 10, CantidadSurtida = 10, CantidadOrdenada = 5 };
+        Assert.False(requisitada.TotalmenteOrdenada);
+
+        var ordenada = new DetalleOrdenDeCompra { Cantidad = 10, CantidadSolicitada = 4 };
+        Assert.Equal(10m, ordenada.Cantidad);
+        Assert.Equal(6m, ordenada.CantidadPorSurtir);
+        Assert.False(ordenada.TotalmenteSurtida);
+    }
 }

@@ -8,8 +8,8 @@ namespace Compras.Domain.Entities
     {
         #region Propiedades
         /// <summary>
-        /// These fields are the backing storage. Cantidad and CantidadSolicitada both use
-        /// cantidadPedida.
+        /// These fields are the backing storage. Cantidad uses cantidad and CantidadSolicitada
+        /// uses cantidadPedida.
         /// </summary>
         private decimal porcentajeDeDescuento;
         private decimal cantidad;
@@ -166,15 +166,13 @@ namespace Compras.Domain.Entities
         [ItemEqual]
         public decimal Cantidad
         {
-            // Cantidad reads the same field as CantidadSolicitada, so the two always return the
-            // same value.
             get
             {
-                return cantidadPedida;
+                return cantidad;
             }
             set
             {
-                cantidadPedida = value;
+                cantidad = value;
             }
         }
 
@@ -299,8 +297,6 @@ namespace Compras.Domain.Entities
             {
                 return cantidadPedida;
             }
-            // Assigning here also changes Cantidad, because both properties write to
-            // cantidadPedida.
             set
             {
                 cantidadPedida = value;

@@ -112,7 +112,7 @@ namespace Compras.Domain.Entities
             get
             {
                 const decimal TOLERANCE = 0.0001m;
-                if (this.PorcentajeSurtida >= (100 - TOLERANCE))
+                if (this.PorcentajeOrdenada >= (100 - TOLERANCE))
                 {
                     return true;
                 }
