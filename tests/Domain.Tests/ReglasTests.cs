@@ -70,4 +70,21 @@ public class ReglasTests
         Assert.Equal(6m, ordenada.CantidadPorSurtir);
         Assert.False(ordenada.TotalmenteSurtida);
     }
+
+    [Fact]
+    public void LasUnidadesSeBuscanYSeConviertenEnSuCategoria()
+    {
+        var peso = new CategoriaUnidad { Categoria = "Peso", Detalles = new BindingList<DetalleCategoriaUnidad>
+        {
+            new DetalleCategoriaUnidad { Unidad = "KG", ValorDeUso = 1 },
+            new DetalleCategoriaUnidad { Unidad = "TON", ValorDeUso = 1000 },
+            new DetalleCategoriaUnidad { Unidad = "G", ValorDeUso = 0.001m }
+        } };
+        var equivalencias = peso.BuildEquivalencias("KG");
+        Assert.Equal(1000m, equivalencias["TON"]);
+        Assert.Equal(0.001m, equivalencias["G"]);
+
+        var insumo = new Insumo { UnidadUniversal = "KG", CategoriaDeManejo = "Peso" };
+        Assert.Equal("Peso", insumo.GetCategoria("TON", new[] { peso }));
+    }
 }

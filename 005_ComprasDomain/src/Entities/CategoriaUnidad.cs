@@ -133,8 +133,8 @@ namespace Compras.Domain.Entities
                 decimal valorDeUso = Detalles.Where(p => p.Unidad == categoriaUnidad.Unidad).Select(categoria => categoria.ValorDeUso).FirstOrDefault();
 
                 // This is null when unidad is missing from Detalles, which leaves the dictionary
-                // empty. It throws DivideByZeroException when this unit's ValorDeUso is zero.
-                DetalleCategoriaUnidad categoriaFind = this.GetCategoriaUnidad(unidad, categoriaUnidad.Unidad);
+                // empty. It throws DivideByZeroException when the ValorDeUso of unidad is zero.
+                DetalleCategoriaUnidad categoriaFind = this.Detalles.FirstOrDefault(p => p.Unidad == unidad);
 
                 if (categoriaFind != null)
                     equivalencias.Add(categoriaUnidad.Unidad, valorDeUso / categoriaFind.ValorDeUso);

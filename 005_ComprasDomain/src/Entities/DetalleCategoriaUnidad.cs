@@ -92,7 +92,7 @@ namespace Compras.Domain.Entities
         public string ClaveDestino { get { return this.claveDestino; } set { this.claveDestino = value; } }
 
         [ItemEqual]
-        public string ClaveOrigen { get; set; }
+        public string ClaveOrigen { get { return this.claveOrigen; } set { this.claveOrigen = value; } }
 
         [MaxLength(80, ErrorMessage = "La longitud de la categoría equivalente es de máximo 20 caracteres")]
         [ItemEqual]

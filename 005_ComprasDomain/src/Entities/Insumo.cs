@@ -95,14 +95,11 @@ namespace Compras.Domain.Entities
 
         public string GetCategoria(string unidadRequisitada, IEnumerable<CategoriaUnidad> categorias)
         {
-            // The filter only tests this item's own units. It yields null unless UnidadUniversal
-            // equals the requested unit and some category detail has the handling category as its
-            // unit.
+            // The first category with a detail in the requested unit, or null when none has one.
             return (
                 from c in categorias
                 from categoriaUnidad in c.Detalles
-                where this.UnidadUniversal == unidadRequisitada && 
-                      this.CategoriaDeManejo == categoriaUnidad.Unidad
+                where categoriaUnidad.Unidad == unidadRequisitada
                 select c.Categoria).FirstOrDefault();
 
         }
