@@ -87,4 +87,12 @@ public class ReglasTests
         var insumo = new Insumo { UnidadUniversal = "KG", CategoriaDeManejo = "Peso" };
         Assert.Equal("Peso", insumo.GetCategoria("TON", new[] { peso }));
     }
+
+    [Fact]
+    public void CopyPropertiesCopiaUnaFactura()
+    {
+        var copia = new Factura();
+        copia.CopyProperties(new Factura { Clave = "F-1", ImportePagado = 5 }, false);
+        Assert.Equal(5m, copia.ImportePagado);
+    }
 }

@@ -160,7 +160,6 @@ namespace Compras.Domain.Entities
         /// 100.02. The balance is negative when ImportePagado exceeds Importe.
         /// </summary>
         [NotMapped]
-        [ItemEqual]
         public decimal ImporteRestante
         {
             get
