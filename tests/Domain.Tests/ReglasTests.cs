@@ -95,4 +95,10 @@ public class ReglasTests
         copia.CopyProperties(new Factura { Clave = "F-1", ImportePagado = 5 }, false);
         Assert.Equal(5m, copia.ImportePagado);
     }
+
+    [Fact]
+    public void EmailConMayusculasEsValido()
+    {
+        Assert.True(new Persona().IsValid("Juan.Perez@Empresa.MX", "Email", new List<ValidationResult>()));
+    }
 }

@@ -58,7 +58,7 @@ namespace Compras.Domain.Entities
             set;
         }
         [Required(ErrorMessage = "Debe indicar un correo electrónico")]
-        [RegularExpression("\\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*" +
+        [RegularExpression("(?i)\\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*" +
             "@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\\Z", ErrorMessage = "Email es inválido")]
         [MaxLength(100, ErrorMessage = "La longitud del eMail es de máximo 100 caracteres")]
         [ItemEqual]
