@@ -8,7 +8,7 @@ namespace Compras.Domain.Entities
     public class DetalleTraspaso : ItemApplication
     {
         private decimal cantidadATraspasar;
-        private Boolean _modificar;
+        private Boolean _modificar = true;
         private decimal cantidad;
         private decimal _cantidadExistente;
         private decimal _montoDelTraspaso;
@@ -19,7 +19,7 @@ namespace Compras.Domain.Entities
         private string _descripcionInsumo;
 
         [NotMapped]
-        public Boolean Modificar { get => true; set => _modificar = true; }
+        public Boolean Modificar { get => _modificar; set => _modificar = value; }
         /// <summary>
         /// Links the line to its header transfer. The parameterless constructor leaves Traspaso
         /// null.

@@ -11,7 +11,7 @@ namespace Compras.Domain.Entities
 {
     public class Proveedor : ItemApplication
     {
-        Direccion direccion;
+        Direccion direccion = new Direccion();
         string nombre;
         string telefono1;
         string telefono2;
@@ -24,7 +24,7 @@ namespace Compras.Domain.Entities
         string familia;
         string zona;
         string url;
-        Contacto contacto;
+        Contacto contacto = new Contacto();
         BindingList<DetalleProveedor> details;
         BindingList<DetalleFamilia> detailsfamily;
 
