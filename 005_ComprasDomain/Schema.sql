@@ -603,6 +603,7 @@ CREATE TABLE "Proveedors" (
   "Contacto_Nombre" nvarchar,
   "Contacto_Telefono" nvarchar,
   "Contacto_Apellido" nvarchar,
+  "Contacto_Email" nvarchar,
   "Clave" nvarchar(80) NOT NULL,
   "Active" bit NOT NULL DEFAULT 1,
   "StatusId" nvarchar(20) DEFAULT 'Alta',

@@ -342,14 +342,14 @@ namespace Compras.Domain
         {
             // The database function dbo.NextClave does the numbering. A null company, project or
             // clave is sent as an empty string, and the result is null when the function returns
-            // no row. The entity argument is the set's ToString text with "DbSet<", commas,
-            // "Entities.", ">" and underscores removed, so renaming the entity type or its
-            // namespace changes what the function receives.
+            // no row. The entity argument is the entity type's name with "DbSet<", commas,
+            // "Entities.", ">" and underscores removed, so renaming the entity type changes what
+            // the function receives.
             return DataContext.Database.SqlQuery<string>("SELECT dbo.NextClave(@empresa, @proyecto, @clave, @entidad)",
                 new SqlParameter("@empresa", this.ClaveDeEmpresa ?? ""),
                 new SqlParameter("@proyecto", this.ClaveDeProyecto ?? ""),
                 new SqlParameter("@clave", clave ?? ""),
-                new SqlParameter("@entidad", DataContext.Set<T>().ToString()
+                new SqlParameter("@entidad", typeof(T).Name
                 .Replace("DbSet<", "").Replace(",", "").Replace("Entities.", "").
                 Replace(">", "").Replace("_", ""))).FirstOrDefault();
         }

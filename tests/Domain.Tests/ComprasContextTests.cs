@@ -48,4 +48,30 @@ public class ComprasContextTests
             File.Delete(archivo);
         }
     }
+
+    [Fact]
+    public void ProveedorGuardaElCorreoYElApellidoDeSuContacto()
+    {
+        var archivo = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+        var conexion = "Data Source=" + archivo + ";BinaryGUID=True";
+        try
+        {
+            using (var contexto = new ComprasContext(conexion))
+            {
+                var proveedor = new Proveedor { ItemId = Guid.NewGuid(), Clave = "PR1", Contacto = new Contacto { Apellido = "Pérez" } };
+                proveedor.ContactoEmail = "ana@proveedor.mx";
+                contexto.Proveedores.Add(proveedor);
+                contexto.SaveChanges();
+            }
+            using (var contexto = new ComprasContext(conexion))
+            {
+                var leido = contexto.Proveedores.Single();
+                Assert.Equal("Pérez ana@proveedor.mx", leido.Contacto.Apellido + " " + leido.ContactoEmail);
+            }
+        }
+        finally
+        {
+            File.Delete(archivo);
+        }
+    }
 }

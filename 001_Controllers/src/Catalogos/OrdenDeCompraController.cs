@@ -190,7 +190,7 @@ namespace Controllers.Catalogos
 
                 if (insumo != null)
                 {
-                    var antes = (detalle.Precio, detalle.Descripcion, detalle.Unidad);
+                    var antes = (detalle.Precio, detalle.PrecioInsumo, detalle.UnidadInsumo, detalle.Descripcion, detalle.Unidad);
                     // This scans every requisition line for the same insumo. Each pass fills at
                     // most one gap, and when nothing is left to fill the loop breaks.
                     foreach (DetalleRequisicion detReq in datos.DetalleRequisicion.Where(c =>
@@ -224,10 +224,10 @@ namespace Controllers.Catalogos
                         else break;
                     }
 
-                    // Any automatic change of price, description or unit means the order must be
-                    // sent again, so the sent flag is reset and the order is saved once per line
+                    // Any automatic change of price, reference price and unit, description or unit
+                    // means the order must be sent again, so the sent flag is reset and the order is saved once per line
                     // changed.
-                    if (antes != (detalle.Precio, detalle.Descripcion, detalle.Unidad))
+                    if (antes != (detalle.Precio, detalle.PrecioInsumo, detalle.UnidadInsumo, detalle.Descripcion, detalle.Unidad))
                     {
                         coti.EnviadoEmail = false;
                         Save(coti);

@@ -8,9 +8,11 @@ namespace Compras.Domain.Entities
         internal string nombre;
         internal string telefono;
         internal string apellido;
+        internal string email;
 
         public string Nombre { get => nombre; set => nombre = value; }
         public string Telefono { get => telefono; set => telefono = value; }
         public string Apellido { get => apellido; set => apellido = value; }
+        public string Email { get => email; set => email = value; }
     }
 }

@@ -128,7 +128,7 @@ namespace Compras.Domain.Entities
 
         [Browsable(false)]
         [NotMapped]
-        public string ContactoEmail { get => contacto.apellido; set => contacto.apellido = value; }
+        public string ContactoEmail { get => contacto.email; set => contacto.email = value; }
     }
 
     /// <summary>
