@@ -628,8 +628,7 @@ namespace Controllers
                 f = new F() as Form;
             }
 
-            View = f as IAddEditItemView;
-            T controller = new T { View = View };
+            T controller = new T { View = f as IAddEditItemView };
             controller.GetAll<C>(incluir, agrupar, predicate);
             controller.ItemModelView = new ItemViewModelBase { ItemData = new C(), IsNew = true };
             controller.FilesDictionary = new Dictionary<string, string>();
@@ -681,11 +680,13 @@ namespace Controllers
             IField campo;
             // Only the first failing entry's messages are pushed to the view. Each member name
             // must exist as a key in DictionaryFields, or a KeyNotFoundException is thrown. A
-            // result with no member names throws NullReferenceException.
+            // result with no member names is shown as a message of the view.
             foreach (ValidationResult err in Result.Values.FirstOrDefault() ?? new Collection<ValidationResult>())
             {
-                string memberName = err.MemberNames.FirstOrDefault().ToString();
-                if (TypeDescriptor.GetProperties(itemApplication)[memberName].PropertyType.IsEnum)
+                string memberName = err.MemberNames.FirstOrDefault();
+                if (memberName == null)
+                    View.Message(err.ErrorMessage);
+                else if (TypeDescriptor.GetProperties(itemApplication)[memberName].PropertyType.IsEnum)
                 {
                     campo = (IField)((IControlView)this.View).DictionaryFields[memberName];
                     campo.SetField(err.ErrorMessage);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows.Forms;
 using Compras;
@@ -30,6 +31,21 @@ public class CatalogoTests : ConBaseTemporal
     private class ParametroEnUso : ParametroController
     {
         public override string CanDelete(ItemApplication item) => "Está en uso";
+    }
+
+    /// <summary>Un parámetro con una regla del item entero, que no nombra campo.</summary>
+    private class ParametroConRegla : Parametro, IValidatableObject
+    {
+        public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
+        {
+            yield return new ValidationResult("El parámetro no aplica");
+        }
+    }
+
+    private class Alta : AddEditForm
+    {
+        public readonly List<string> Mensajes = new List<string>();
+        public override bool Message(string s) { Mensajes.Add(s); return true; }
     }
 
     private readonly Principal principal = new Principal();
@@ -125,6 +141,39 @@ public class CatalogoTests : ConBaseTemporal
             Assert.Equal(TipoOperacion.Alta, context.Bitacora.Single(b => b.DocumentoClave == "P-010").TipoOperacion);
         alta.Close();
         Assert.Empty(principal.FormulariosEnEdicion);
+    }
+
+    [Fact]
+    public void AltaItemAbreSuPropiaFormaYLeDejaLaSuyaAlQueLaLlama()
+    {
+        var forma = Abre();
+        var edicion = (AddEditForm)forma.Controller.AddItemIncrustado(principal, forma, null);
+        var controller = (Controllers.AddEditController)edicion.Controller;
+        EventHandler captura = null;
+        captura = (s, e) =>
+        {
+            var alta = Application.OpenForms.OfType<AddEditForm>().FirstOrDefault(f => f.Modal);
+            if (alta == null) return;
+            Application.Idle -= captura;
+            alta.Item.Clave = "P-011";
+            var clave = "";
+            alta.GuardaItem(ref clave);
+            alta.Close();
+        };
+        Application.Idle += captura;
+        Assert.Equal("P-011", controller.AltaItem<Parametro, AddEditForm, Controllers.AddEditController>().Clave);
+        Assert.Same(edicion, controller.View);
+    }
+
+    [Fact]
+    public void ValidaDatosMuestraElErrorDelItemQueNoNombraCampo()
+    {
+        using (var vista = new Alta())
+        {
+            var controller = new Controllers.AddEditController { View = vista };
+            Assert.Single(controller.ValidaDatos(new ParametroConRegla { Clave = "P-010" }));
+            Assert.Equal(new[] { "El parámetro no aplica" }, vista.Mensajes);
+        }
     }
 
     [Fact]
