@@ -227,14 +227,16 @@ namespace Controllers.AddEdit
         }
 
         /// <summary>
-        /// Item-level values are computed before the UUID is built and the record saved; the
-        /// returned key identifies the row in the detail list.
+        /// Item-level values are computed and the record saved, so the database assigns the
+        /// ApplicationId its UUID is then built from; the returned key identifies the row in the
+        /// detail list.
         /// </summary>
         public override string AddItemDetalle(ItemApplication itemApplication)
         {
             _ = ((Almacen)itemApplication).CalcularValorItemsAdicionales();
-            itemApplication.UUIDMovimiento = SecurityHelper.GenerarUUID(itemApplication.ApplicationId);
             itemApplication.Guardar();
+            itemApplication.UUIDMovimiento = SecurityHelper.GenerarUUID(itemApplication.ApplicationId);
+            itemApplication.Modificar();
             return ((Almacen)itemApplication).ClaveFormatoSistema;
         }
 
@@ -249,11 +251,11 @@ namespace Controllers.AddEdit
 
             detalleAlmacen.Eliminar();
 
-            if (SqlContext.DetallesAlmacen.Any(p => p.EsAutomatico)) //Esto es porque hay transferencias que no tienen derivados y se necesita conservar la cabecera.
+            if (Globals.AlmacenActual.DetallesAlmacen.Any(p => p.EsAutomatico || p.ApplicationId != detalleAlmacen.ApplicationId)) //Esto es porque hay transferencias que no tienen derivados y se necesita conservar la cabecera.
                 return;
 
-            // The current warehouse header is deleted only when no automatic detail is left
-            // anywhere in the table.
+            // The current warehouse header is deleted only when it holds no automatic detail and
+            // none of its other details is left.
             Globals.AlmacenActual.Eliminar();
         }
     }
