@@ -38,8 +38,8 @@ namespace Controllers.AddEdit
         }
 
         /// <summary>
-        /// In edit mode an existing key overwrites its detail in place; otherwise the list is
-        /// cleared first, so only the new detail remains.
+        /// In edit mode an existing key overwrites its detail in place; otherwise a detail with the
+        /// same key is taken out first, so the new detail replaces it and the others remain.
         /// </summary>
         public override string AddItemDetalle(ItemApplication itemApplication)
         {
@@ -56,7 +56,7 @@ namespace Controllers.AddEdit
                 return detalleModelo.ClaveFormatoSistema;
             }
 
-            categoriaUnidadModelo.Detalles.Clear();
+            categoriaUnidadModelo.Detalles.Remove(categoriaUnidadModelo.Detalles.FirstOrDefault(x => x.Clave.Equals(categoriaUnidadModelo.Detalle.Clave)));
             return categoriaUnidadModelo.AddDetalle(categoriaUnidadModelo.Detalle.ShallowCopy());
         }
 
