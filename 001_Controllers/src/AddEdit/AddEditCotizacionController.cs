@@ -20,8 +20,8 @@ namespace Controllers.AddEdit
             )
         {
 
-            // Page 2 holds the products to quote. Its limit is read from Pages at MaxProductos.
-            Pages[2].Page.Caption = $"Productos a cotizar (Máx. = {Pages[MaxProductos]})";
+            // Page 2 holds the products to quote. Its caption shows the limit MaxProductos.
+            Pages[2].Page.Caption = $"Productos a cotizar (Máx. = {MaxProductos})";
             /*Cantaditad maxima de cotizaciones para proveedores*/
             Pages[3].Page.Caption = $"Proveedores (Máx.=3)";     
 

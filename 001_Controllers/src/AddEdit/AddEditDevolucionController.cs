@@ -20,9 +20,8 @@ namespace Controllers.AddEdit
             pages: PaginasDevolucion
             )
         {
-            // The caption takes its limit from Pages at the MaxProductos index, so that page must
-            // already exist when this runs.
-            Pages[2].Page.Caption = $"Productos (Máx. = {Pages[MaxProductos]})";
+            // The caption shows the limit held at MaxProductos.
+            Pages[2].Page.Caption = $"Productos (Máx. = {MaxProductos})";
 
             // This is called after the captions are set, so the finished layout carries them.
             PageConstructionIsComplete();

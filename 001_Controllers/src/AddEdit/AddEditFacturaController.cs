@@ -24,8 +24,8 @@ namespace Controllers.AddEdit
         {
             // Pages 2 and 3 must be the products and payments pages. Their captions show the
             // limits held at MaxProductos and MaxPagos.
-            Pages[2].Page.Caption = $"Productos (Máx. = {Pages[MaxProductos]})";
-            Pages[3].Page.Caption = $"Pagos (Máx. = {Pages[MaxPagos]})";
+            Pages[2].Page.Caption = $"Productos (Máx. = {MaxProductos})";
+            Pages[3].Page.Caption = $"Pagos (Máx. = {MaxPagos})";
 
             PageConstructionIsComplete();
             
@@ -162,7 +162,7 @@ namespace Controllers.AddEdit
                         registro.DevolucionsDefectuosos.Sum(x => x.Cantidad) +
                         partida.Cantidad;
 
-                    if (pendienteDeSurtir > detalleModelo.Cantidad)
+                    if (pendienteDeSurtir > registro.Cantidad)
                     {
                         return $"Cantidad excedida: {pendienteDeSurtir}";
                     }
