@@ -67,6 +67,7 @@ namespace Controllers.AddEdit
             foreach (var proyecto in proyectos)
             {
                 var itemApplication = CreaItemApplication<Proyecto>(proyecto);
+                itemApplications.Add(itemApplication);
             }
             return itemApplications;
         }
