@@ -178,7 +178,7 @@ namespace Controllers.AddEdit
                         else
                         {
                             requisicionModelo.Detalles.FirstOrDefault(x => x.ClaveInsumo.Equals(detalleModelo.ClaveInsumo)).CantidadRequisitada += detalleModelo.CantidadRequisitada;
-                            requisicionModelo.Detalles.FirstOrDefault(x => x.ClaveInsumo.Equals(detalleModelo.ClaveInsumo)).Importe = detalleModelo.PrecioUnitario * detalleModelo.CantidadRequisitada;
+                            requisicionModelo.Detalles.FirstOrDefault(x => x.ClaveInsumo.Equals(detalleModelo.ClaveInsumo)).Importe = detalleModelo.PrecioUnitario * insumoCBS.CantidadRequisitada;
                         }
                     }
                     requisicionesModelo.Add(requisicionModelo);
@@ -347,7 +347,7 @@ namespace Controllers.AddEdit
                         return null;
                     }
 
-                    detalleModelo.ClaveInsumo = claveInsumo;
+                    detalleModelo.ClaveInsumo = claveInsumo.Trim().ToUpper();
                     detalleModelo.UnidadRequisitada = unidadRequisitada;
                     detalleModelo.Familia = familia;
                     detalleModelo.CantidadRequisitada = cantidadRequisitada;
@@ -381,19 +381,19 @@ namespace Controllers.AddEdit
             {
                 try
                 {
-                    controller.Update(controller.Encuentra(x => x.Clave == itemApplication.Clave));
+                    controller.Update((Requisicion)itemApplication);
                 }
                 catch (Exception ex)
                 {
-
+                    this.Errores.Add(" ErrorProceso: " + ex.Message);
                 }
             }            
         }
         /// <summary>
-        /// Works over a copy of the lines not marked Eliminar, and reloads the stored requisition
-        /// for each line. A stored line missing from the model is deleted. A new line marked
-        /// Modificar is added and its catalog item updated from RecursosEditados. An existing one
-        /// is updated.
+        /// Works over a copy of the lines, and reloads the stored requisition for each line. A
+        /// stored line whose key is left in the model only on lines marked Eliminar is deleted. A
+        /// new line marked Modificar is added and its catalog item updated from RecursosEditados.
+        /// An existing one is updated.
         /// </summary>
         public override string AddItemDetalle(ItemApplication itemApplication)
         {
@@ -401,9 +401,9 @@ namespace Controllers.AddEdit
             Requisicion requisicionModelo = (Requisicion)itemApplication;
             using (RequisicionController controller = new RequisicionController())
             {
-                foreach(var detalleModelo in requisicionModelo.Detalles.Where(x => x.Eliminar==false).ToList())
+                foreach(var detalleModelo in requisicionModelo.Detalles.ToList())
                 {
-                    DetalleRequisicion detalleDB = requisicionModelo.Detalles.FirstOrDefault(x => x.ClaveInsumo == detalleModelo.ClaveInsumo);
+                    DetalleRequisicion detalleDB = requisicionModelo.Detalles.FirstOrDefault(x => x.Eliminar==false && x.ClaveInsumo == detalleModelo.ClaveInsumo);
 
                     Requisicion req = controller.Encuentra(u => u.Clave == itemApplication.Clave);
                     DetalleRequisicion detalle = req.Detalles.FirstOrDefault(x => x.ClaveInsumo==detalleModelo.ClaveInsumo);
@@ -413,7 +413,7 @@ namespace Controllers.AddEdit
                         // Elimina de BD
                         controller.DeleteItemFromRequisicion(itemApplication.Clave, detalle);
                     }
-                    else if (detalleModelo.Modificar && detalleDB !=null )
+                    else if (detalleModelo.Modificar && detalleDB == detalleModelo)
                     {
                         if (detalle == null)    //Agrega item a tabla
                         {
@@ -469,9 +469,9 @@ namespace Controllers.AddEdit
         {
             using (RequisicionController controller = new RequisicionController())
             {
-                Requisicion req = controller.Encuentra(u => u.Clave == clave);
+                Requisicion req = controller.Encuentra(u => u.Clave == ItemEnEdicion.Clave);
                 DetalleRequisicion detalle = req.Detalles.FirstOrDefault(x => x.ClaveInsumo == clave);
-                controller.DeleteItemFromRequisicion(clave, detalle);
+                controller.DeleteItemFromRequisicion(req.Clave, detalle);
 
             }
         }
@@ -892,6 +892,9 @@ namespace Controllers.AddEdit
             var ir1 = this.RecursosEditados.FirstOrDefault(x => x.Clave == req.OriginalClaveInsumo);
             if (ir != null || ir1 != null)
             {
+                // With only the original key among the edited items, the quoted one is read from
+                // the catalog.
+                ir = ir ?? GetInsumo(req.ClaveInsumo);
                 // The line is matched first by the quoted item key, then by the original key. If
                 // neither matches, a new interchange line is added.
                 if (requisicionModelo.Detalles.Exists(m => m.ClaveInsumo == req.ClaveInsumo))
