@@ -93,16 +93,17 @@ namespace Controllers.AddEdit
                                 continue;
                             var precio = item.CalculaPrecioAEvaluar();
                             // Aplica becomes true when the price falls outside the mayor/menor
-                            // range, fails the purchase-order check, or was already 2. Before
-                            // comparing, every value is rounded to two decimals through "0.##", so
-                            // 12.345 becomes 12.35.
+                            // range, fails the purchase-order check, or was already 2 (a true or
+                            // false written by an earlier run counts as 1 or 0). Before comparing,
+                            // every value is rounded to two decimals through "0.##", so 12.345
+                            // becomes 12.35.
                             objeto.Aplica =
                                 !CalculaRevision.AplicaBanderaPrecios(
                                     decimal.Parse(precio.ToString("0.##")),
                                     decimal.Parse(objeto.mayor.ToString("0.##")),
                                     decimal.Parse(objeto.menor.ToString("0.##"))) ||
                                 !CalculaRevision.AplicaBanderaPrecioOCompra(requisicionEntity.OrdenDeCompra,
-                                    decimal.Parse(precio.ToString("0.##"))) || objeto.Aplica == 2;
+                                    decimal.Parse(precio.ToString("0.##"))) || Convert.ToInt32(objeto.Aplica) == 2;
                         }
 
                         // A failed write stops the process here, so the other-requisition step is
@@ -132,6 +133,9 @@ namespace Controllers.AddEdit
                 List<dynamic> precios = GetJson.LoadJson(PathSeguridad + @"\Json\Precios.json");
                 foreach (var detalleOrden in requisicionEntity.DetallesOrden)
                 {
+                    // A line with no assigned quotation has no supplier data to record.
+                    if (detalleOrden.CotizacionEntity?.Cotizacion == null)
+                        continue;
                     dynamic dato;
                     // A key missing from the price file gets a new entry. Existing entries are
                     // overwritten field by field in AddFields.
@@ -144,7 +148,7 @@ namespace Controllers.AddEdit
                     else
                         dato = precios.SingleOrDefault(p => p.Clave == detalleOrden.Clave);
 
-                    // Every order line is written with the supplier data of its assigned
+                    // Every other order line is written with the supplier data of its assigned
                     // quotation.
                     AddFields(dato, detalleOrden.Clave, detalleOrden.CotizacionEntity?.Cotizacion);
                 }
@@ -187,7 +191,9 @@ namespace Controllers.AddEdit
                     .ToList();
 
                 // Takes the most recent movement for the key. If two rows share that date, the
-                // first one found is used.
+                // first one found is used; a key with no such movement is skipped.
+                if (!detallesCot.Any())
+                    continue;
                 var fechaMax = detallesCot.Max(p => p.FechaMov);
                 var detalleMax = detallesCot.FirstOrDefault(p => p.FechaMov == fechaMax);
                 if (preciosExt.SingleOrDefault(p => p.Clave == detalleMax.Clave) == null)
