@@ -89,11 +89,15 @@ public class ReglasTests
     }
 
     [Fact]
-    public void CopyPropertiesCopiaUnaFactura()
+    public void CopyPropertiesCopiaUnaFacturaYLasLineas()
     {
         var copia = new Factura();
         copia.CopyProperties(new Factura { Clave = "F-1", ImportePagado = 5 }, false);
         Assert.Equal(5m, copia.ImportePagado);
+        var linea = new DetalleSolicitudDeSurtido();
+        linea.CopyProperties(new DetalleSolicitudDeSurtido { CantidadSolicitada = 3 }, false);
+        Assert.Equal(3m, linea.CantidadSolicitada);
+        new DetalleRequisicion().CopyProperties(new DetalleRequisicion(), false);
     }
 
     [Fact]

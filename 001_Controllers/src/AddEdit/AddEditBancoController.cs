@@ -17,9 +17,11 @@ namespace Controllers.AddEdit
 
         public override void SaveItem(ItemApplication itemApplication)
         {
-            // The UUID is built from the passed item's ApplicationId but set on the current bank.
-            ModelBase.BancoActual.UUIDMovimiento = SecurityHelper.GenerarUUID(itemApplication.ApplicationId);
+            // Saved first, so the database assigns the ApplicationId the UUID is built from; the
+            // UUID is built from the passed item's ApplicationId but set on the current bank.
             ModelBase.BancoActual.Guardar();
+            ModelBase.BancoActual.UUIDMovimiento = SecurityHelper.GenerarUUID(itemApplication.ApplicationId);
+            ModelBase.BancoActual.Modificar();
         }
 
         public override void UpdateItem(ItemApplication itemApplication)

@@ -779,9 +779,9 @@ namespace Controllers.Catalogos
                 decimal.TryParse(values[row, 6].Text, out tipoDeCambio);
                 DateTime.TryParse(values[row, 7].Text, out fecha);
 
-                // A row with a zero exchange rate is rejected just like a missing price; a zero
-                // discount is valid. fecha is a value type, so the null test is always false.
-                if (claveInsumo == "" || descripcion == "" || unidad == "" || precio == 0 || moneda == "" || tipoDeCambio == 0 || fecha==null)
+                // A row with a zero exchange rate or a date that can't be read is rejected just like
+                // a missing price; a zero discount is valid.
+                if (claveInsumo == "" || descripcion == "" || unidad == "" || precio == 0 || moneda == "" || tipoDeCambio == 0 || fecha==default(DateTime))
                     return false;
             }
             catch

@@ -245,7 +245,6 @@ namespace Compras.Domain.Entities
         /// <summary>
         /// Gets la cantidad que excede a la cantidad requisitada original.
         /// </summary>
-        [ItemEqual]
         public decimal CantidadExcedente
         {
             get

@@ -110,7 +110,6 @@ namespace Compras.Domain.Entities
         [NotMapped]
         public bool TotalmenteSurtida => true;
 
-        [ItemEqual]
         public decimal PorcentajeSurtido => this.CantidadOrdenada > 0 ? (this.CantidadSurtida / this.CantidadOrdenada) * 100 : 0.0M;
 
         private string unidadRequisitada;
@@ -131,7 +130,6 @@ namespace Compras.Domain.Entities
 
         public decimal AcumuladoTotal => this.AcumuladoAnterior + this.CantidadSolicitada;
 
-        [ItemEqual]
         public decimal CantidadRestante => this._cantidadOrdenada - (this.AcumuladoTotal);
 
         private string descripcionInsumo;
