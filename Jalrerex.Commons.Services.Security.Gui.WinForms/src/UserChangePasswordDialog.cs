@@ -15,10 +15,10 @@ namespace Jalrerex.Commons.Services.Security.Gui.WinForms {
 		private User user;
 		private IContainer components;
 		protected PanelControl pnlContenido;
-		private Label lblContraseña;
+		private Label lblConfirmarContraseña;
 		private TextEdit txtConfirmarContraseña;
 		private TextEdit txtContraseña;
-		private Label lblCuenta;
+		private Label lblContraseña;
 		private PanelControl pnlBotones;
 		private SimpleButton btnAyuda;
 		private SimpleButton btnAceptar;
@@ -81,10 +81,10 @@ namespace Jalrerex.Commons.Services.Security.Gui.WinForms {
 		private void InitializeComponent() {
 			this.components = new Container();
 			this.pnlContenido = new PanelControl();
-			this.lblContraseña = new Label();
+			this.lblConfirmarContraseña = new Label();
 			this.txtConfirmarContraseña = new TextEdit();
 			this.txtContraseña = new TextEdit();
-			this.lblCuenta = new Label();
+			this.lblContraseña = new Label();
 			this.pnlBotones = new PanelControl();
 			this.btnAyuda = new SimpleButton();
 			this.btnAceptar = new SimpleButton();
@@ -102,24 +102,24 @@ namespace Jalrerex.Commons.Services.Security.Gui.WinForms {
 			// pnlContenido
 			// 
 			this.pnlContenido.BorderStyle = BorderStyles.NoBorder;
-			this.pnlContenido.Controls.Add(this.lblContraseña);
+			this.pnlContenido.Controls.Add(this.lblConfirmarContraseña);
 			this.pnlContenido.Controls.Add(this.txtConfirmarContraseña);
 			this.pnlContenido.Controls.Add(this.txtContraseña);
-			this.pnlContenido.Controls.Add(this.lblCuenta);
+			this.pnlContenido.Controls.Add(this.lblContraseña);
 			this.pnlContenido.Dock = DockStyle.Fill;
 			this.pnlContenido.Location = new Point(0, 0);
 			this.pnlContenido.Name = "pnlContenido";
 			this.pnlContenido.Size = new Size(333, 131);
 			this.pnlContenido.TabIndex = 0;
 			// 
-			// lblContraseña
+			// lblConfirmarContraseña
 			// 
-			this.lblContraseña.Location = new Point(28, 43);
-			this.lblContraseña.Name = "lblContraseña";
-			this.lblContraseña.Size = new Size(120, 17);
-			this.lblContraseña.TabIndex = 14;
-			this.lblContraseña.Text = "Confirmar contraseña:";
-			this.lblContraseña.TextAlign = ContentAlignment.MiddleLeft;
+			this.lblConfirmarContraseña.Location = new Point(28, 43);
+			this.lblConfirmarContraseña.Name = "lblConfirmarContraseña";
+			this.lblConfirmarContraseña.Size = new Size(120, 17);
+			this.lblConfirmarContraseña.TabIndex = 14;
+			this.lblConfirmarContraseña.Text = "Confirmar contraseña:";
+			this.lblConfirmarContraseña.TextAlign = ContentAlignment.MiddleLeft;
 			// 
 			// txtConfirmarContraseña
 			// 
@@ -139,14 +139,14 @@ namespace Jalrerex.Commons.Services.Security.Gui.WinForms {
 			this.txtContraseña.Size = new Size(152, 20);
 			this.txtContraseña.TabIndex = 12;
 			// 
-			// lblCuenta
+			// lblContraseña
 			// 
-			this.lblCuenta.Location = new Point(28, 18);
-			this.lblCuenta.Name = "lblCuenta";
-			this.lblCuenta.Size = new Size(120, 17);
-			this.lblCuenta.TabIndex = 11;
-			this.lblCuenta.Text = "Contraseña:";
-			this.lblCuenta.TextAlign = ContentAlignment.MiddleLeft;
+			this.lblContraseña.Location = new Point(28, 18);
+			this.lblContraseña.Name = "lblContraseña";
+			this.lblContraseña.Size = new Size(120, 17);
+			this.lblContraseña.TabIndex = 11;
+			this.lblContraseña.Text = "Contraseña:";
+			this.lblContraseña.TextAlign = ContentAlignment.MiddleLeft;
 			// 
 			// pnlBotones
 			// 

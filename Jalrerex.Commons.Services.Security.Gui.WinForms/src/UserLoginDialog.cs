@@ -100,7 +100,7 @@ namespace Jalrerex.Commons.Services.Security.Gui.WinForms {
 		/// <summary>
 		/// Handles the password field's Validated event and clears its message.
 		/// </summary>
-		private void txtNombre_Validated(object sender, EventArgs e) {
+		private void txtContraseña_Validated(object sender, EventArgs e) {
 			errorProvider1.SetError((Control)sender, "");
 		}
 
@@ -162,7 +162,7 @@ namespace Jalrerex.Commons.Services.Security.Gui.WinForms {
 			this.txtContraseña.Size = new Size(152, 20);
 			this.txtContraseña.TabIndex = 13;
 			this.txtContraseña.Validating += new CancelEventHandler(this.txtContraseña_Validating);
-			this.txtContraseña.Validated += new EventHandler(this.txtNombre_Validated);
+			this.txtContraseña.Validated += new EventHandler(this.txtContraseña_Validated);
 			// 
 			// txtCuenta
 			// 
