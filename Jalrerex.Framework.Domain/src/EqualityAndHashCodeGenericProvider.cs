@@ -35,7 +35,6 @@ namespace Jalrerex.Framework.Domain
                 return oldHashCode.Value;
             }
 
-            thisId = Id;
             return thisId.GetHashCode();
         }
 
