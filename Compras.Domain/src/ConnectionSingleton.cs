@@ -20,7 +20,7 @@ namespace Compras.Domain
         /// <summary>
         /// Handlers receive the singleton instance as sender.
         /// </summary>
-        protected static void OnSelectedIndexChanged(EventArgs e)
+        protected static void OnConnectionChanged(EventArgs e)
         {
             if (ConnectionChanged != null)
                 ConnectionChanged(instance, e);
@@ -37,7 +37,7 @@ namespace Compras.Domain
                 connection = value;
                 // A connection string makes the connection open; listeners hear of the change.
                 Open = !string.IsNullOrEmpty(value);
-                OnSelectedIndexChanged(EventArgs.Empty);
+                OnConnectionChanged(EventArgs.Empty);
             }
         }
 
@@ -49,7 +49,7 @@ namespace Compras.Domain
             // Connection reads null until it is set again, and Open goes back to false.
             connection = null;
             Open = false;
-            OnSelectedIndexChanged(EventArgs.Empty);
+            OnConnectionChanged(EventArgs.Empty);
         }
 
 
