@@ -32,7 +32,7 @@ namespace Compras.Domain
             this.DataContext = context;
             // Every row of T is read here, so the context tracks the whole set before any other
             // call. On a large table this one line costs a full read.
-            var l = this.GetQuery().ToList<T>();
+            this.GetQuery().ToList<T>();
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace Compras.Domain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(T entity)
         {
-            TypeRepository.Add(entity as T);
+            TypeRepository.Add(entity);
         }
 
         /// <summary>
@@ -683,8 +683,7 @@ namespace Compras.Domain
             // The base rule allows every delete. Derived repositories override this to check
             // references.
             validationErrors = "";
-            bool canClearReferences = true;
-            return canClearReferences;
+            return true;
         }
 
         /// <summary>
