@@ -43,7 +43,7 @@ namespace Compras.Domain
         {
            // ToList runs the query first, so the Select copies the descriptions onto objects
            // already in memory; an item with a null Contenido throws here.
-           var requisiciones = this.Context.Query<T>(include).ToList()
+           return this.Context.Query<T>(include).ToList()
                      .Select(f => 
                      {
                         f.CotDescripcionAbstracta = f.Contenido.Descripcion;
@@ -51,14 +51,11 @@ namespace Compras.Domain
                         return f;
                      })
                      .OfType<ItemApplication>();
-
-           return requisiciones;
         }
         
         public virtual IEnumerable<ItemApplication> GetDataWithFilter<T>(string include = "") where T : ItemApplication, new()
         {
-           var requisiciones = new Filter<T>().GetDataWithFilter(include, this);
-           return requisiciones;
+           return new Filter<T>().GetDataWithFilter(include, this);
         }
 
         public virtual string Validate()
@@ -81,7 +78,7 @@ namespace Compras.Domain
             var fechaFin = FechaFin.EndOfDay().ToUniversalTime();
 
             // The date filter runs after ToList, so every row of T is loaded before filtering.
-            var requisiciones = this.Context.Query<T>(include).ToList()
+            return this.Context.Query<T>(include).ToList()
                      .Where(f => f.Emision >= fechaIni && f.Emision <= fechaFin)
                      .Select(f => 
                      {
@@ -90,8 +87,6 @@ namespace Compras.Domain
                         return f;
                      })
                      .OfType<ItemApplication>();
-
-            return requisiciones;
         }
 
         public override void SetData()
