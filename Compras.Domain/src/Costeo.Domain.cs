@@ -54,13 +54,13 @@ namespace Compras.Domain
                 // 25. No entries gives 0 instead of a division by zero.
                 a.Precio = a.EntradasCantidad == 0 ? 0 : Decimal.Divide(a.EntradasCosto, a.EntradasCantidad);
 
-                List<Costo> SalidasDeUEPS = this.Costos.Where(x =>
+                List<Costo> Salidas = this.Costos.Where(x =>
                     x.Naturaleza.ToUpper().Contains("S")
                     && x.claveInsumo.ToLower() == insumo.ToLower()).ToList();
 
                 // Issues are summed at their recorded cost, not revalued at the average.
-                a.SalidasCosto = SalidasDeUEPS.Sum(u => u.costoTotal.Valor);
-                a.SalidasCantidad = SalidasDeUEPS.Sum(u => u.cantidad.Valor);
+                a.SalidasCosto = Salidas.Sum(u => u.costoTotal.Valor);
+                a.SalidasCantidad = Salidas.Sum(u => u.cantidad.Valor);
             });
         }
         public void ExecuteUEPS()
