@@ -58,7 +58,7 @@ namespace Compras.Domain
 
         private List<Compras.Domain.Entities.Proyecto> _proyectos;
         /// <summary>
-        /// Lowercase name kept as is. The list is shared by reference, not copied.
+        /// The list is shared by reference, not copied.
         /// </summary>
         public List<Compras.Domain.Entities.Proyecto> proyectos
         {
