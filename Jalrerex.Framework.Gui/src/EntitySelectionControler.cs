@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Jalrerex.Framework.Domain.Interfaces;
 using Jalrerex.Framework.Gui.Interfaces;
-using Jalrerex.Framework.Gui.Interfaces.Interfaces;
 
 namespace Jalrerex.Framework.Gui
 {

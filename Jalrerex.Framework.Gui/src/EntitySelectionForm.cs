@@ -5,7 +5,6 @@ using DevExpress.XtraEditors;
 
 using Jalrerex.Framework.Domain.Interfaces;
 using Jalrerex.Framework.Gui.Interfaces;
-using Jalrerex.Framework.Gui.Interfaces.Interfaces;
 
 namespace Jalrerex.Framework.Gui
 {

@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Jalrerex.Framework.Domain.Interfaces;
-using Jalrerex.Framework.Gui.Interfaces;
 
-namespace Jalrerex.Framework.Gui.Interfaces.Interfaces
+namespace Jalrerex.Framework.Gui.Interfaces
 {
   /// <summary>
   /// Modal form that hosts a selectable list view and exposes the entities picked in it.
