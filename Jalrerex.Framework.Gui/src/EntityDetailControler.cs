@@ -18,18 +18,18 @@ namespace Jalrerex.Framework.Gui
         private ISession session;
         private IEntityDetailView<TEntity, TIdentity> entityDetailView;
 
-        public EntityDetailControler(IEntityDetailView<TEntity, TIdentity> entityEditView, ISessionManager sessionManager) : base(entityEditView)
+        public EntityDetailControler(IEntityDetailView<TEntity, TIdentity> entityDetailView, ISessionManager sessionManager) : base(entityDetailView)
         {
             if (sessionManager == null) { throw new ArgumentNullException("sessionManager"); }
-            if (entityEditView == null) { throw new ArgumentNullException("entityEditView"); }
+            if (entityDetailView == null) { throw new ArgumentNullException("entityDetailView"); }
 
             // The session stays open for the controller's lifetime, so the controller must be
             // disposed to release it.
             this.session = sessionManager.OpenSession();
-            this.entityDetailView = entityEditView;
+            this.entityDetailView = entityDetailView;
             // The view receives the controller only after both fields are set, so it may call back
             // at once.
-            entityEditView.SetControler(this);
+            entityDetailView.SetControler(this);
         }
 
         public void SetEntity(TEntity entity)

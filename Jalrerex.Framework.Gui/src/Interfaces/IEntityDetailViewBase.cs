@@ -5,6 +5,6 @@ namespace Jalrerex.Framework.Gui.Interfaces
   /// </summary>
   public interface IEntityDetailViewBase<TEntity, TIdentity> : IView
   {
-    void SetEntity(TEntity idEntity);
+    void SetEntity(TEntity entity);
   }
 }
