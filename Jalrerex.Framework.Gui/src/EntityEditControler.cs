@@ -87,7 +87,7 @@ namespace Jalrerex.Framework.Gui
 
       //non t'dre cap efecte si no és embolicat en una classe que implementi IValidatableDataErrorInfo
       if (this.Entity is IValidatableDataErrorInfo)
-        ((IValidatableDataErrorInfo)(this.Entity as IValidatableDataErrorInfo)).SetResultInstanceValidation(invalidValues);
+        (this.Entity as IValidatableDataErrorInfo).SetResultInstanceValidation(invalidValues);
 
       // The entity counts as valid only when the engine reports no invalid values at all.
       return !invalidValues.Any();
