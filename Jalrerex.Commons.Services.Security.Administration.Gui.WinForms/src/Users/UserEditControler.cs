@@ -39,7 +39,7 @@ namespace Jalrerex.Commons.Services.Security.Administration.Gui.WinForms.Users
             // Child views are embedded in the edit form here, once, before any entity is set.
             userView.SetUserDetailView(this.userDetailControler.GetView());
             userView.SetDetailListGroupsView(this.userDetailListGroupsControler.GetView());
-            userView.SetUserDetailListPermissionControler(this.userDetailListPermissionControler.GetView());
+            userView.SetUserDetailListPermissionView(this.userDetailListPermissionControler.GetView());
         }
         /// <summary>
         /// Every child receives the current entity whenever it changes; a new child controller must

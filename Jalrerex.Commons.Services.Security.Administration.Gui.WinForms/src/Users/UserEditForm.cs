@@ -30,7 +30,7 @@ namespace Jalrerex.Commons.Services.Security.Administration.Gui.WinForms.Users
             InsertaViewEnControl(this.grpGrupos, view);
         }
 
-        public void SetUserDetailListPermissionControler(IView view)
+        public void SetUserDetailListPermissionView(IView view)
         {
             InsertaViewEnControl(this.grpPermisos, view);
         }
