@@ -47,11 +47,11 @@ namespace Jalrerex.Commons.Services.Security.Administration.Gui.WinForms.Permiss
             this.authorizationRepositoryFactory = authorizationRepositoryFactory;
             this.matrix = UtilitiesSecurityServices.CreateMatrixPermissionsForAllGroups(this.session);
             this.cmdSave = new DelegateCommand("&Grabar",
-                new Func<bool>(CanSave),
-                new Action(ExecuteSave));
+                CanSave,
+                ExecuteSave);
             this.cmdDiscard = new DelegateCommand("&Descartar",
-                new Func<bool>(CanDiscard),
-                new Action(ExecuteDiscard));
+                CanDiscard,
+                ExecuteDiscard);
             // The controller is given to the view before the data it will display.
             permissionListView.SetControler(this);
             this.permissionListView.SetDataSource(this.matrix);
