@@ -55,9 +55,9 @@ namespace Compras.AdministradorReportes.Reportes {
         public void DataSourceRowMaestroChanged(object sender, DataSourceRowEventArgs e)
         {
             int idx = e.CurrentRow;
-            Cotizacion requisicion = datos.Cotizaciones[idx];
+            Cotizacion cotizacion = datos.Cotizaciones[idx];
             datos.Detalles.Clear();
-            var detalles = GetDatos<DetalleCotizacion>(x => x.Cotizacion.ItemId == requisicion.ItemId);
+            var detalles = GetDatos<DetalleCotizacion>(x => x.Cotizacion.ItemId == cotizacion.ItemId);
 
             // Distinct keys, so each supply is looked up only once.
             var clavesInsumos = detalles.Select(x => x.ClaveDelInsumo).Distinct().ToArray();

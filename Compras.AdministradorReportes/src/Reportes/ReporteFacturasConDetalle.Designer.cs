@@ -73,20 +73,20 @@ namespace Compras.AdministradorReportes.Reportes {
         public void DataSourceRowMaestroChanged(object sender, 
 		                                 DevExpress.XtraReports.UI.DataSourceRowEventArgs e) {
             int currentRow = e.CurrentRow;
-            Factura requisicion = datos.Facturas[currentRow];
+            Factura factura = datos.Facturas[currentRow];
             datos.Detalles.Clear();
 
-            List<DetalleFactura> requisicionDetails = GetDatos<DetalleFactura>(d => d.Factura.ItemId == requisicion.ItemId);
-            var clavesActivos = requisicionDetails.Select(x => x.Clave).Distinct().ToArray();
+            List<DetalleFactura> detalles = GetDatos<DetalleFactura>(d => d.Factura.ItemId == factura.ItemId);
+            var claves = detalles.Select(x => x.Clave).Distinct().ToArray();
 
-            IEnumerable<Factura> activos = new CatalogoController()
-                .GetClaveDescripcion<Factura>(clavesActivos);
+            IEnumerable<Factura> facturas = new CatalogoController()
+                .GetClaveDescripcion<Factura>(claves);
 
-            foreach (var detalle in requisicionDetails) {
-                var descripcionInsumo = activos.FirstOrDefault(x => x.Clave == detalle.Clave);
+            foreach (var detalle in detalles) {
+                var facturaDelDetalle = facturas.FirstOrDefault(x => x.Clave == detalle.Clave);
             }
 
-            datos.Detalles.AddRange(requisicionDetails);
+            datos.Detalles.AddRange(detalles);
         }
 
         public virtual IList<Factura> FiltraDatos(IList<Factura> cotizaciones) {

@@ -205,9 +205,9 @@ namespace Compras.AdministradorReportes.Reportes {
             InsumoAcumulado insumoAcumulado = datos.InsumosAcumulados[currentRow];
             datos.Detalles.Clear();
 
-            List <DetalleInsumoAcumulado> motivosDeCompra = insumoAcumulado.Detalles.ToList();
+            List <DetalleInsumoAcumulado> detalles = insumoAcumulado.Detalles.ToList();
 
-            datos.Detalles.AddRange(motivosDeCompra);
+            datos.Detalles.AddRange(detalles);
         }
         #endregion
 

@@ -77,28 +77,28 @@ namespace Compras.AdministradorReportes.Reportes
         /// </summary>
         public void DataSourceRowMaestroChanged(object sender, DataSourceRowEventArgs e)
         {
-            int hola = e.CurrentRow;
+            int index = e.CurrentRow;
             // CurrentRow indexes the list bound in PreparaReporte, so the list must not be
             // reordered after binding.
-            var req = datos.Requisiciones[hola];
+            var req = datos.Requisiciones[index];
             datos.Detalles.Clear();
-            var detCat = GetDatos<DetalleRequisicion>(p => p.Requisicion.ItemId == req.ItemId);
+            var detalles = GetDatos<DetalleRequisicion>(p => p.Requisicion.ItemId == req.ItemId);
             // Distinct keys keep the catalogue query to one entry per item even when several lines
             // share it.
-            var claves = detCat.Select(x => x.ClaveDelInsumo).Distinct().ToArray();
-            var clavesCategorias = (new CatalogoController()).GetClaveDescripcion<Insumo>(claves);
-            foreach (var detalle in detCat)
+            var claves = detalles.Select(x => x.ClaveDelInsumo).Distinct().ToArray();
+            var insumos = (new CatalogoController()).GetClaveDescripcion<Insumo>(claves);
+            foreach (var detalle in detalles)
             {
-                var desc = clavesCategorias.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
+                var insumo = insumos.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
                 // Lines whose item key is not in the catalogue keep their existing description and
                 // family.
-                if (desc != null)
+                if (insumo != null)
                 {
-                    detalle.DescripcionInsumo = desc.Descripcion;
-                    detalle.FamiliaInsumo = desc.ClaveFamilia;
+                    detalle.DescripcionInsumo = insumo.Descripcion;
+                    detalle.FamiliaInsumo = insumo.ClaveFamilia;
                 }
             }
-            datos.Detalles.AddRange(detCat);
+            datos.Detalles.AddRange(detalles);
         }
 
         public override List<ItemApplication> ObtenerDatosProyeccion()

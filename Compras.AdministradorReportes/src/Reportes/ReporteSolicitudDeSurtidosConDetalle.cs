@@ -56,27 +56,27 @@ namespace Compras.AdministradorReportes.Reportes
         /// </summary>
         public void DataSourceRowMaestroChanged(object sender, DataSourceRowEventArgs e)
         {
-            int hola = e.CurrentRow;
+            int index = e.CurrentRow;
             // Index is valid only while SolicitudesDeSurtido keeps the order it had when bound.
-            var sol = datos.SolicitudesDeSurtido[hola];
+            var sol = datos.SolicitudesDeSurtido[index];
             datos.Detalles.Clear();
 
-            var detCat = GetDatos<DetalleSolicitudDeSurtido>(p => p.SolicitudDeSurtido.ItemId == sol.ItemId);
+            var detalles = GetDatos<DetalleSolicitudDeSurtido>(p => p.SolicitudDeSurtido.ItemId == sol.ItemId);
 
             // One catalogue lookup per distinct item key.
-            var claves = detCat.Select(x => x.ClaveDelInsumo).Distinct().ToArray();
+            var claves = detalles.Select(x => x.ClaveDelInsumo).Distinct().ToArray();
 
-            var clavesCategorias = (new CatalogoController()).GetClaveDescripcion<Insumo>(claves);
-            foreach (var detalle in detCat)
+            var insumos = (new CatalogoController()).GetClaveDescripcion<Insumo>(claves);
+            foreach (var detalle in detalles)
             {
-                var desc = clavesCategorias.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
+                var insumo = insumos.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
                 // Unknown keys leave the line's description unchanged.
-                if (desc != null)
+                if (insumo != null)
                 {
-                    detalle.DescripcionInsumo = desc.Descripcion;
+                    detalle.DescripcionInsumo = insumo.Descripcion;
                 }
             }
-            datos.Detalles.AddRange(detCat);
+            datos.Detalles.AddRange(detalles);
         }
 
         public virtual IList<SolicitudDeSurtido> FiltraDatos(IList<SolicitudDeSurtido> solicitudesDeSurtido)

@@ -56,24 +56,24 @@ namespace Compras.AdministradorReportes.Reportes
         /// </summary>
         public void DataSourceRowMaestroChanged(object sender, DataSourceRowEventArgs e)
         {
-            int hola = e.CurrentRow;
+            int index = e.CurrentRow;
             // CurrentRow indexes Surtidos as bound; reordering the list would mismatch rows.
-            var req = datos.Surtidos[hola];
+            var surtido = datos.Surtidos[index];
             datos.Detalles.Clear();
-            var detCat = GetDatos<DetalleSurtido>(p => p.Surtido.ItemId == req.ItemId);
+            var detalles = GetDatos<DetalleSurtido>(p => p.Surtido.ItemId == surtido.ItemId);
             // Distinct keeps repeated item keys to one catalogue entry.
-            var claves = detCat.Select(x => x.ClaveDelInsumo).Distinct().ToArray();
-            var clavesCategorias = (new CatalogoController()).GetClaveDescripcion<Insumo>(claves);
-            foreach (var detalle in detCat)
+            var claves = detalles.Select(x => x.ClaveDelInsumo).Distinct().ToArray();
+            var insumos = (new CatalogoController()).GetClaveDescripcion<Insumo>(claves);
+            foreach (var detalle in detalles)
             {
-                var desc = clavesCategorias.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
+                var insumo = insumos.FirstOrDefault(x => x.Clave == detalle.ClaveDelInsumo);
                 // Lines without a catalogue match keep their current description.
-                if (desc != null)
+                if (insumo != null)
                 {
-                    detalle.DescripcionInsumo = desc.Descripcion;
+                    detalle.DescripcionInsumo = insumo.Descripcion;
                 }
             }
-            datos.Detalles.AddRange(detCat);
+            datos.Detalles.AddRange(detalles);
         }
 
         public virtual IList<Surtido> FiltraDatos(IList<Surtido> surtidos)
