@@ -45,7 +45,7 @@ namespace Compras.AdministradorReportes.Reportes {
         /// <summary>
         /// Hook for subclasses to enrich the loaded quotations; it does nothing here.
         /// </summary>
-        public virtual void ComplementaDatos(IList<Cotizacion> ordenesDeCompra) { }
+        public virtual void ComplementaDatos(IList<Cotizacion> cotizaciones) { }
 
         /// <summary>
         /// e.CurrentRow indexes datos.Cotizaciones, so it must line up with the filtered list that

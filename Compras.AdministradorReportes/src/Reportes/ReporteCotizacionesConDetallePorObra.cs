@@ -42,7 +42,7 @@ namespace Compras.AdministradorReportes.Reportes {
         /// accepts a null value. The method reads datos.Cotizaciones rather than the argument, and
         /// it stores the filtered list back there.
         /// </summary>
-        public override IList<Cotizacion> FiltraDatos(IList<Cotizacion> ordenesDeCompra) {
+        public override IList<Cotizacion> FiltraDatos(IList<Cotizacion> cotizaciones) {
             return datos.Cotizaciones =
                 datos.Cotizaciones.Select(x => x).Where(x => Equals(x.ProyectoClave, PorObra.Value)).ToList();
         }

@@ -60,8 +60,8 @@ namespace Compras.AdministradorReportes.Reportes {
         /// Este el método donde se implementa cualquier cosa extra que quiera considerar a los 
         /// datos para el reporte. Independientemente de los criterios de selección.
         /// </summary>
-        /// <param name="ordenesDeCompra"></param>
-        public virtual void ComplementaDatos(IList<Factura> ordenesDeCompra) {
+        /// <param name="facturas"></param>
+        public virtual void ComplementaDatos(IList<Factura> facturas) {
 		}
 
         /// <summary>
@@ -89,8 +89,8 @@ namespace Compras.AdministradorReportes.Reportes {
             datos.Detalles.AddRange(detalles);
         }
 
-        public virtual IList<Factura> FiltraDatos(IList<Factura> cotizaciones) {
-            return cotizaciones;
+        public virtual IList<Factura> FiltraDatos(IList<Factura> facturas) {
+            return facturas;
         }
         #endregion
 
