@@ -82,7 +82,7 @@ namespace Compras.AdministradorReportes.Reportes {
             List<InsumoAcumulado> insumosComprados = new List<InsumoAcumulado>();
             using (var contexto = new ComprasContext(ConnectionSingleton.Connection)){
                 //Establecer los campos necesarios para la selección de datos en el reporte
-                IOrderedEnumerable<Insumo> dibujarInsumos = contexto.Recursos.Select(x => x).ToList().OrderBy(x => x.Clave);
+                IOrderedEnumerable<Insumo> insumos = contexto.Recursos.Select(x => x).ToList().OrderBy(x => x.Clave);
                 oc = GetProjection<OrdenDeCompra>();
                 proys = GetProjection<Proyecto>();
 
@@ -98,8 +98,8 @@ namespace Compras.AdministradorReportes.Reportes {
                 }
                 string sClaveInicial, sClaveFinal;
                 if ((bool)ImprimirTodos.Value) {
-                    sClaveInicial = dibujarInsumos.First().Clave;
-                    sClaveFinal = dibujarInsumos.Last().Clave;
+                    sClaveInicial = insumos.First().Clave;
+                    sClaveFinal = insumos.Last().Clave;
                 }
                 else {
                     sClaveInicial = (string)ClaveInicial.Value;
@@ -145,35 +145,35 @@ namespace Compras.AdministradorReportes.Reportes {
                 d.Detalles.Where(x => (string.Compare(x.ClaveDelInsumo, sClaveInicial) >= 0) && (string.Compare(x.ClaveDelInsumo, sClaveFinal) <= 0)));
                 var ordenxDetallesCompra = from oc in ordenesCompraIntervalo.SelectMany(detallesIntComprador, (oc, dets) => new { oc, dets }) group oc by oc.dets.ClaveDelInsumo into compraAcumulada select compraAcumulada;
 
-                foreach (var unsumosIguales in ordenxDetallesCompra) {
+                foreach (var insumosIguales in ordenxDetallesCompra) {
                     var insumo = new InsumoAcumulado() {
-                        Clave = unsumosIguales.Key,
+                        Clave = insumosIguales.Key,
                         Detalles = new BindingList<DetalleInsumoAcumulado>()
                     };
 
-                    var clavesInsumos = dibujarInsumos.FirstOrDefault(x => x.Clave == insumo.Clave);
+                    var insumoDelCatalogo = insumos.FirstOrDefault(x => x.Clave == insumo.Clave);
 
-                    foreach (var datos in unsumosIguales) {
-                        if (clavesInsumos != null) {
-                            insumo.Descripcion = clavesInsumos.Descripcion;
-                            insumo.Indivisible = clavesInsumos.Indivisible;
-                            insumo.UnidadVista = clavesInsumos.UnidadVista;
-                            insumo.ValorDeUso = clavesInsumos.ValorDeUso;
-                            insumo.UnidadBase = clavesInsumos.UnidadBase;
-                            insumo.ClaveFamilia = clavesInsumos.ClaveFamilia;
-                            insumo.CategoriaDeManejo = clavesInsumos.CategoriaDeManejo;
-                            insumo.UnidadDeManejo = clavesInsumos.UnidadDeManejo;
-                            insumo.UnidadUniversal = clavesInsumos.UnidadUniversal;
-                            insumo.Corporativo = clavesInsumos.Corporativo;
+                    foreach (var compra in insumosIguales) {
+                        if (insumoDelCatalogo != null) {
+                            insumo.Descripcion = insumoDelCatalogo.Descripcion;
+                            insumo.Indivisible = insumoDelCatalogo.Indivisible;
+                            insumo.UnidadVista = insumoDelCatalogo.UnidadVista;
+                            insumo.ValorDeUso = insumoDelCatalogo.ValorDeUso;
+                            insumo.UnidadBase = insumoDelCatalogo.UnidadBase;
+                            insumo.ClaveFamilia = insumoDelCatalogo.ClaveFamilia;
+                            insumo.CategoriaDeManejo = insumoDelCatalogo.CategoriaDeManejo;
+                            insumo.UnidadDeManejo = insumoDelCatalogo.UnidadDeManejo;
+                            insumo.UnidadUniversal = insumoDelCatalogo.UnidadUniversal;
+                            insumo.Corporativo = insumoDelCatalogo.Corporativo;
                         }
                         insumo.Detalles.Add(new DetalleInsumoAcumulado {
-                            Cantidad = datos.dets.Cantidad,
-                            Precio = datos.dets.Precio,
-                            Moneda = datos.dets.Moneda,
-                            Unidad = datos.dets.Unidad,
-                            ClaveOC = datos.oc.Clave,
-                            DescripcionOC = datos.oc.Descripcion,
-                            FechaOC = datos.oc.Fecha
+                            Cantidad = compra.dets.Cantidad,
+                            Precio = compra.dets.Precio,
+                            Moneda = compra.dets.Moneda,
+                            Unidad = compra.dets.Unidad,
+                            ClaveOC = compra.oc.Clave,
+                            DescripcionOC = compra.oc.Descripcion,
+                            FechaOC = compra.oc.Fecha
                         });
                     }
                     insumosComprados.Add(insumo);

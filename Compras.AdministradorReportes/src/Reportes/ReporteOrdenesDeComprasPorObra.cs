@@ -100,9 +100,9 @@ namespace Compras.AdministradorReportes.Reportes
 
             if (info.Parameter.Name == "PorObra")
             {
-                var looKUp = GetLookUpEdit("PorObra");
-                looKUp.Properties.DataSource = projection;
-                info.Editor = looKUp;
+                var lookUp = GetLookUpEdit("PorObra");
+                lookUp.Properties.DataSource = projection;
+                info.Editor = lookUp;
 
                 // With no projects the parameter keeps its previous value and the filter may match
                 // nothing; otherwise the first project becomes the default.

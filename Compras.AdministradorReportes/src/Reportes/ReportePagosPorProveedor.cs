@@ -91,9 +91,9 @@ namespace Compras.AdministradorReportes.Reportes
                 ListInfo.Add(info);
                 if (info.Parameter.Name == "ClaveInicial")
                 {
-                    var looKUp = GetLookUpEdit("ClaveInicial");
-                    looKUp.Properties.DataSource = proveedores;
-                    info.Editor = looKUp;
+                    var lookUp = GetLookUpEdit("ClaveInicial");
+                    lookUp.Properties.DataSource = proveedores;
+                    info.Editor = lookUp;
                     // The first supplier becomes the default, so the report has a key to query
                     // even if the user changes nothing.
                     if (proveedores.Count > 0) {

@@ -82,9 +82,9 @@ namespace Compras.AdministradorReportes.Reportes
 
             if (info.Parameter.Name == "PorObra")
             {
-                var looKUp = GetLookUpEdit("PorObra");
-                looKUp.Properties.DataSource = projection;
-                info.Editor = looKUp;
+                var lookUp = GetLookUpEdit("PorObra");
+                lookUp.Properties.DataSource = projection;
+                info.Editor = lookUp;
 
                 // With no projects PorObra keeps its prior value; otherwise the first project is
                 // preselected.

@@ -83,9 +83,9 @@ namespace  Compras.AdministradorReportes.Reportes
 
             if (info.Parameter.Name == "PorObra")
             {
-                var looKUp = GetLookUpEdit("PorObra");
-                looKUp.Properties.DataSource = projection;
-                info.Editor = looKUp;
+                var lookUp = GetLookUpEdit("PorObra");
+                lookUp.Properties.DataSource = projection;
+                info.Editor = lookUp;
 
                 // An empty project list leaves PorObra unchanged; otherwise the first project is
                 // the default.
