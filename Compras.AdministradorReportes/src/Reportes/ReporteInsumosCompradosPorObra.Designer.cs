@@ -267,7 +267,7 @@ namespace Compras.AdministradorReportes.Reportes {
         }
 
         private void checkEditImprimirPorOC_CheckedChanged(object sender, EventArgs e) {
-            VerificaImprimeOC("ImprimirPorOC", "ClaveInicialOC", "ClaveFinalOC");
+            VerificaImprime("ImprimirPorOC", "ClaveInicialOC", "ClaveFinalOC");
         }
 
         private void ActivaControles(bool activa, string parameterName, string Value1Name, string Value2Name) {
@@ -280,7 +280,7 @@ namespace Compras.AdministradorReportes.Reportes {
             }
         }
 
-        private void VerificaImprimeOC(string parameterName, string Value1Name, string Value2Name) {
+        private void VerificaImprime(string parameterName, string Value1Name, string Value2Name) {
             var parameterInfo = ListInfo.FirstOrDefault(p => String.Equals(p.Parameter.Name, parameterName, StringComparison.OrdinalIgnoreCase));
             if (parameterInfo != null) {
                 ActivaControles(!(((CheckEdit)parameterInfo.Editor).Checked), parameterName, Value1Name, Value2Name);
@@ -288,11 +288,11 @@ namespace Compras.AdministradorReportes.Reportes {
         }
 
         private void checkEditImprimirPorFecha_CheckedChanged(object sender, EventArgs e) {
-            VerificaImprimeOC("ImprimirPorFecha", "FechaInicial", "FechaFinal");
+            VerificaImprime("ImprimirPorFecha", "FechaInicial", "FechaFinal");
         }
 
         private void checkEditImprimirPorProyecto_CheckedChanged(object sender, EventArgs e) {
-            VerificaImprimeOC("ImprimirPorProyecto", "ProyectoInicial", "ProyectoFinal");
+            VerificaImprime("ImprimirPorProyecto", "ProyectoInicial", "ProyectoFinal");
         }
 
         public override void ProcesaParametro(ParameterInfo parameterInfo) {

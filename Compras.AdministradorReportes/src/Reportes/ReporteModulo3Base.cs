@@ -140,7 +140,7 @@ namespace Compras.AdministradorReportes.Reportes
         {
         }
 
-        private void checkEditNewPage_CheckedChanged(object sender, EventArgs e)
+        private void checkEditImprimirTodos_CheckedChanged(object sender, EventArgs e)
         {
             VerificaImprimeTodos();
         }

@@ -83,7 +83,7 @@ namespace Compras.AdministradorReportes.Reportes
                 if (info.Parameter.Name == "ImprimirTodos")
                 {
                     var check = (CheckEdit)info.Editor;
-                    check.CheckedChanged += checkEditNewPage_CheckedChanged;
+                    check.CheckedChanged += checkEditImprimirTodos_CheckedChanged;
                 }
                 else
                     ProcesaParametro(info);
@@ -134,7 +134,7 @@ namespace Compras.AdministradorReportes.Reportes
         /// This handler is shared by the check box only. It re-reads the check state and does not
         /// use the sender.
         /// </summary>
-        public void checkEditNewPage_CheckedChanged(object sender, EventArgs e)
+        public void checkEditImprimirTodos_CheckedChanged(object sender, EventArgs e)
         {
             VerificaImprimeTodos();
         }

@@ -61,7 +61,7 @@ namespace Compras.AdministradorReportes.Reportes
                 else if (info.Parameter.Name == "ImprimirTodos")
                 {
                     var check = (CheckEdit)info.Editor;
-                    check.CheckedChanged += checkEditNewPage_CheckedChanged;
+                    check.CheckedChanged += checkEditImprimirTodos_CheckedChanged;
                 }
                 else
                     ProcesaParametro(info);
@@ -105,7 +105,7 @@ namespace Compras.AdministradorReportes.Reportes
                 }
             }
         }
-        public void checkEditNewPage_CheckedChanged(object sender, EventArgs e)
+        public void checkEditImprimirTodos_CheckedChanged(object sender, EventArgs e)
         {
             VerificaImprimeTodos();
         }
