@@ -13,8 +13,7 @@ namespace Compras.AdministradorReportes.Datos
         /// Every holder, derived ones included, loads the settings when it is constructed.
         /// </summary>
         public DatosReporteModulo3() {
-            var parametros = new ParametrosApp().GetParametro();
-            this.Configuracion = parametros;
+            this.Configuracion = new ParametrosApp().GetParametro();
         }
     }
 }

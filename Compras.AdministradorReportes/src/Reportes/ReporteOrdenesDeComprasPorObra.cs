@@ -119,8 +119,7 @@ namespace Compras.AdministradorReportes.Reportes
         /// <returns>Lista de ordenes de compra</returns>
         public override List<ItemApplication> ObtenerDatosProyeccion()
         {
-            var list = GetProjection<OrdenDeCompra>();
-            return list;
+            return GetProjection<OrdenDeCompra>();
         }
 
         #region Custom Save to PDF or Excel

@@ -101,8 +101,7 @@ namespace Compras.AdministradorReportes.Reportes
         /// <returns>Lista de requisiciones</returns>
         public override List<ItemApplication> ObtenerDatosProyeccion()
         {
-            var list = GetProjection<Requisicion>();
-            return list;
+            return GetProjection<Requisicion>();
         }
 
         /// <summary>

@@ -102,8 +102,7 @@ namespace  Compras.AdministradorReportes.Reportes
         /// <returns>Lista de solicitudes de surtido</returns>
         public override List<ItemApplication> ObtenerDatosProyeccion()
         {
-            var list = GetProjection<SolicitudDeSurtido>();
-            return list;
+            return GetProjection<SolicitudDeSurtido>();
         }
 
         /// <summary>
