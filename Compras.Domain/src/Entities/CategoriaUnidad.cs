@@ -12,16 +12,16 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class CategoriaUnidad : ItemApplication
     {
-        private string bvb;
-        private string bvc;
-        private string bvd;
-        private decimal bve;
-        private bool bvf;
+        private string _categoria;
+        private string _unidadBase;
+        private string _unidadVista;
+        private decimal _valorDeUso;
+        private bool _estandar;
         /// <summary>
         /// BindingList raises change notifications, so bound grids refresh when details are added
         /// or removed.
         /// </summary>
-        private BindingList<DetalleCategoriaUnidad> bvg;
+        private BindingList<DetalleCategoriaUnidad> _detalles;
 
         /// <summary>
         /// Detalles stays null here. Until a list is assigned, GetUnidades and BuildEquivalencias
@@ -38,8 +38,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud de la categoría es de máximo 80 caracteres")]
         public string Categoria
         {
-            get { return bvb; }
-            set { bvb = value; }
+            get { return _categoria; }
+            set { _categoria = value; }
         }
 
         /// <summary>
@@ -48,8 +48,8 @@ namespace Compras.Domain.Entities
         [MaxLength(25, ErrorMessage = "La longitud de la unidad base es de máximo 25 caracteres")]
         public string UnidadBase
         {
-            get { return bvc; }
-            set { bvc = value; }
+            get { return _unidadBase; }
+            set { _unidadBase = value; }
         }
 
         /// <summary>
@@ -58,8 +58,8 @@ namespace Compras.Domain.Entities
         [MaxLength(25, ErrorMessage = "La longitud de la unidad vista es de máximo 25 caracteres")]
         public string UnidadVista
         {
-            get { return bvd; }
-            set { bvd = value; }
+            get { return _unidadVista; }
+            set { _unidadVista = value; }
         }
 
         /// <summary>
@@ -68,8 +68,8 @@ namespace Compras.Domain.Entities
         [NotMapped]
         public decimal ValorDeUso
         {
-            get { return bve; }
-            set { bve = value; }
+            get { return _valorDeUso; }
+            set { _valorDeUso = value; }
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace Compras.Domain.Entities
         /// </summary>
         public bool Estandar
         {
-            get { return bvf; }
-            set { bvf = value; }
+            get { return _estandar; }
+            set { _estandar = value; }
         }
 
         public decimal Factor { get; set; }
@@ -90,10 +90,10 @@ namespace Compras.Domain.Entities
         [Browsable(false)]
         public BindingList<DetalleCategoriaUnidad> Detalles
         {
-            get { return bvg; }
+            get { return _detalles; }
             set 
             {
-                bvg = value;
+                _detalles = value;
             }
         }
 

@@ -15,12 +15,12 @@ namespace Compras.Domain.Entities
         private decimal _solicitado;
         private decimal _entradas;
         private decimal _salidas;
-        private Guid bvt;
-        private string bvu;
-        private string bvv;
-        private string bvw;
-        private string bvx;
-        private Almacen bvy;
+        private Guid _recursoId;
+        private string _recursoClave;
+        private string _unidadDeManejo;
+        private string _familia;
+        private string _descripcionInsumo;
+        private Almacen _almacen;
         private decimal _totalRequisitado;
 
         /// <summary>
@@ -29,8 +29,8 @@ namespace Compras.Domain.Entities
         [Browsable(false)]
         public Guid RecursoId
         {
-            get { return bvt; }
-            set { bvt = value; }
+            get { return _recursoId; }
+            set { _recursoId = value; }
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud de la clave del recurso es de máximo 80 caracteres")]
         public string RecursoClave
         {
-            get { return bvu; }
-            set { bvu = value; }
+            get { return _recursoClave; }
+            set { _recursoClave = value; }
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud de la unidad de manejo es de máximo 80 caracteres")]
         public string UnidadDeManejo
         {
-            get { return bvv; }
-            set { bvv = value; }
+            get { return _unidadDeManejo; }
+            set { _unidadDeManejo = value; }
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud de la familia es de máximo 80 caracteres")]
         public string Familia
         {
-            get { return bvw; }
-            set { bvw = value; }
+            get { return _familia; }
+            set { _familia = value; }
         }
 
         /// <summary>
@@ -119,8 +119,8 @@ namespace Compras.Domain.Entities
         public string DescripcionInsumo
         {
             // This is not persisted, so it is null after loading and has to be filled in memory.
-            get { return bvx; }
-            set { bvx = value; }
+            get { return _descripcionInsumo; }
+            set { _descripcionInsumo = value; }
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace Compras.Domain.Entities
         {
             // Browsable(false) hides this from bound grids. Assigning it only stores the reference
             // and does not add this line to any collection of the Almacen.
-            get { return bvy; }
-            set { bvy = value; }
+            get { return _almacen; }
+            set { _almacen = value; }
         }
 
         /// <summary>

@@ -10,9 +10,9 @@ namespace Compras.Domain.Entities
    /// </summary>
    public class DetalleDetalleComparativo : ItemApplication
     {
-        private DetalleComparativo buk;
-        private string bul;
-        private Guid bum;
+        private DetalleComparativo _detalleComparativo;
+        private string _claveInsumo;
+        private Guid _insumoId;
         private decimal _precio;
         private decimal _cantidadOrdenada;
         private decimal _porcDescuento;
@@ -25,8 +25,8 @@ namespace Compras.Domain.Entities
         {
             // Browsable(false) hides the parent from property grids and bound lists. This class
             // never sets it itself.
-            get { return buk; }
-            set { buk = value; }
+            get { return _detalleComparativo; }
+            set { _detalleComparativo = value; }
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud de la clave del insumo es de máximo 80 caracteres")]
         public string ClaveInsumo
         {
-            get { return bul; }
-            set { bul = value; }
+            get { return _claveInsumo; }
+            set { _claveInsumo = value; }
         }
 
         /// <summary>
@@ -55,8 +55,8 @@ namespace Compras.Domain.Entities
         /// </summary>
         public Guid InsumoId
         {
-            get { return bum; }
-            set { bum = value; }
+            get { return _insumoId; }
+            set { _insumoId = value; }
         }
 
         /// <summary>

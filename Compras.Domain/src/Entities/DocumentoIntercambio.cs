@@ -10,22 +10,22 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class DocumentoIntercambio : ItemApplication
     {
-        private TipoDeDocumento bun;
-        private EstadoDeDocumento buo;
-        private DateTime bup;
-        private DateTime buq;
-        private string bur;
-        private string bus;
-        private string but;
-        private string buu;
+        private TipoDeDocumento _tipo;
+        private EstadoDeDocumento _estado;
+        private DateTime _fechaDeAlta;
+        private DateTime _fechaDeProcesamiento;
+        private string _contenido;
+        private string _connectionString;
+        private string _claveProyecto;
+        private string _proyectoControl;
 
         /// <summary>
         /// Tipo del documento
         /// </summary>
         public TipoDeDocumento Tipo
         {
-            get { return bun; }
-            set { bun = value; }
+            get { return _tipo; }
+            set { _tipo = value; }
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace Compras.Domain.Entities
         /// </summary>
         public EstadoDeDocumento Estado
         {
-            get { return buo; }
-            set { buo = value; }
+            get { return _estado; }
+            set { _estado = value; }
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace Compras.Domain.Entities
         /// </summary>
         public DateTime FechaDeAlta
         {
-            get { return bup; }
-            set { bup = value; }
+            get { return _fechaDeAlta; }
+            set { _fechaDeAlta = value; }
         }
 
         /// <summary>
@@ -53,8 +53,8 @@ namespace Compras.Domain.Entities
         {
             // DateTime is not nullable, so an unprocessed document still holds a value here:
             // DateTime.MinValue unless it is set.
-            get { return buq; }
-            set { buq = value; }
+            get { return _fechaDeProcesamiento; }
+            set { _fechaDeProcesamiento = value; }
         }
 
         /// <summary>
@@ -65,8 +65,8 @@ namespace Compras.Domain.Entities
         {
             // This maps to the provider's text column type and has no MaxLength, so the XML length
             // is not validated.
-            get { return bur; }
-            set { bur = value; }
+            get { return _contenido; }
+            set { _contenido = value; }
         }
 
         /// <summary>
@@ -78,8 +78,8 @@ namespace Compras.Domain.Entities
             // NotMapped means this and the two properties below are never saved or loaded by
             // Entity Framework. A reloaded document has them null, so they must be set again
             // before use.
-            get { return bus; }
-            set { bus = value; }
+            get { return _connectionString; }
+            set { _connectionString = value; }
         }
 
         /// <summary>
@@ -88,8 +88,8 @@ namespace Compras.Domain.Entities
         [NotMapped]
         public string ClaveProyecto
         {
-            get { return but; }
-            set { but = value; }
+            get { return _claveProyecto; }
+            set { _claveProyecto = value; }
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace Compras.Domain.Entities
         [NotMapped]
         public string ProyectoControl
         {
-            get { return buu; }
-            set { buu = value; }
+            get { return _proyectoControl; }
+            set { _proyectoControl = value; }
         }
     }
 }

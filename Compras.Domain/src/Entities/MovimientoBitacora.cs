@@ -9,12 +9,12 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class MovimientoBitacora : ItemApplication
     {
-        private string buv;
-        private DateTime buw;
-        private string bux;
-        private TipoOperacion buy;
-        private string buz;
-        private string bva;
+        private string _catalogo;
+        private DateTime _fecha;
+        private string _usuarioClave;
+        private TipoOperacion _tipoOperacion;
+        private string _autorizanteClave;
+        private string _documentoClave;
 
         /// <summary>
         /// Nombre del catálogo en donde se realizó el movimiento
@@ -24,8 +24,8 @@ namespace Compras.Domain.Entities
         {
             // This limit is 30 characters, shorter than the other keys. A longer catalog name
             // fails DataAnnotations validation when changes are saved.
-            get { return buv; }
-            set { buv = value; }
+            get { return _catalogo; }
+            set { _catalogo = value; }
         }
 
         /// <summary>
@@ -34,8 +34,8 @@ namespace Compras.Domain.Entities
         public DateTime Fecha
         {
             // This is not nullable, so if it is never assigned it stays DateTime.MinValue.
-            get { return buw; }
-            set { buw = value; }
+            get { return _fecha; }
+            set { _fecha = value; }
         }
 
         /// <summary>
@@ -44,8 +44,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud del nombre es de máximo 80 caracteres")]
         public string UsuarioClave
         {
-            get { return bux; }
-            set { bux = value; }
+            get { return _usuarioClave; }
+            set { _usuarioClave = value; }
         }
 
         /// <summary>
@@ -53,8 +53,8 @@ namespace Compras.Domain.Entities
         /// </summary>
         public TipoOperacion TipoOperacion
         {
-            get { return buy; }
-            set { buy = value; }
+            get { return _tipoOperacion; }
+            set { _tipoOperacion = value; }
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud del nombre es de máximo 80 caracteres")]
         public string AutorizanteClave
         {
-            get { return buz; }
-            set { buz = value; }
+            get { return _autorizanteClave; }
+            set { _autorizanteClave = value; }
         }
 
         /// <summary>
@@ -73,8 +73,8 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud del nombre es de máximo 80 caracteres")]
         public string DocumentoClave
         {
-            get { return bva; }
-            set { bva = value; }
+            get { return _documentoClave; }
+            set { _documentoClave = value; }
         }
     }
 }
