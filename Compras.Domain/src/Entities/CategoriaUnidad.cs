@@ -168,13 +168,11 @@ namespace Compras.Domain.Entities
 
             DetalleCategoriaUnidad UnidadDestino = Destino.FirstOrDefault();
 
-            DetalleCategoriaUnidad detalleCategoriaUnidad = new DetalleCategoriaUnidad()
+            return new DetalleCategoriaUnidad()
             {
                 Unidad = unidadOrigen,
                 ValorDeUso = UnidadOrigen.ValorDeUso / UnidadDestino.ValorDeUso
             };
-
-            return detalleCategoriaUnidad;
         }
     }
 }

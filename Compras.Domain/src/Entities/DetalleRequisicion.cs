@@ -179,9 +179,7 @@ namespace Compras.Domain.Entities
 
                 // For example, 3 ordered on a base of 9 gives 33.33. It can exceed 100 when more
                 // than the base was ordered.
-                var porcentaje = Math.Round(((this.CantidadOrdenada * 100) / cantidad), 2, MidpointRounding.AwayFromZero);
-
-                return porcentaje;
+                return Math.Round(((this.CantidadOrdenada * 100) / cantidad), 2, MidpointRounding.AwayFromZero);
             }
         }
 

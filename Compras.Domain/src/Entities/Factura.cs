@@ -165,7 +165,7 @@ namespace Compras.Domain.Entities
             get
             {
 
-                return Convert.ToDecimal(Decimal.Round(Convert.ToDecimal(this.Importe - this.ImportePagado), 2));
+                return Decimal.Round(this.Importe - this.ImportePagado, 2);
             }
         }
 

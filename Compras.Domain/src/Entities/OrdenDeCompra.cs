@@ -292,8 +292,7 @@ namespace Compras.Domain.Entities
         /// </summary>
         public string GetDatosTotales(string NombreProveedor)
         {
-            OrdenDeCompra ordenDeCompra = this;
-            return ordenDeCompra.ToSerializeDatosTotales(NombreProveedor);
+            return this.ToSerializeDatosTotales(NombreProveedor);
         }
 
         /// <summary>
