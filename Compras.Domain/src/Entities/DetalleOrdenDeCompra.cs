@@ -9,7 +9,7 @@ namespace Compras.Domain.Entities
         #region Propiedades
         /// <summary>
         /// These fields are the backing storage. Cantidad uses cantidad and CantidadSolicitada
-        /// uses cantidadPedida.
+        /// uses cantidadSolicitada.
         /// </summary>
         private decimal porcentajeDeDescuento;
         private decimal cantidad;
@@ -21,7 +21,7 @@ namespace Compras.Domain.Entities
         private string unidad;
         private string claveDelInsumo;
         private System.Guid recursoId;
-        private decimal cantidadPedida;
+        private decimal cantidadSolicitada;
         private decimal cantidadRequisitada;
         private decimal cantidadPorOrdenar;
         private decimal faltantePorSurtir;
@@ -295,11 +295,11 @@ namespace Compras.Domain.Entities
         {
             get
             {
-                return cantidadPedida;
+                return cantidadSolicitada;
             }
             set
             {
-                cantidadPedida = value;
+                cantidadSolicitada = value;
             }
         }
 
