@@ -220,7 +220,7 @@ namespace Compras.Domain.Entities
         {
             get
             {
-                // The property and its type share the name Estado. Its value is whatever was last
+                // Its value is whatever was last
                 // assigned, or the type's default when nothing was set.
                 return estado;
             }
