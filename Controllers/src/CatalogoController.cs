@@ -206,7 +206,7 @@ namespace Controllers
             return new System.Drawing.Rectangle(left, top, newWidth, newHeight);
         }
 
-        public void XpreedFormat(string value, string format)
+        public void SpreadFormat(string value, string format)
         {
             //Busca campo y su contenido en la hoja
 
@@ -216,7 +216,7 @@ namespace Controllers
             var rangeFind = Find(value);
 
             // Find returns null when the value is not on the sheet: nothing is formatted, as in
-            // XpreedEscribe.
+            // SpreadEscribe.
             if (rangeFind == null)
                 return;
 
@@ -226,7 +226,7 @@ namespace Controllers
         }
 
         //Escibe el valor en los campos con valores
-        public void XpreedEscribe(string findValue, object writeValue, bool editable = false, bool wrapText = false)
+        public void SpreadEscribe(string findValue, object writeValue, bool editable = false, bool wrapText = false)
         {
             //Busca campo y su contenido en la hoja
             var range = Find(findValue);

@@ -16,7 +16,7 @@ namespace Controllers
 {
     /// <summary>
     /// Fills the supply request template. All lookups go through the shared workbookView1, so its
-    /// ActiveWorkbook must be set before Find or XpreedEscribe is called.
+    /// ActiveWorkbook must be set before Find or SpreadEscribe is called.
     /// </summary>
     public static class ExcelCreator
     {
@@ -87,7 +87,7 @@ namespace Controllers
         /// Writes over the first cell holding findValue, replacing the placeholder text. It throws
         /// if the template lacks that placeholder.
         /// </summary>
-        public static void XpreedEscribe(string findValue, object writeValue, bool editable = false, bool wrapText = false)
+        public static void SpreadEscribe(string findValue, object writeValue, bool editable = false, bool wrapText = false)
         {
             SpreadsheetGear.IRange range = ExcelCreator.Find(findValue);
             range.Value = writeValue;
@@ -148,36 +148,36 @@ namespace Controllers
             decimal costoConImpuesto = Controller.ServicioCalculaCostoIndirectoSolicitudSurtido(solicitudDeSurtido,proyecto, parametro);
             
 			// The day and month names follow the current thread culture.
-			ExcelCreator.XpreedEscribe("fecha_solicitud", solicitudDeSurtido.FechaSolicitudDeSurtido.ToString("dddd, dd MMMM yyyy"));
+			ExcelCreator.SpreadEscribe("fecha_solicitud", solicitudDeSurtido.FechaSolicitudDeSurtido.ToString("dddd, dd MMMM yyyy"));
 
 			// Solicitante
-			ExcelCreator.XpreedEscribe("Solicitante_nombre_descripcion", solicitudDeSurtido.Trabajador.NombreTrabajador.ToUpper());
+			ExcelCreator.SpreadEscribe("Solicitante_nombre_descripcion", solicitudDeSurtido.Trabajador.NombreTrabajador.ToUpper());
 
             //Proyecto General
-			ExcelCreator.XpreedEscribe("Proyecto_General_cc_descripcion", proyecto.ProyectoNombre.ToUpper()); //general->el padre de todos los proyectos
+			ExcelCreator.SpreadEscribe("Proyecto_General_cc_descripcion", proyecto.ProyectoNombre.ToUpper()); //general->el padre de todos los proyectos
 
 
 			//Jalar los datos del recurso de la ODT seleccionada
-			ExcelCreator.XpreedEscribe("CC_No", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.Proyecto.ProyectoCodigo);
+			ExcelCreator.SpreadEscribe("CC_No", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.Proyecto.ProyectoCodigo);
             // Each of these chains throws NullReferenceException if any navigation property is not
             // loaded.
-            ExcelCreator.XpreedEscribe("CC_Proyecto", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.Proyecto.ProyectoNombre);
-            ExcelCreator.XpreedEscribe("CC_HitoProyecto", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.Delegacion.DelegacionNombre);
-			ExcelCreator.XpreedEscribe("CC_AreaProyecto", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.ActividadDesglosada.Nombre);
+            ExcelCreator.SpreadEscribe("CC_Proyecto", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.Proyecto.ProyectoNombre);
+            ExcelCreator.SpreadEscribe("CC_HitoProyecto", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.Delegacion.DelegacionNombre);
+			ExcelCreator.SpreadEscribe("CC_AreaProyecto", solicitudDeSurtido.OrganizacionTrabajoDetalle.ProyectoDetalle.ActividadDesglosada.Nombre);
 
-			ExcelCreator.XpreedEscribe("ODT_No", solicitudDeSurtido.OrganizacionTrabajoDetalle.Folio);
-			ExcelCreator.XpreedEscribe("ODT_descripcion", solicitudDeSurtido.OrganizacionTrabajoDetalle.OrganizacionTrabajoDetalleDescripcion);
-			ExcelCreator.XpreedEscribe("ODT_fechaEntrega", solicitudDeSurtido.FechaRequerida.ToString("dddd, dd MMMM yyyy"));
+			ExcelCreator.SpreadEscribe("ODT_No", solicitudDeSurtido.OrganizacionTrabajoDetalle.Folio);
+			ExcelCreator.SpreadEscribe("ODT_descripcion", solicitudDeSurtido.OrganizacionTrabajoDetalle.OrganizacionTrabajoDetalleDescripcion);
+			ExcelCreator.SpreadEscribe("ODT_fechaEntrega", solicitudDeSurtido.FechaRequerida.ToString("dddd, dd MMMM yyyy"));
 
 
 			// Without tax data the cost goes in unchanged. Otherwise total tax is subtracted, for
 			// example 1160 - 160 = 1000.
-			ExcelCreator.XpreedEscribe("costo_indirecto_sin_ieps", solicitudDeSurtido.solicitudImpuesto != null ? (costoConImpuesto - solicitudDeSurtido.solicitudImpuesto.ImpuestoTotal).ToString() : costoConImpuesto.ToString());
-			ExcelCreator.XpreedEscribe("calculo_del_ieps", solicitudDeSurtido.IEPS);
-			ExcelCreator.XpreedEscribe("costo_indirecto_con_ieps", solicitudDeSurtido.solicitudImpuesto != null ? costoConImpuesto : costoConImpuesto); //Costo Indirecto con IEPS incluido
-			ExcelCreator.XpreedEscribe("costo_indirecto_con_iva", solicitudDeSurtido.solicitudImpuesto != null ? solicitudDeSurtido.solicitudImpuesto.ImpuestoTotal : 0);	//Calculo IVA
+			ExcelCreator.SpreadEscribe("costo_indirecto_sin_ieps", solicitudDeSurtido.solicitudImpuesto != null ? (costoConImpuesto - solicitudDeSurtido.solicitudImpuesto.ImpuestoTotal).ToString() : costoConImpuesto.ToString());
+			ExcelCreator.SpreadEscribe("calculo_del_ieps", solicitudDeSurtido.IEPS);
+			ExcelCreator.SpreadEscribe("costo_indirecto_con_ieps", solicitudDeSurtido.solicitudImpuesto != null ? costoConImpuesto : costoConImpuesto); //Costo Indirecto con IEPS incluido
+			ExcelCreator.SpreadEscribe("costo_indirecto_con_iva", solicitudDeSurtido.solicitudImpuesto != null ? solicitudDeSurtido.solicitudImpuesto.ImpuestoTotal : 0);	//Calculo IVA
 			// DescripcionIVA must parse as a decimal, or Convert throws FormatException.
-			ExcelCreator.XpreedEscribe("calculo_de_iva", solicitudDeSurtido.solicitudImpuesto != null ? Convert.ToDecimal(parametro.ParametroIVA.DescripcionIVA) : 0);	//IVA que se aplica
+			ExcelCreator.SpreadEscribe("calculo_de_iva", solicitudDeSurtido.solicitudImpuesto != null ? Convert.ToDecimal(parametro.ParametroIVA.DescripcionIVA) : 0);	//IVA que se aplica
 
 
             // Range indexes are zero-based, so this is row 2 and [43, 8] is row 44, column I.

@@ -259,12 +259,12 @@ public class CatalogoTests : ConBaseTemporal
     }
 
     [Fact]
-    public void XpreedFormatDaFormatoAlValorEncontradoYNoFallaSinEl()
+    public void SpreadFormatDaFormatoAlValorEncontradoYNoFallaSinEl()
     {
         var controller = new ParametroController { workbook = new SpreadsheetGear.Workbook(new NPOI.HSSF.UserModel.HSSFWorkbook()) };
         controller.workbook.ActiveWorksheet.Cells[0, 0].Value = "Total";
-        controller.XpreedFormat("Subtotal", "0.00");
-        controller.XpreedFormat("Total", "0.00");
+        controller.SpreadFormat("Subtotal", "0.00");
+        controller.SpreadFormat("Total", "0.00");
         Assert.Equal("0.00", controller.workbook.ActiveWorksheet.Cells[0, 0].NumberFormat);
     }
 }
