@@ -108,7 +108,7 @@ namespace Controllers
         /// <summary>
         /// Crea una instancia del tipo dado.
         /// </summary>
-        public T GetMethod<T>(Type tipo) => (T)Activator.CreateInstance(tipo);
+        public T CreaInstancia<T>(Type tipo) => (T)Activator.CreateInstance(tipo);
 
         /// <summary>
         /// El controlador de alta/edición del catálogo va por nombre: FamiliaController tiene

@@ -451,13 +451,13 @@ namespace Controllers
         public virtual IAddEditController GetChildController()
         {
             //Obtiene el typo del controlador y lo instancia
-            var editController = AddEditController = GetMethod<IAddEditController>(TipoAddEditController());
+            var editController = AddEditController = CreaInstancia<IAddEditController>(TipoAddEditController());
             editController.ViewChild = GetViewChild(GetViewModel());
             return editController;
         }
 
         //Para modificar obtiene el Controller y despliega la forma para mostrar o modificar el item
-        public virtual bool EditaItemsEditaItems()
+        public virtual bool EditaItems()
         {
             return true;
         }

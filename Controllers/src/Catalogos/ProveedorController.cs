@@ -88,7 +88,7 @@ namespace Controllers.Catalogos
         {
             return null;
         }
-        public override bool EditaItemsEditaItems()
+        public override bool EditaItems()
         {
             return true;
         }
