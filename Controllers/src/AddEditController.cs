@@ -105,8 +105,7 @@ namespace Controllers
 
         public virtual List<string> GetCampos()
         {
-            List<string> Campos = new List<string>();
-            return Campos;
+            return new List<string>();
 
         }
 
@@ -257,8 +256,7 @@ namespace Controllers
 
         public Parametro GetParametro()
         {
-            Parametro parametro = new ParametrosApp().GetParametro();
-            return parametro;
+            return new ParametrosApp().GetParametro();
         }
 
 
@@ -335,16 +333,14 @@ namespace Controllers
         /// </summary>
         public virtual string AddItemDetalle(ItemApplication itemApplication)
         {
-            var ret = "";
             //NOTA: En todo control que se hereden, hacer el Override de este método y verificar
             //la clave repetida.
-            return ret;
+            return "";
         }
 
         public virtual ItemApplication GetRowInGridDetalle(string clave)
         {
-            ItemApplication itemApplication = Detalles.OfType<ItemApplication>().FirstOrDefault(d => d.Clave == clave);
-            return itemApplication;
+            return Detalles.OfType<ItemApplication>().FirstOrDefault(d => d.Clave == clave);
 
         }
         private void DeleteItemFormDetalle(Guid guid, string clave)
@@ -407,8 +403,7 @@ namespace Controllers
             {
                 using (var comprasContext = new ComprasContext())
                 {
-                    var items = comprasContext.Set<T>().Where(x => x.Active).ToList();
-                    return items;
+                    return comprasContext.Set<T>().Where(x => x.Active).ToList();
                 }
             }
             catch (Exception e)
@@ -426,8 +421,7 @@ namespace Controllers
                 using (var comprasContext = new ComprasContext())
                 {
 
-                    var item = comprasContext.Set<T>().Where(x => x.ItemId == guid).FirstOrDefault();
-                    return  item;
+                    return comprasContext.Set<T>().Where(x => x.ItemId == guid).FirstOrDefault();
                 }
             }
             catch (Exception e)
@@ -449,7 +443,7 @@ namespace Controllers
             {
                 using (var comprasContext = new ComprasContext())
                 {
-                    var ret = comprasContext.Set(item.GetType()).Add(item);
+                    comprasContext.Set(item.GetType()).Add(item);
                     comprasContext.SaveChanges();
                 }
 
@@ -528,15 +522,13 @@ namespace Controllers
         /// </summary>
         internal static string GetNewMaxClave()
         {
-            string clave;
-            int r = 10;
+            int r;
             using (var comprasContext = new ComprasContext())
             {
                 var items = comprasContext.Set<MovimientoBitacora>().ToList();
                 r = items.Count() + 1;
             }
-            clave = r.ToString().PadLeft(4, '0');
-            return clave;
+            return r.ToString().PadLeft(4, '0');
 
         }
 
@@ -603,10 +595,10 @@ namespace Controllers
             }
             T controller = new T { View = f as IGridView };
             var items = controller.GetAll<C>(incluir, agrupar, predicate);
-            ((IGridView)controller.View).Incluir = incluir;
-            ((IGridView)controller.View).Incluir2 = incluir2;
+            controller.View.Incluir = incluir;
+            controller.View.Incluir2 = incluir2;
             var clave = mensaje;
-            var guids = ((IGridView)controller.View).ShowDialog(ref clave, agrupar, varios);
+            var guids = controller.View.ShowDialog(ref clave, agrupar, varios);
             return guids == null ? null : items.Where(x => guids.Contains(x.ItemId)).ToList();
         }
 
@@ -718,8 +710,7 @@ namespace Controllers
 
         public string EnviaCorreo(List<string> files, string mail, string subject, string body, bool sendDirect, string mailCC = "", string mailBCC = "")
         {
-            string Retorno = string.Empty;
-            return Retorno;
+            return string.Empty;
         }
     }
 }

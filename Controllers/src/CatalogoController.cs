@@ -889,14 +889,13 @@ namespace Controllers
                 var item = GetById<T>(guid);
                 // A null item, an item that has no Detalles (not an ItemWithDetalle) and an item
                 // whose Detalle is empty are returned without attaching anything.
-                if (!((ItemApplication)item is ItemWithDetalle conDetalle) || !conDetalle.Detalles.Any())
+                if (!(item is ItemWithDetalle conDetalle) || !conDetalle.Detalles.Any())
                     return item;
 
-                var detalle = ((ItemWithDetalle)(ItemApplication)item).Detalles;
                 // Each detail row is attached to the same context that loaded the item, so the
                 // rows and the item are tracked together while that context is open.
-                foreach (var rb in detalle)
-                    Context.Set(rb.GetType()).Attach(rb);
+                foreach (var detalle in conDetalle.Detalles)
+                    Context.Set(detalle.GetType()).Attach(detalle);
 
                 return item;
             }
