@@ -159,7 +159,7 @@ namespace Controllers
 
         public void InsertImage(IWorksheet worksheet, System.IO.MemoryStream ms, System.Drawing.Image image)
         {
-            var right = 10;
+            var left = 10;
             var top = 10;
 
             var rangeGeneral = worksheet.UsedRange;
@@ -178,13 +178,13 @@ namespace Controllers
             var shapes = worksheet.Shapes;
             // The offsets returned by SizeToFit are not used. The picture is always placed at
             // 10,10, and only the fitted width and height are applied.
-            var shape = shapes.AddPicture(ms.ToArray(), right, top, width, height);
+            var shape = shapes.AddPicture(ms.ToArray(), left, top, width, height);
             // With Placement.Move the picture moves with the cells but is not resized when columns
             // or rows change size.
             shape.Placement = Placement.Move;
 
             shape.Top = top;
-            shape.Left = right;
+            shape.Left = left;
             shape.Name = "Imagen de pagina";
         }
 

@@ -200,9 +200,9 @@ namespace Controllers.AddEdit
             {
                 det.Eliminar();
             }
-            foreach (var det in almacenesBorrar)
+            foreach (var almacen in almacenesBorrar)
             {
-                det.Eliminar();
+                almacen.Eliminar();
             }
         }
 

@@ -84,12 +84,12 @@ namespace Controllers.AddEdit
         {
             var ente = new CategoriaUnidad();
             // The file is read and deserialized again on every call.
-            RowCategoria[] List = (RowCategoria[])GenericSerializeHandler<RowCategoria[]>.XmlDeSerialize(FileDatos);
-            var element = List[index];
+            RowCategoria[] filas = (RowCategoria[])GenericSerializeHandler<RowCategoria[]>.XmlDeSerialize(FileDatos);
+            var element = filas[index];
 
             if (!string.Equals(element.Nombre, name, StringComparison.CurrentCultureIgnoreCase))
             {
-                foreach (RowCategoria row in List)
+                foreach (RowCategoria row in filas)
                 {
                     if (!string.IsNullOrWhiteSpace(row.Nombre) && string.Equals(row.Nombre, name, StringComparison.CurrentCultureIgnoreCase))
                     {

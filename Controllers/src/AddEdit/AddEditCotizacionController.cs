@@ -47,9 +47,9 @@ namespace Controllers.AddEdit
         #endregion
         public override string AddItemDetalle(ItemApplication itemApplication)
         {
-            var requisicionModelo = (Cotizacion)AddEditModel;
+            var cotizacionModelo = (Cotizacion)AddEditModel;
             var detalleUuid = itemApplication.ToGuid();
-            var detalleModelo = requisicionModelo.DetallesDeCotizacion
+            var detalleModelo = cotizacionModelo.DetallesDeCotizacion
                 .FirstOrDefault(x => x.Clave == itemApplication.Clave) ??
                 new DetalleCotizacion();
 
@@ -60,14 +60,14 @@ namespace Controllers.AddEdit
         /// Copies the description and Uuid from the insumo. With a null insumo, only a not-found
         /// description is set and the existing Uuid is kept.
         /// </summary>
-        public void SetDatosRecurso(DetalleCotizacion detalleRequisicion, Insumo insumo)
+        public void SetDatosRecurso(DetalleCotizacion detalleCotizacion, Insumo insumo)
         {
             if (insumo != null)
             {
-                detalleRequisicion.Descripcion = insumo.Descripcion;
-                detalleRequisicion.Uuid = insumo.Uuid;
+                detalleCotizacion.Descripcion = insumo.Descripcion;
+                detalleCotizacion.Uuid = insumo.Uuid;
             }
-            else detalleRequisicion.Descripcion = "No se encontró el insumo";
+            else detalleCotizacion.Descripcion = "No se encontró el insumo";
         }
 
         /// <summary>

@@ -875,26 +875,26 @@ namespace Controllers.AddEdit
 
             // This is the position of the chosen supplier's quote among the quotes sorted by
             // supplier name. It is -1 if there is no match.
-            var cotizacion = requisicionModelo
+            var posicionCotizacion = requisicionModelo
                 .Cotizaciones
                 .OrderBy(p => p.Proveedor.Nombre)
                 .ToList()
                 .IndexOf(requisicionModelo.Cotizaciones
                     .OrderBy(p => p.Proveedor.Nombre).FirstOrDefault(p => p.Proveedor.Clave == req.ClaveProv && p.Folio == ordenC.Folio));
             // Example: position 2 with offset 1 gives Folio + "/1".
-            ordenC.FolioCotizacion = requisicionModelo.Folio + "/" + (cotizacion - indexCotizacion);
+            ordenC.FolioCotizacion = requisicionModelo.Folio + "/" + (posicionCotizacion - indexCotizacion);
             ordenC.Observaciones = requisicionModelo.Observaciones;
             ordenC.RegistroProveedor = requisicionModelo.RegistroProveedor;
             ordenC.Total = ordenC.Subtotal;
             AddItem(ordenC);
             requisicionModelo.Cotizacion = true;
-            var ir = this.RecursosEditados.FirstOrDefault(x => x.Clave == req.ClaveInsumo);
-            var ir1 = this.RecursosEditados.FirstOrDefault(x => x.Clave == req.OriginalClaveInsumo);
-            if (ir != null || ir1 != null)
+            var insumoCotizado = this.RecursosEditados.FirstOrDefault(x => x.Clave == req.ClaveInsumo);
+            var insumoOriginal = this.RecursosEditados.FirstOrDefault(x => x.Clave == req.OriginalClaveInsumo);
+            if (insumoCotizado != null || insumoOriginal != null)
             {
                 // With only the original key among the edited items, the quoted one is read from
                 // the catalog.
-                ir = ir ?? GetInsumo(req.ClaveInsumo);
+                insumoCotizado = insumoCotizado ?? GetInsumo(req.ClaveInsumo);
                 // The line is matched first by the quoted item key, then by the original key. If
                 // neither matches, a new interchange line is added.
                 if (requisicionModelo.Detalles.Exists(m => m.ClaveInsumo == req.ClaveInsumo))
@@ -902,7 +902,7 @@ namespace Controllers.AddEdit
                     requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.ClaveInsumo).Intercambio = true;
                     requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.ClaveInsumo).ClaveOriginal = req.OriginalClaveInsumo;
                     requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.ClaveInsumo).DescripcionOriginal = req.ClaveDescripcion;
-                    requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.ClaveInsumo).ClaveInsumo = ir.Clave;
+                    requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.ClaveInsumo).ClaveInsumo = insumoCotizado.Clave;
                     requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.ClaveInsumo).PrecioUnitario = req.Precio;
                 }
                 else
@@ -915,23 +915,23 @@ namespace Controllers.AddEdit
                         requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.OriginalClaveInsumo).PrecioUnitario = req.Precio;
                         // ClaveInsumo is changed last because every lookup in this branch is keyed
                         // on the original key.
-                        requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.OriginalClaveInsumo).ClaveInsumo = ir.Clave;
+                        requisicionModelo.Detalles.FirstOrDefault(m => m.ClaveInsumo == req.OriginalClaveInsumo).ClaveInsumo = insumoCotizado.Clave;
                     }
                     else
                     {
-                        DetalleRequisicion detalles = new DetalleRequisicion
+                        DetalleRequisicion detalleNuevo = new DetalleRequisicion
                         {
-                            ClaveInsumo = ir.Clave,
+                            ClaveInsumo = insumoCotizado.Clave,
                             PrecioUnitario = req.Precio,
                             CantidadRequisitada = req.Cantidad,
                             UnidadRequisitada = req.Unidad,
-                            Cantidad = ir.Equivalencia,
+                            Cantidad = insumoCotizado.Equivalencia,
                             Importe = req.Cantidad * req.Precio,
                             Intercambio = true,
                             ClaveOriginal = req.OriginalClaveInsumo,
                             DescripcionOriginal = req.ClaveDescripcion
                         };
-                        requisicionModelo.Detalles.Add(detalles);
+                        requisicionModelo.Detalles.Add(detalleNuevo);
                     }
                 }
             }

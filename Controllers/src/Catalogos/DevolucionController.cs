@@ -149,11 +149,11 @@ namespace Controllers.Catalogos
             return true;
         }
 
-        public Devolucion GetOrdenDeCompra(Cotizacion cotizacion)
+        public Devolucion GetDevolucion(Cotizacion cotizacion)
         {
-            Devolucion ordenDeCompra = new Devolucion();
+            Devolucion devolucion = new Devolucion();
 
-            return ordenDeCompra;
+            return devolucion;
         }
 
     }

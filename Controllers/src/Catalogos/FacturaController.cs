@@ -226,7 +226,7 @@ namespace Controllers.Catalogos
         /// Builds an unsaved invoice from a quotation, with requested and delivered counts both
         /// equal to the number of detail lines.
         /// </summary>
-        public Factura GetOrdenDeCompra(Cotizacion cotizacion)
+        public Factura GetFactura(Cotizacion cotizacion)
         {
             Factura factura = new Factura();
             factura.OrganizationGuid = SelectedOrganization.Guid;

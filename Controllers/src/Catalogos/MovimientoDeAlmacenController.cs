@@ -118,10 +118,10 @@ namespace Controllers.Catalogos
         /// </summary>
         public override ItemApplication GetNewItem()
         {
-            MovimientoDeAlmacen newProveedor = new MovimientoDeAlmacen();
-            newProveedor.Guid = Guid.NewGuid();
-            newProveedor.Clave = "-";
-            return newProveedor;
+            MovimientoDeAlmacen newMovimiento = new MovimientoDeAlmacen();
+            newMovimiento.Guid = Guid.NewGuid();
+            newMovimiento.Clave = "-";
+            return newMovimiento;
         }
 
         public override ItemApplication GetItemWithDetalle(Guid guid)

@@ -103,13 +103,13 @@ namespace Controllers.Catalogos
         {
             OrdenDeCompraViewModel itemViewModelOC = ((OrdenDeCompraViewModel)itemViewModel);
 
-            var itemCotizacion = datos.OrdenDeCompra.Find(guid);
+            var orden = datos.OrdenDeCompra.Find(guid);
             // This looks for another order with the same supplier and project that has been placed
             // (Pedida) and not cancelled. Its Total fills TotalCompra. If there is none,
             // TotalCompra keeps its default.
-            var item = datos.OrdenDeCompra.Where(c => c.ProveedorId == itemCotizacion.ProveedorId
-                && c.ProyectoId == itemCotizacion.ProyectoId
-                && c.Id != itemCotizacion.Id
+            var item = datos.OrdenDeCompra.Where(c => c.ProveedorId == orden.ProveedorId
+                && c.ProyectoId == orden.ProyectoId
+                && c.Id != orden.Id
                 && !c.Cancelada
                 && c.Pedida)
                 .FirstOrDefault();
@@ -119,7 +119,7 @@ namespace Controllers.Catalogos
                 itemViewModelOC.TotalCompra = item.Total;
             }
 
-            itemViewModelOC.OrdenDeCompra = itemCotizacion;
+            itemViewModelOC.OrdenDeCompra = orden;
 
             itemViewModelOC.ProyectoList = GetSelectList(datos.Proyectos
                 .Where(c => c.Active)
@@ -134,10 +134,10 @@ namespace Controllers.Catalogos
 
             // Cancelled takes precedence over sent, so a cancelled order that was also emailed
             // shows only the cancelled message.
-            if (itemCotizacion.Cancelada)
+            if (orden.Cancelada)
                 itemViewModelOC.Mensaje = "Esta orden de compra está bloqueada porque fue cancelada";
             else
-            if (itemCotizacion.EnviadoEmail)
+            if (orden.EnviadoEmail)
                 itemViewModelOC.Mensaje = "Esta orden de compra está protegida porque fue enviada a los proveedores";
             else
                 itemViewModelOC.Mensaje = "";
@@ -155,7 +155,7 @@ namespace Controllers.Catalogos
 
         public override ItemApplication GetItemWithDetalle(Guid guid)
         {
-            OrdenDeCompra coti = datos.OrdenDeCompra
+            OrdenDeCompra orden = datos.OrdenDeCompra
                 .Include(f => f.Proveedor)
                 .Include(f => f.Proyecto)
                 .Include(f => f.DetallesOrdenDeCompra)
@@ -163,24 +163,24 @@ namespace Controllers.Catalogos
 
             // This filter is deferred. It is evaluated after DetallesOrdenDeCompra is reassigned
             // below, so it runs against the filtered list, not the loaded one.
-            IEnumerable<DetalleOrdenDeCompra> detallesToBeDeleted = coti.DetallesOrdenDeCompra.Where(c => c.Deleted);
+            IEnumerable<DetalleOrdenDeCompra> detallesToBeDeleted = orden.DetallesOrdenDeCompra.Where(c => c.Deleted);
 
             // The project's Cotizaciones are cleared on the loaded entity before it is returned.
-            coti.Proyecto.Cotizaciones = null;
+            orden.Proyecto.Cotizaciones = null;
             // Lines flagged Deleted are dropped, and the rest are sorted by Posicion for display.
-            coti.DetallesOrdenDeCompra = coti.DetallesOrdenDeCompra
+            orden.DetallesOrdenDeCompra = orden.DetallesOrdenDeCompra
                 .Where(c => !c.Deleted)
                 .OrderBy(c => c.Posicion).ToList();
 
             // Lines whose requisition line is no longer Activa are hidden too. DetalleRequisicion
             // must be loaded for every line here, or this throws.
-            coti.DetallesOrdenDeCompra = coti.DetallesOrdenDeCompra
+            orden.DetallesOrdenDeCompra = orden.DetallesOrdenDeCompra
                 .Where(c => c.DetalleRequisicion.Activa)
                 .ToList();
 
             // This loop only visits lines that need filling in: the requisition line is marked
             // Requerido, or the price is zero, or the description or unit is empty.
-            foreach (DetalleOrdenDeCompra detalle in coti.DetallesOrdenDeCompra
+            foreach (DetalleOrdenDeCompra detalle in orden.DetallesOrdenDeCompra
                 .Where(x => x.DetalleRequisicion.Requerido
                     || x.Precio == 0
                     || x.Descripcion == ""
@@ -229,8 +229,8 @@ namespace Controllers.Catalogos
                     // changed.
                     if (antes != (detalle.Precio, detalle.PrecioInsumo, detalle.UnidadInsumo, detalle.Descripcion, detalle.Unidad))
                     {
-                        coti.EnviadoEmail = false;
-                        Save(coti);
+                        orden.EnviadoEmail = false;
+                        Save(orden);
                     }
                 }
             }
@@ -238,12 +238,12 @@ namespace Controllers.Catalogos
             if (detallesToBeDeleted.Count() > 0)
             {
                 datos.DetallesOrdenDeCompra.RemoveRange(detallesToBeDeleted);
-                Save(coti);
+                Save(orden);
             }
 
             // All DetalleConstruccion rows are loaded once and matched in memory for each line.
             var ds = datos.DetalleConstruccion.ToList();
-            foreach (DetalleOrdenDeCompra detalle in coti.DetallesOrdenDeCompra)
+            foreach (DetalleOrdenDeCompra detalle in orden.DetallesOrdenDeCompra)
             {
                 // First throws when no requisition line has this insumo. The match is on InsumoId
                 // only, so detreq.InsumoId always equals detalle.InsumoId.
@@ -267,14 +267,14 @@ namespace Controllers.Catalogos
                 }
             }
 
-            // This check comes too late to help: coti was already dereferenced above, so a missing
+            // This check comes too late to help: orden was already dereferenced above, so a missing
             // order fails earlier.
-            if (coti != null)
+            if (orden != null)
             {
-                coti.CalculaTotal();
+                orden.CalculaTotal();
             }
 
-            return coti;
+            return orden;
         }
 
         public override ItemViewModelBase GetItemViewModel()

@@ -188,37 +188,37 @@ namespace Controllers.Catalogos
             cotizacion.Fecha = new DateTime?(DateTime.Now);
             cotizacion.Status = "PENDIENTE";
             cotizacion.Tipoorden = TipoProveedor.Material;
-            BindingList<DetalleCotizacion> bindingList = new BindingList<DetalleCotizacion>();
+            BindingList<DetalleCotizacion> detalles = new BindingList<DetalleCotizacion>();
             // Only items the supplier carries are quoted; if none of the requisition's items are
             // carried, null is returned instead of an empty quotation.
-            IEnumerable<Insumo> enumerable = requisicion.DetalleRequisicion.Select<DetalleRequisicion, Insumo>(d => d.Insumo).Intersect<Insumo>(proveedor.Insumos);
-            if (enumerable.Count<Insumo>() == 0)
+            IEnumerable<Insumo> insumosDelProveedor = requisicion.DetalleRequisicion.Select<DetalleRequisicion, Insumo>(d => d.Insumo).Intersect<Insumo>(proveedor.Insumos);
+            if (insumosDelProveedor.Count<Insumo>() == 0)
                 return null;
             foreach (DetalleRequisicion detalleRequisicion in requisicion.DetalleRequisicion)
             {
                 DetalleRequisicion detalle = detalleRequisicion;
-                Insumo insumo1;
+                Insumo equivalente;
                 // Each detail is looked up through its equivalent item, so a detail with no entry
                 // in insumosEquivalentes adds no line to the quotation. This needs datos to be set
                 // before the call.
-                datos.insumosEquivalentes.TryGetValue(detalle.Insumo, out insumo1);
-                if (insumo1 != null)
+                datos.insumosEquivalentes.TryGetValue(detalle.Insumo, out equivalente);
+                if (equivalente != null)
                 {
                     // The equivalent is matched by Code against the supplier's items, not by
                     // reference. If more than one carried item shares that Code, SingleOrDefault
                     // throws.
-                    Insumo insumo2 = enumerable.SingleOrDefault<Insumo>(x => string.Equals(x.Code, insumo1.Code));
-                    if (insumo2 != null)
-                        bindingList.Add(new DetalleCotizacion()
+                    Insumo insumoCotizado = insumosDelProveedor.SingleOrDefault<Insumo>(x => string.Equals(x.Code, equivalente.Code));
+                    if (insumoCotizado != null)
+                        detalles.Add(new DetalleCotizacion()
                         {
-                            Insumo = insumo2,
+                            Insumo = insumoCotizado,
                             Cantidad = detalle.Cantidadrequerida,
                             Unidad = detalle.Unidad,
                             Requisicion = detalle.Requisicion
                         });
                 }
             }
-            cotizacion.DetallesDeCotizacion = bindingList;
+            cotizacion.DetallesDeCotizacion = detalles;
             return cotizacion;
         }
 
