@@ -75,7 +75,7 @@ namespace Controllers.AddEdit
                 if (values.GetValue(i) == null)
                     theArray[i] = "";
                 else
-                    theArray[i] = (string)values.GetValue(i).ToString();
+                    theArray[i] = values.GetValue(i).ToString();
             }
             return theArray;
         }

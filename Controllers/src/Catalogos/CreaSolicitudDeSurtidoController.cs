@@ -47,7 +47,7 @@ namespace Controllers.Catalogos
                 List<SolicitudDeSurtido> listaSolicitudesDeSurtido = new List<SolicitudDeSurtido>();
                 foreach (SolicitudDeSurtido solicitudDeSurtido in solicitudesDeSurtido)
                 {
-                    List<OrdenDeCompra> ordenesDeCompra = ordenesDeCompra = solicitudDeSurtido.
+                    List<OrdenDeCompra> ordenesDeCompra = solicitudDeSurtido.
                     Acumulados(solicitudDeSurtido.Proyecto.Clave, solicitudDeSurtido.Proyecto.Detalle.First().Clave);
 
                     if (Valida.IsNotNullOrEmpty(ordenesDeCompra))

@@ -44,10 +44,9 @@ namespace Controllers.Catalogos
             {
                 // The date filter runs after OrderBy on what GetAll returns, so only the
                 // organization and project predicate is handed to the repository.
-                IEnumerable<ItemApplication> itemsApps = unitOfWork.DevolucionRepository.GetAll(x => x.OrganizationGuid.Equals(SelectedOrganization.Guid) && (x.ProjectGuid.Equals(SelectedProject.Guid)))
+                return unitOfWork.DevolucionRepository.GetAll(x => x.OrganizationGuid.Equals(SelectedOrganization.Guid) && (x.ProjectGuid.Equals(SelectedProject.Guid)))
                     .OrderBy(x => x.Fecha)
                     .Where(x => x.Fecha.Date >= fechaInicial.Date && x.Fecha.Date <= fechaFinal);
-                return itemsApps;
             }
         }
 
@@ -88,7 +87,7 @@ namespace Controllers.Catalogos
         {
             using (unitOfWork)
             {
-                return (ItemApplication)unitOfWork.DevolucionRepository
+                return unitOfWork.DevolucionRepository
                     .Get(x => x.OrganizationGuid.Equals(SelectedOrganization.Guid) && x.ProjectGuid.Equals(SelectedProject.Guid) && x.Guid.Equals(guid))
                     .Select(item => new Devolucion()
                     {

@@ -68,9 +68,7 @@ namespace Controllers.Catalogos
             string tiposDeDocumentos = string.Join(",", tipoDeDocumento.ConvertAll<string>(i => $"{(int)i}"));
             string estadosDeDocumentos = string.Join(",", estadoDeDocumento.ConvertAll<string>(i => $"{(int)i}"));
 
-            List<DocumentoIntercambio> items = UnidadObras.GetDocumentoDeIntercambio(connectionString, tabla, tiposDeDocumentos, estadosDeDocumentos, claveProyecto, out mensaje);
-
-            return items;
+            return UnidadObras.GetDocumentoDeIntercambio(connectionString, tabla, tiposDeDocumentos, estadosDeDocumentos, claveProyecto, out mensaje);
         }
 
         /// <summary>
@@ -79,10 +77,7 @@ namespace Controllers.Catalogos
         /// </summary>
         public List<DocumentoIntercambio> GetDocumentos(List<TipoDeDocumento> tipoDeDocumento, List<EstadoDeDocumento> estadoDeDocumento, BindingList<DataProyecto> DatosProyecto)
         {
-            string CONN_STR_SYSTEM = ConfigurationFile.CONN_STR_SYSTEM;
-
-            List<DocumentoIntercambio> items = SelectedProject.GetDocumentos(CONN_STR_SYSTEM, tipoDeDocumento, estadoDeDocumento);
-            return items;
+            return SelectedProject.GetDocumentos(ConfigurationFile.CONN_STR_SYSTEM, tipoDeDocumento, estadoDeDocumento);
         }
 
         public bool ImportaOrdenesDeCompra()

@@ -68,10 +68,9 @@ namespace Controllers.Catalogos
         {
             using (unitOfWork)
             {
-                IEnumerable<ItemApplication> itemsApps = unitOfWork.FacturaRepository.GetAll(x => x.OrganizationGuid.Equals(SelectedOrganization.Guid) && (x.ProjectGuid.Equals(SelectedProject.Guid)))
+                return unitOfWork.FacturaRepository.GetAll(x => x.OrganizationGuid.Equals(SelectedOrganization.Guid) && (x.ProjectGuid.Equals(SelectedProject.Guid)))
                     .OrderBy(x => x.Orden.Clave)
                     .Where(x => x.Orden.Fecha.Date >= fechaInicial.Date && x.Orden.Fecha.Date <= fechaFinal);
-                return itemsApps;
             }
         }
 
@@ -143,7 +142,7 @@ namespace Controllers.Catalogos
         {
             using (unitOfWork)
             {
-                return (ItemApplication)unitOfWork.FacturaRepository
+                return unitOfWork.FacturaRepository
                     .Get(x => x.OrganizationGuid.Equals(SelectedOrganization.Guid) && x.ProjectGuid.Equals(SelectedProject.Guid) && x.Guid.Equals(guid))
                     .Select(item => new Factura()
                     {

@@ -36,8 +36,7 @@ namespace Controllers.Catalogos
             {
                 // Ordered by Clave as text, so "010" sorts after "009" only while keys stay
                 // three-digit zero-padded.
-                var f = unitOfWork.FamiliaRepository.GetAll().OrderBy(x => x.Clave);
-                return f;
+                return unitOfWork.FamiliaRepository.GetAll().OrderBy(x => x.Clave);
             }
         }
 
@@ -45,7 +44,7 @@ namespace Controllers.Catalogos
         {
             using (unitOfWork)
             {
-                ItemApplication itemApplication = (Familia)unitOfWork.FamiliaRepository.Get
+                return unitOfWork.FamiliaRepository.Get
                                                             (item => item.Guid.Equals(guid))
                                                             .Select(item => new Familia()
                                                             {
@@ -54,7 +53,6 @@ namespace Controllers.Catalogos
                                                                 Descripcion = item.Descripcion,
                                                             })
                                                             .FirstOrDefault();
-                return itemApplication;
             }
         }
 
@@ -64,7 +62,7 @@ namespace Controllers.Catalogos
         /// </summary>
         public override string NextClave(string clave)
         {
-            return ((int)(Convert.ToInt16(clave) + 1)).ToString("000");
+            return (Convert.ToInt16(clave) + 1).ToString("000");
         }
 
         public override bool Clonable()

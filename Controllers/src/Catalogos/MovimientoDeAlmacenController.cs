@@ -17,18 +17,16 @@ namespace Controllers.Catalogos
     {
         public override ItemViewModelBase GetItemViewModel()
         {
-            ItemViewModelBase itemViewModel = (MovimientoDeAlmacenViewModel)Start.Makeviewmodel.Make(new Compras.Domain.Entities.MovimientoDeAlmacen());
-            return itemViewModel;
+            return (MovimientoDeAlmacenViewModel)Start.Makeviewmodel.Make(new Compras.Domain.Entities.MovimientoDeAlmacen());
         }
 
         public override IEnumerable<ItemApplication> GetAllItems()
         {
             using (unitOfWork)
             {
-                IEnumerable<ItemApplication> itemsApps = unitOfWork.MovimientoDeAlmacenRepository
+                return unitOfWork.MovimientoDeAlmacenRepository
                                 .GetAll()
                                 .OrderBy(x => x.UpdateDate);
-                return itemsApps;
             }
         }
 
@@ -54,7 +52,7 @@ namespace Controllers.Catalogos
         {
             using (unitOfWork)
             {
-                return (ItemApplication)unitOfWork.MovimientoDeAlmacenRepository.Get
+                return unitOfWork.MovimientoDeAlmacenRepository.Get
                     (item => item.Guid.Equals(guid))
                     .Select(item => new Compras.Domain.Entities.MovimientoDeAlmacen()
                     {

@@ -180,9 +180,7 @@ namespace Controllers.Catalogos
         private string GetFilePreciosName(Proveedor proveedor)
         {
             Datos datos = new Datos();
-            string target = datos.FileWH.GetPath() + "PreciosInsumosProveedores_" + proveedor.Clave + ".xml";
-
-            return target;
+            return datos.FileWH.GetPath() + "PreciosInsumosProveedores_" + proveedor.Clave + ".xml";
         }
 
         public String ExportToXml(Proveedor proveedor)

@@ -36,8 +36,7 @@ namespace Controllers.Catalogos
             // Only projects with no Fechabaja, the value CierraProyecto sets, are listed; each
             // Clave is wrapped in single quotes and joined by commas.
             var proys = comprasContext.Proyecto.Where(x => x.Fechabaja == null);
-            var nombres = MethodExtensions.AsString(proys.Select(x => $"'{x.Clave}'"), ",");
-            return nombres;
+            return MethodExtensions.AsString(proys.Select(x => $"'{x.Clave}'"), ",");
         }
 
         public override IEnumerable<ItemApplication> GetAllItems() => GetAllItemsOrderedDescending2<Proyecto>(null, null);

@@ -27,11 +27,9 @@ namespace Controllers.Catalogos
             if (guid.Equals(Guid.Empty))
                 return;
             ComprasContext comprasContext = new ComprasContext();
-            DbSet<Requisicion> set1 = comprasContext.Set<Requisicion>();
-            DbSet<Requisicion> set2 = set1;
             // When no requisition matches the guid, source is null and Remove throws before
             // anything is saved.
-            Requisicion source = set2.SingleOrDefault(p => p.Guid == guid);
+            Requisicion source = comprasContext.Set<Requisicion>().SingleOrDefault(p => p.Guid == guid);
             comprasContext.Set<Requisicion>().Remove(source);
             comprasContext.SaveChanges();
         }
@@ -120,20 +118,18 @@ namespace Controllers.Catalogos
         public override ItemApplication GetItem(Guid guid)
         {
             ComprasContext comprasContext = new ComprasContext();
-            DbSet<Requisicion> set1 = comprasContext.Set<Requisicion>();
             // Single throws when no requisition has this guid. The project and user are loaded
             // eagerly so the caller can read them without going back to the context.
-            return set1.Include(r => r.proyecto).Include(r => r.usuario).Single(r => r.Guid == guid);
+            return comprasContext.Set<Requisicion>().Include(r => r.proyecto).Include(r => r.usuario).Single(r => r.Guid == guid);
             
 
         }
         public ItemApplication GetItem(string clave)
         {
             ComprasContext comprasContext = new ComprasContext();
-            DbSet<Requisicion> set1 = comprasContext.Set<Requisicion>();
             // Keys are expected to be unique. Single throws if none or several requisitions share
             // the clave.
-            return set1.Include(r => r.proyecto).Include(r => r.usuario).Single(r => r.Clave == clave);
+            return comprasContext.Set<Requisicion>().Include(r => r.proyecto).Include(r => r.usuario).Single(r => r.Clave == clave);
         }
 
         public override bool RecalculaCatalogo()
@@ -194,9 +190,8 @@ namespace Controllers.Catalogos
             IEnumerable<Insumo> insumosDelProveedor = requisicion.DetalleRequisicion.Select<DetalleRequisicion, Insumo>(d => d.Insumo).Intersect<Insumo>(proveedor.Insumos);
             if (insumosDelProveedor.Count<Insumo>() == 0)
                 return null;
-            foreach (DetalleRequisicion detalleRequisicion in requisicion.DetalleRequisicion)
+            foreach (DetalleRequisicion detalle in requisicion.DetalleRequisicion)
             {
-                DetalleRequisicion detalle = detalleRequisicion;
                 Insumo equivalente;
                 // Each detail is looked up through its equivalent item, so a detail with no entry
                 // in insumosEquivalentes adds no line to the quotation. This needs datos to be set
