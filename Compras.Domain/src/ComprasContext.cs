@@ -7,7 +7,6 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.ModelConfiguration.Conventions;
-using System.Runtime.CompilerServices;
 using Compras.Domain.Entities;
 
 namespace Compras.Domain
@@ -48,7 +47,6 @@ namespace Compras.Domain
 			new ComprasInitializer().SeedParametros(this);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Detach(object entity)
 		{
 		}
@@ -143,7 +141,6 @@ namespace Compras.Domain
 		/// The model comes from conventions and attributes on the entity classes, except that
 		/// SQLite has no "text" store type: those columns are nvarchar without a length.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnModelCreating(DbModelBuilder modelBuilder)
 		{
 			modelBuilder.Conventions.Remove<ColumnAttributeConvention>();
@@ -162,7 +159,6 @@ namespace Compras.Domain
 		/// Returning true validates every tracked entry on SaveChanges, including Unchanged and
 		/// Deleted ones, where the default checks only Added and Modified entries.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override bool ShouldValidateEntity(DbEntityEntry entityEntry)
 		{
 			return true;
@@ -171,7 +167,6 @@ namespace Compras.Domain
 		/// <summary>
 		/// Text of a resource embedded in this assembly, or null when there is none of that name.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetResourceTextFile(string filename)
 		{
 			using (var stream = typeof(ComprasContext).Assembly.GetManifestResourceStream(filename))
@@ -187,7 +182,6 @@ namespace Compras.Domain
 		/// Returns null for any extension rather than an empty sequence, so enumerating the result
 		/// without a check throws.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IEnumerable<string> GetResourceFilesByExtension(string extension)
 		{
 			return null;

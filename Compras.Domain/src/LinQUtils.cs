@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain
 {
@@ -15,7 +14,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="detalles">Detalles donde se buscará la Clave</param>
         /// <returns>Siguiente Clave de Siguiente Detalle</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string NextClaveDetalle(IEnumerable<Entities.ItemApplication> detalles)
         {
             // Claves are ordered by their number, so "10" sorts above "9" and is taken as the highest.
@@ -45,7 +43,6 @@ namespace Compras.Domain
         /// Renumera los Detalles que se requiera enviar a esta función
         /// </summary>
         /// <param name="detalles">Detalles que se desea Renumerar</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Renumera(IEnumerable<Entities.ItemApplication> detalles)
         {
             // An empty list throws here. The part of the first Clave from its first zero on sets

@@ -6,7 +6,6 @@ using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain
 {
@@ -26,7 +25,6 @@ namespace Compras.Domain
         /// Se Utiliza un solo ComprasContext Por todas las Clases para que se salvaguarde la Integridad cliente de la Información
         /// </summary>
         /// <param name="context">Contexto de EntityFramework que Administra la Base de Datos</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public RepositoryBase(ComprasContext context)
         {
             this.DataContext = context;
@@ -38,7 +36,6 @@ namespace Compras.Domain
         /// <summary>
         /// Constructor Protegido, solo Para Interfaces que implementen el IRepository
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected RepositoryBase()
         {
         }
@@ -51,12 +48,10 @@ namespace Compras.Domain
         /// <remarks>Si el PageSize=0 Entonces no se hace Paginado</remarks>
         public int PageSize
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return pageSize;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 pageSize = value;
@@ -70,12 +65,10 @@ namespace Compras.Domain
         /// </summary>
         public string ClaveDeEmpresa
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.claveDeEmpresa;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.claveDeEmpresa = value;
@@ -86,12 +79,10 @@ namespace Compras.Domain
         /// </summary>
         public string ClaveDeProyecto
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.claveDeProyecto;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.claveDeProyecto = value;
@@ -103,7 +94,6 @@ namespace Compras.Domain
         /// </summary>
         public int Count
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // Every row is loaded into memory before counting.
@@ -117,7 +107,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Predicado de Datos a recuperar</param>
         /// <returns>Los Elementos que son acordes con el Predicado Dado</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetAll(Expression<Func<T, bool>> predicate)
         {
             IEnumerable<T> query = TypeRepository.ToList();
@@ -133,7 +122,6 @@ namespace Compras.Domain
         /// <param name="orderBy">Delegate that specifies how to Order the Items downloaded</param>
         /// <param name="includeProperties">Hierarchical includes for when the instances of the Entities needs to be downloaded</param>
         /// <returns>Items of the Entity that accomplishes the specification</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IEnumerable<T> GetAll(Expression<Func<T, bool>> predicate = null, Func<IQueryable<T>, IOrderedQueryable<T>> orderBy = null, string includeProperties = "")
         {
             IQueryable<T> query = TypeRepository;
@@ -162,7 +150,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Predicado de Datos a recuperar</param>
         /// <returns>Los Elementos que son acordes con el Predicado Dado y el Incluíble Mandado</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetAll(Expression<Func<T, bool>> predicate, string incluir, string incluir2 = "")
         {
             IQueryable<T> query = TypeRepository.Include(incluir);
@@ -180,7 +167,6 @@ namespace Compras.Domain
         /// Recupera Todos los Elementos de Esta Entidad
         /// </summary>
         /// <returns>Los Elementos que son acordes con el Predicado Dado y el Incluíble Mandado</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetAll()
         {
             if (pageSize > 0)
@@ -195,7 +181,6 @@ namespace Compras.Domain
         /// <typeparam name="T0">Tipo de los elementos a recuperar</typeparam>
         /// <param name="expresion">Predicado de Selección</param>
         /// <returns>Los Elementos de este Tipo que cumplan con el predicado Dado</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ItemApplication> GetProjection<T0>(Expression<Func<T0, bool>> expresion = null) where T0 : ItemApplication, new()
         {
             // Se Obtienen los Elementos del Tipo Solicitado
@@ -216,7 +201,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="incluir">Referencia Jerárquica</param>
         /// <returns>Todos los Elementos Incluyendo la Jerarquía Dada</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetAllInclude(string incluir)
         {
             return TypeRepository.Include(incluir).OrderBy(m => m.Clave).ToList<T>();
@@ -228,7 +212,6 @@ namespace Compras.Domain
         /// <param name="incluir">Referencia Jerárquica</param>
         /// <param name="incluir2">Referencia Jerárquica 2</param>
         /// <returns>Todos los Elementos Incluyendo la Jerarquía Dada</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetAllInclude(string incluir, string incluir2)
         {
             return TypeRepository.Include(incluir).Include(incluir2).OrderBy(m => m.Clave).ToList<T>();
@@ -243,7 +226,6 @@ namespace Compras.Domain
         /// <param name="values">Valores que se Utilizarán para la Selección</param>
         /// <returns>Condición Completa para usarse con el Método Where de LINQ</returns>
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static Expression<Func<TElement, bool>> BuildContainsExpression<TElement, TValue>
             (Expression<Func<TElement, TValue>> valueSelector, IEnumerable<TValue> values)
         {
@@ -274,7 +256,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="page">Página a Recuperar</param>
         /// <returns>Los Elementos correspondientes al Número de Página</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetPage(int page)
         {
             IEnumerable<T> query = TypeRepository.ToList();
@@ -288,7 +269,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="guid">Identificador Único</param>
         /// <returns>Elemento con el Mismo GUID</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetByGuid(Guid? guid, string incluir)
         {
             // Returns null when no row has that Guid.
@@ -300,7 +280,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="guid">Identificador Único</param>
         /// <returns>Elemento con el Mismo GUID</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetByGuid(Guid? guid, string incluir, string incluir2)
         {
             return TypeRepository.Include(incluir).Include(incluir2).FirstOrDefault(t => t.ItemId == guid);
@@ -311,7 +290,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="guid">Identificador Único</param>
         /// <returns>Elemento con el Mismo GUID</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetByGuid(Guid? guid)
         {
             return TypeRepository.FirstOrDefault(t => t.ItemId == guid);
@@ -321,7 +299,6 @@ namespace Compras.Domain
         /// Obtiene la Clave Máxima existente para esta Entidad.
         /// </summary>
         /// <returns>Clave de Entidad Máxima</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetMaxClave()
         {
             var objs = TypeRepository;
@@ -337,7 +314,6 @@ namespace Compras.Domain
         /// Obtiene la Siguiente Clave para este Tipo de Objeto
         /// </summary>
         /// <returns>Clave para Siguiente Entidad</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetNextClave(string clave)
         {
             // The database function dbo.NextClave does the numbering. A null company, project or
@@ -359,7 +335,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="clave">Clave del Elemento</param>
         /// <returns>Elemento Referenciado por la Clave</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetByClave(string clave, string incluir = "", string incluir2 = "")
         {
             T element = null;
@@ -381,7 +356,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Condicíón a Validar</param>
         /// <returns>El Único elemento que relacione con el Predicado Dado</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T Single(Expression<Func<T, bool>> predicate)
         {
             // More than one match throws InvalidOperationException, and no match returns null.
@@ -393,7 +367,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Condicíón a Validar</param>
         /// <returns>El Primer elemento que relacione con el Predicado Dado o un nulo</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T FirstOrDefault(Expression<Func<T, bool>> predicate)
         {
             return TypeRepository.FirstOrDefault(predicate);
@@ -404,7 +377,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Condicíón a Validar</param>
         /// <returns>El Primer elemento que relacione con el Predicado Dado o un nulo</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T First(Expression<Func<T, bool>> predicate, string incluir = "")
         {
             T element;
@@ -420,7 +392,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="guids">Identificador Únicos de las Páginas a Recuperar</param>
         /// <returns>Elementos Pidiéndolos por su Identificador</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetDatos(Guid[] guids, string include = "")
         {
             // Contains on the array becomes an SQL IN list. A null array throws.
@@ -434,7 +405,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="claves">Claves de las Entidades a Recuperar</param>
         /// <returns>Entidades Pidiéndolos por su Clave Única</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetDatos(string[] claves, string include = "", string include2 = "")
         {
             // An empty list returns at once without a query. A null array throws.
@@ -452,7 +422,6 @@ namespace Compras.Domain
         /// Agrega un Elemento a esta Entidad
         /// </summary>
         /// <param name="entity">Elemento a Agregar</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(T entity)
         {
             TypeRepository.Add(entity);
@@ -463,7 +432,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="clave">Clave Única del que se va Añadir</param>
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateItem(string clave)
         {
             // Añade el Elemento a la Entidad.
@@ -478,7 +446,6 @@ namespace Compras.Domain
         /// Validación de Existencia de Objetos en Repositorio
         /// </summary>
         /// <returns>Verdadero si existen Objetos</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Any()
         {
             return TypeRepository.Any();
@@ -489,7 +456,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Predicado a Validar en las Entidades contra las cuales se Irá a operar</param>
         /// <returns>Verdadero si existe almenos uno de los Registros que Cumplan con la Condición Dada</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Any(Expression<Func<T, bool>> predicate)
         {
             return TypeRepository.Any(predicate);
@@ -499,7 +465,6 @@ namespace Compras.Domain
         /// Añade una Nueva Entidad con una Clave Específica
         /// </summary>
         /// <param name="clave">Clave de la Nueva Entidad</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(string clave)
         {
             // The new item takes the repository's company and project, which stay null if they
@@ -515,7 +480,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="predicate">Filtro de Datos Demandados a esta Entidad</param>
         /// <returns>Todos los Elementos que Cumplan con el Filtro Especificado</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> Find(Expression<Func<T, bool>> predicate)
         {
             // The query is deferred and runs only when enumerated, so the context must still be
@@ -527,7 +491,6 @@ namespace Compras.Domain
         /// Remueve una Entidad de este Repositorio
         /// </summary>
         /// <param name="entity">Entidad a ser Removida</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Remove(T entity)
         {
             T element = this.GetByClave(entity.Clave);
@@ -549,7 +512,6 @@ namespace Compras.Domain
         /// Remueve una Entidad de este Repositorio en Base a su Clave
         /// </summary>
         /// <param name="clave">Clave de la Entidad a ser Removida</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Remove(string clave)
         {
             T element = this.GetByClave(clave);
@@ -567,7 +529,6 @@ namespace Compras.Domain
         /// Regresa el IQueryable de Esta Entidad como corresponde al Repositorio Típizado
         /// </summary>
         /// <returns>Un IQueryable de la Entidad que Implementa este Repositorio</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IQueryable<T> GetQuery()
         {
             // This load only fills the context with every row. Its ordered result is discarded,
@@ -580,7 +541,6 @@ namespace Compras.Domain
         /// Indica que el Contexto de la Clase debe Observar el Elemento Dado
         /// </summary>
         /// <param name="entity">Entidad de Interés</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Attach(T entity)
         {
             TypeRepository.Attach(entity);
@@ -589,7 +549,6 @@ namespace Compras.Domain
         /// <summary>
         /// Salva Todos los Valores que se Encuentran NO Salvados del Context Actual
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save()
         {
             // Existe un triple salvado para verificar que los nuevos elementos, la relación y las propiedades necezarias relacionadas se salven
@@ -605,7 +564,6 @@ namespace Compras.Domain
         /// Salvar en el Repositorio sólo la Entidad que se esta Manejando
         /// </summary>
         /// <param name="entity">Entidad a Salvaguardar su Información Actual</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(T entity)
         {
             if (!TypeRepository.Any(e => e.ItemId == entity.ItemId))
@@ -631,7 +589,6 @@ namespace Compras.Domain
         /// Actualiza la Entidad Dada su Contenido
         /// </summary>
         /// <param name="entity">Entidad a Actualizar Información</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Update(T entity)
         {
             // if not exists in db;  save it new
@@ -655,7 +612,6 @@ namespace Compras.Domain
         /// <param name="item">Registro sobre el cual se va ha Eliminar</param>
         /// <param name="validationErrors">Regresa una Cadena con los Elementos que faltan por resolver para Eliminar el Registro</param>
         /// <returns>Verdadero si se pueden Resolver las Cuestiones Previas del Registro</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool PreDeletingValidations(T item, out string validationErrors)
         {
             var detalleErrores = new List<string>();
@@ -677,7 +633,6 @@ namespace Compras.Domain
         /// <param name="item">Registro sobre el cual se va a Eliminar</param>
         /// <param name="validationErrors">Cadena que se Regresará con Condiciones Faltantes</param>
         /// <returns>Verdadero si se pueden Resolver todas las Cuestiones Previas del Registro</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool CanDelete(T item, out string validationErrors)
         {
             // The base rule allows every delete. Derived repositories override this to check
@@ -692,7 +647,6 @@ namespace Compras.Domain
         /// <param name="item">Registro a Guardar sobre esta Entidad</param>
         /// <param name="validationErrors">Cadena que se Regresará con Condiciones Faltantes</param>
         /// <returns>Verdadero si se pueden Resolver todas las Cuestiones Previas del Registro</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool PreSavingValidations(T item, out string validationErrors)
         {
             return item.ValidateBeforeSave(out validationErrors);
@@ -701,7 +655,6 @@ namespace Compras.Domain
         /// <summary>
         /// Libera Todos los Recursos Utilizados por esta Entidad
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
             // The context comes from outside and, per the constructor note, is shared by every
@@ -715,7 +668,6 @@ namespace Compras.Domain
         /// Libera los Elementos Componentes de Esta Clase
         /// </summary>
         /// <param name="disposing">Indica si se Liberan los Recursos Administrados</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
@@ -730,7 +682,6 @@ namespace Compras.Domain
         /// </summary>
         /// <param name="entity">Ítem a buscar en persistencia</param>
         /// <returns>Indica si el Elemento ya Existe</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ItemExists(T entity)
         {
             return TypeRepository.Any(e => e.Clave == entity.Clave);
@@ -742,7 +693,6 @@ namespace Compras.Domain
         /// <typeparam name="T0">Tipo de los Elementos a Recuperar</typeparam>
         /// <param name="guids">Identificador Únicos de las Páginas a Recuperar</param>
         /// <returns>Elementos Pidiéndolos por su Identificador</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T0> GetDatos<T0>(Guid[] guids, string include)
         {
             // The whole set of T0 is read into memory and then filtered by Guid. T0 must derive
@@ -760,7 +710,6 @@ namespace Compras.Domain
         /// <typeparam name="T0">Tipo de los Elementos a Recuperar</typeparam>
         /// <param name="claves">Claves de las Entidades a Recuperar</param>
         /// <returns>Entidades Pidiéndolos por su Clave Única</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T0> GetDatos<T0>(string[] claves, string include = "", string include2 = "")
         {
             // An empty list returns at once without reading the set.

@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain
 {
@@ -17,12 +16,10 @@ namespace Compras.Domain
         /// </summary>
         public string ConnectionString
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.connectionString;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.connectionString = value;
@@ -33,7 +30,6 @@ namespace Compras.Domain
         /// Constructor de la Clase
         /// </summary>
         /// <param name="connection">Cadena de Conexión Inicial</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SQLUtilities(string connection)
         {
             this.ConnectionString = connection;
@@ -43,7 +39,6 @@ namespace Compras.Domain
         /// Abre la Conexión de Sql Server
         /// </summary>
         /// <param name="connection">Conexión que se abrirá</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OpenConnection(SqlConnection connection)
         {
             try

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain.Entities
 {
@@ -8,10 +7,8 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class DetalleFamilia : ItemApplication
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DetalleFamilia() { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DetalleFamilia(Proveedor proveedor) { Proveedor = proveedor; }
 
         public string Familia { get; set; }
@@ -23,9 +20,7 @@ namespace Compras.Domain.Entities
         [NoClonable]
         public Proveedor Proveedor
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }

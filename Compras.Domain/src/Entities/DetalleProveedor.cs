@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain.Entities
 {
@@ -11,27 +10,21 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class DetalleProveedor : ItemApplication
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DetalleProveedor() { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DetalleProveedor(Proveedor proveedor) { }
 
         [MaxLength(80, ErrorMessage = "La longitud de la clave de la unidad es de máximo 80 caracteres")]
         public string Unidad
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
         [MaxLength(80, ErrorMessage = "La longitud de la clave del producto es de máximo 80 caracteres")]
         public string ClaveProducto
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -41,9 +34,7 @@ namespace Compras.Domain.Entities
         /// </summary>
         public DateTime Fecha
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -53,26 +44,20 @@ namespace Compras.Domain.Entities
         /// </summary>
         public decimal Precio
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _precio; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _precio = value; }
         }
 
         public decimal Descuento
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _descuento; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _descuento = value; }
         }
 
         [MaxLength(80, ErrorMessage = "La longitud de la moneda es de máximo 80 caracteres")]
         public string Moneda
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         /// <summary>
@@ -80,9 +65,7 @@ namespace Compras.Domain.Entities
         /// </summary>
         public decimal TipoDeCambio
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -96,26 +79,20 @@ namespace Compras.Domain.Entities
         [NotMapped]
         public string DescripcionInsumo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
         [NotMapped]
         public string FamiliaInsumo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
         public Proveedor Proveedor
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }

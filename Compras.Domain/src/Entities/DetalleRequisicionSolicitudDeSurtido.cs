@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Compras.Domain.Entities
 {
     /// <summary>
@@ -7,10 +5,8 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class DetalleRequisicionSolicitudDeSurtido : ItemApplication
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DetalleRequisicionSolicitudDeSurtido() { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DetalleRequisicionSolicitudDeSurtido(SolicitudDeSurtido solicitudDeSurtido) { }
 
         /// <summary>
@@ -18,9 +14,7 @@ namespace Compras.Domain.Entities
         /// </summary>
         public SolicitudDeSurtido SolicitudDeSurtido
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }

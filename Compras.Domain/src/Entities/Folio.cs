@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Compras.Domain.Entities
 {
     /// <summary>
@@ -7,7 +5,6 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class Folio
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Folio() { }
 
         public int Value { get; set; }

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Compras.Domain.Entities
 {
     /// <summary>
@@ -8,7 +6,6 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class FolioValues : ItemApplication
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FolioValues() { }
         public Folio FolioCotizaciones { get; set; }
         public Folio FolioComparativos { get; set; }

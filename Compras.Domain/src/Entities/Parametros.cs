@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain.Entities
 {
@@ -10,15 +9,12 @@ namespace Compras.Domain.Entities
     /// </summary>
     public class Parametros : List<Parametro>, ITypedList
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Parametros() { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         PropertyDescriptorCollection ITypedList.GetItemProperties(PropertyDescriptor[] listAccessors)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         string ITypedList.GetListName(PropertyDescriptor[] listAccessors)
         {
             return null;

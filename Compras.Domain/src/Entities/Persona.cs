@@ -1,13 +1,11 @@
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Runtime.CompilerServices;
 
 namespace Compras.Domain.Entities
 {
     public class Persona : ItemApplication
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Persona() { }
 
         /// <summary>
@@ -18,9 +16,7 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud del nombre es de máximo 80 caracteres")]
         public string Nombre
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -28,9 +24,7 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud del puesto es de máximo 80 caracteres")]
         public string Puesto
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -38,9 +32,7 @@ namespace Compras.Domain.Entities
         [MaxLength(80, ErrorMessage = "La longitud del departamento es de máximo 80 caracteres")]
         public string Departamento
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -52,9 +44,7 @@ namespace Compras.Domain.Entities
         [MaxLength(20, ErrorMessage = "La longitud del teléfono es de máximo 20 caracteres")]
         public string Telefono
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         [Required(ErrorMessage = "Debe indicar un correo electrónico")]
@@ -64,9 +54,7 @@ namespace Compras.Domain.Entities
         [ItemEqual]
         public string Email
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -75,18 +63,14 @@ namespace Compras.Domain.Entities
         /// </summary>
         public Direccion Direccion
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
         [ItemEqual]
         public TipoDePersona Tipo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
@@ -98,34 +82,26 @@ namespace Compras.Domain.Entities
         [Browsable(false), NotMapped]
         public string Pais
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
 
         [Browsable(false), NotMapped]
         public string CalleNumeroColonia
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         [Browsable(false), NotMapped]
         public string Estado
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         [Browsable(false), NotMapped]
         public string CodigoPostal
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
