@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Compras.Domain;
 using Compras.Domain.Entities;
 using Compras.Domain.XML;
-using System.Runtime.CompilerServices;
 
 namespace Controllers.AddEdit
 {
@@ -18,34 +17,25 @@ namespace Controllers.AddEdit
         /// Warehouse items for this controller, held between calls.
         /// </summary>
         private List<ItemAlmacen> ItemsAlmacen;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AddEditTraspasoController() : base() { }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SaveItem(ItemApplication itemApplication) { }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void AfterSave(ItemApplication item) { }
         /// <summary>
         /// Always returns null, so no transfer code is reported as taken.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override ItemApplication ExisteClave(string clave, string incluir = "") => null;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void UpdateItem(ItemApplication itemApplication) { }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string AddItemDetalle(ItemApplication itemApplication) => null;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void RemoveItemDetalle(string clave) { }
         /// <summary>
         /// The data initializer is optional; when it is null the call behaves the same, since the
         /// body does nothing.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetDetallesToTraspaso(Traspaso traspaso, string claveProyecto, TraspasoDataInitialize traspasoDataInitialize = null) { }
         /// <summary>
         /// Returns null rather than an empty list, so callers must null-check before iterating the
         /// movements.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<MovimientoDeAlmacen> ReadWithSpreadsheetGearXml(SalidasXml salidasXml, string proyectoClave) => null;
     }
 }
