@@ -517,8 +517,9 @@ namespace Controllers
         }
 
         /// <summary>
-        /// The new key is the Almacen row count plus one, padded to 4 digits: with 7 rows it gives
-        /// "0008". Keys can repeat if rows are deleted, and numbers past 9999 grow beyond 4 digits.
+        /// The new key is the MovimientoBitacora row count plus one, padded to 4 digits: with 7 rows
+        /// it gives "0008". Keys can repeat if rows are deleted, and numbers past 9999 grow beyond 4
+        /// digits.
         /// </summary>
         internal static string GetNewMaxClave()
         {
